@@ -106,3 +106,31 @@ namespace Microsoft.Drawing {
 		Opaque = 0xFF
 	}
 }
+
+namespace Microsoft.Drawing
+{
+    /// <summary>
+    /// Pixel format of an imaging BitmapData or ImageInfo.
+    /// </summary>
+    public enum PixelFormatID : int
+    {
+        PixelFormatDontCare = 0
+    }
+
+    /// <summary>
+    /// What IImage.GetImageInfo reports, in the native field order.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct ImageInfo
+    {
+        public Guid RawDataFormat;
+        public PixelFormatID PixelFormat;
+        public uint Width;
+        public uint Height;
+        public uint TileWidth;
+        public uint TileHeight;
+        public double Xdpi;
+        public double Ydpi;
+        public uint Flags;
+    }
+}

@@ -54,3 +54,14 @@ namespace Microsoft.Drawing
         }
     }
 }
+
+namespace Microsoft.Drawing
+{
+    /// <summary>
+    /// Raster operation of BitBlt.
+    /// </summary>
+    public enum TernaryRasterOperations : uint
+    {
+        SRCCOPY = 0x00CC0020
+    }
+}

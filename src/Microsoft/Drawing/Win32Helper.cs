@@ -34,3 +34,46 @@ namespace Microsoft.Drawing
         public const int GRADIENT_FILL_RECT_V = 0x00000001;
     }
 }
+
+namespace Microsoft.Drawing
+{
+    /// <summary>
+    /// A vertex of GradientFill: position and 16-bit colour channels (8-bit value in the high byte).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRIVERTEX
+    {
+        public int x;
+        public int y;
+        public ushort Red;
+        public ushort Green;
+        public ushort Blue;
+        public ushort Alpha;
+
+        public TRIVERTEX(int x, int y, System.Drawing.Color color)
+        {
+            this.x = x;
+            this.y = y;
+            Red = (ushort)(color.R << 8);
+            Green = (ushort)(color.G << 8);
+            Blue = (ushort)(color.B << 8);
+            Alpha = (ushort)(color.A << 8);
+        }
+    }
+
+    /// <summary>
+    /// Indexes of the upper-left and lower-right vertices of one gradient rectangle.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct GRADIENT_RECT
+    {
+        public uint UpperLeft;
+        public uint LowerRight;
+
+        public GRADIENT_RECT(uint upperLeft, uint lowerRight)
+        {
+            UpperLeft = upperLeft;
+            LowerRight = lowerRight;
+        }
+    }
+}

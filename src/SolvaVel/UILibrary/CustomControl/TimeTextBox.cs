@@ -1,4 +1,3 @@
-using selmevio.ndFunctions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using selmevio.ndWin32.FindDevice;
 namespace SolvaVel.UILibrary.Wallpaper
 {
 	/// <summary>

@@ -1,0 +1,20 @@
+// Stand-in for the program's PriviZo.SDK.Utility.Folder: the PC-side folders the program works in.
+using System.IO;
+
+namespace PriviZo.SDK.Utility
+{
+    public class Folder
+    {
+        /// <summary>The program's temp folder, created on first use; ends with a separator.</summary>
+        public static string TempFolder
+        {
+            get { return Make(Path.Combine(Path.GetTempPath(), "SolvaVel")); }
+        }
+
+        private static string Make(string path)
+        {
+            Directory.CreateDirectory(path);
+            return path + Path.DirectorySeparatorChar;
+        }
+    }
+}
