@@ -9,15 +9,46 @@ namespace Example
     /// </summary>
     static class Program
     {
-        static readonly SortedDictionary<string, Func<Form>> Screens = new SortedDictionary<string, Func<Form>>
+        static readonly SortedDictionary<string, Func<string[], Form>> Screens = new SortedDictionary<string, Func<string[], Form>>
         {
-            { "CustomForm", () => new SolvaVel.UILibrary.CustomControl.CustomForm() },
+            { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
+            { "MessageForm", a => Notice(a) },
+            { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
+            { "RssLoadingTip", a => Tip(a) },
         };
+
+        /// <summary>A notice with the text given after the screen name, shown the way the program shows one.</summary>
+        static Form Notice(string[] args)
+        {
+            new SolvaVel.UILibrary.UIForm.MessageClass(new selmevio.iPhone.iPhoneInterface())
+                .ShowMessage(string.Join(" ", args), SolvaVel.UILibrary.MyResource.GetString("Message.Title.Info"));
+            return Application.OpenForms["MessageForm0"];
+        }
+
+        /// <summary>The news tip, slid in with the text given after the screen name.</summary>
+        static Form Tip(string[] args)
+        {
+            var tip = new SolvaVel.UILibrary.RssUtility.RssLoadingTip();
+            tip.Shown += (s, e) => { tip.Reload(); tip.SetText(string.Join(" ", args), 0); };
+            return tip;
+        }
+
+        /// <summary>A window holding a property card with one new item per word given after the screen name.</summary>
+        static Form Host(SolvaVel.UILibrary.CustomControl.ProfileCard card, string[] args)
+        {
+            var form = new Form { Text = "ProfileCard", Width = 420, Height = 300 };
+            card.Dock = DockStyle.Top;
+            form.Controls.Add(card);
+            foreach (string text in args)
+                card.Add(new SolvaVel.UILibrary.CustomControl.PropertyCardItem(null,
+                    new SolvaVel.UILibrary.CustomControl.PropertyCardItem.PropertyData { Text = text }));
+            return form;
+        }
 
         [STAThread]
         static int Main(string[] args)
         {
-            Func<Form> open;
+            Func<string[], Form> open;
             if (args.Length == 0)
             {
                 Console.WriteLine("Example.exe <Screen>, where <Screen> is one of:");
@@ -31,7 +62,9 @@ namespace Example
                 return 1;
             }
             Application.EnableVisualStyles();
-            Application.Run(open());
+            var rest = new string[args.Length - 1];
+            Array.Copy(args, 1, rest, 0, rest.Length);
+            Application.Run(open(rest));
             return 0;
         }
     }

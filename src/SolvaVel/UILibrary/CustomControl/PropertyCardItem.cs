@@ -32,7 +32,7 @@ namespace SolvaVel.UILibrary.CustomControl
 
         }
         public PropertyCardItem(LabelData lData, PropertyData pData)
-            : this(null, null, true)
+            : this(lData, pData, true)
         {
 
         }

@@ -17,20 +17,20 @@ namespace SolvaVel.UILibrary.Files
         public CoverageForm(NDFileInfo OldFileInfo, NDFileInfo NewFileInfo)
         {
             InitializeComponent();
-            this.Icon = net91com.ndWin32.MyPCSuite.MyResourceDLL.GetIcon("iPhone");
-            this.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Form.CoverageForm");
-            this.btnYes.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Yes");
-            this.btnYesAll.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.ConvertAll");
-            this.btnNO.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.No");
-            this.btnCancel.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Cancel");
-            this.label3.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Label.Replace");
+            this.Icon = selmevio.ndWin32.MyPCSuite.MyResourceDLL.GetIcon("iPhone");
+            this.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Form.CoverageForm");
+            this.btnYes.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Yes");
+            this.btnYesAll.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.ConvertAll");
+            this.btnNO.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.No");
+            this.btnCancel.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Cancel");
+            this.label3.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Label.Replace");
 
             // The FileExit text takes the old file's name as {0}.
-            this.labelTitle.Text = string.Format(net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Label.FileExit"), OldFileInfo.Name);
-            this.labelOld.Text = OldFileInfo.FileSize.ToString() + net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Label.ByteAndCreateDate") + OldFileInfo.DateTime;
+            this.labelTitle.Text = string.Format(selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Label.FileExit"), OldFileInfo.Name);
+            this.labelOld.Text = OldFileInfo.FileSize.ToString() + selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Label.ByteAndCreateDate") + OldFileInfo.DateTime;
             this.pictureBoxOld.Image = OldFileInfo.Image;
 
-            this.labelNew.Text = NewFileInfo.FileSize.ToString() + net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Label.ByteAndCreateDate") + NewFileInfo.DateTime;
+            this.labelNew.Text = NewFileInfo.FileSize.ToString() + selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Label.ByteAndCreateDate") + NewFileInfo.DateTime;
             this.pictureBoxNew.Image = NewFileInfo.Image;
             // Cancel is the starting result until a button sets another.
             this.DialogResult = DialogResult.Cancel;
@@ -42,15 +42,15 @@ namespace SolvaVel.UILibrary.Files
         public CoverageForm(string strFolderName)
         {
             InitializeComponent();
-            this.Icon = net91com.ndWin32.MyPCSuite.MyResourceDLL.GetIcon("iPhone");
-            this.btnYes.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Yes");
-            this.btnYesAll.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.ConvertAll");
-            this.btnNO.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.No");
-            this.btnCancel.Text = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Cancel");
+            this.Icon = selmevio.ndWin32.MyPCSuite.MyResourceDLL.GetIcon("iPhone");
+            this.btnYes.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Yes");
+            this.btnYesAll.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.ConvertAll");
+            this.btnNO.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.No");
+            this.btnCancel.Text = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Button.Cancel");
             //remove img
             Height -=this.panel1.Height;
             this.panel1.Visible = false;
-            string strTitle = net91com.ndWin32.Resource.GetInstance().GetString("FileManage.Label.LabelTitle");
+            string strTitle = selmevio.ndWin32.Resource.GetInstance().GetString("FileManage.Label.LabelTitle");
             // The trailing backslash is trimmed so that GetFileName returns the last folder name,
             // for example "C:\a\b\" gives "b". Replace is used instead of string.Format, so other
             // braces in the text cannot throw.

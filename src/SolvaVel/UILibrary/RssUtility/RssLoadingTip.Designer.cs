@@ -61,6 +61,7 @@ namespace SolvaVel.UILibrary.RssUtility
             this.btn_minimize.MouseHoverImage = ((System.Drawing.Image)(resources.GetObject("btn_minimize.MouseHoverImage")));
             this.btn_minimize.MouseLeaveImage = ((System.Drawing.Image)(resources.GetObject("btn_minimize.MouseLeaveImage")));
             this.btn_minimize.Size = new System.Drawing.Size(31, 21);
+            this.btn_minimize.Click += new System.EventHandler(this.btn_minimize_Click);
             // 
             // lblText
             // 

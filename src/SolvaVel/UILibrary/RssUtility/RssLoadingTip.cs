@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using selmevio.MobileDevice.FileOperation;
 using selmevio.ndWin32.MyPCSuite;
 
 namespace SolvaVel.UILibrary.RssUtility

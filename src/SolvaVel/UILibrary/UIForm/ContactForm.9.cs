@@ -1,5 +1,5 @@
 using System;
-using net91com.ndWin32;
+using selmevio.ndWin32;
 using WindowsComputer;
 
 namespace SolvaVel.UILibrary.UIForm

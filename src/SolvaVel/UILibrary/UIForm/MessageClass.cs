@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Collections;
-using selmevio.ndWin32.Computerinfo;
-using selmevio.ndWin32.FindDevice;
 using selmevio.ndWin32.MyPCSuite;
 using selmevio.iPhone;
-using selmevio.MobileDevice;
 using System.Runtime.InteropServices;//引用命名空间
 
 namespace SolvaVel.UILibrary.UIForm
