@@ -1,4 +1,5 @@
 // Stand-in for the program's PriviZo.SDK.Utility.Folder: the PC-side folders the program works in.
+using System;
 using System.IO;
 
 namespace PriviZo.SDK.Utility
@@ -9,6 +10,12 @@ namespace PriviZo.SDK.Utility
         public static string TempFolder
         {
             get { return Make(Path.Combine(Path.GetTempPath(), "SolvaVel")); }
+        }
+
+        /// <summary>The program's data folder (caches and settings), created on first use; ends with a separator.</summary>
+        public static string DataFolder
+        {
+            get { return Make(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SolvaVel")); }
         }
 
         private static string Make(string path)
