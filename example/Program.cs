@@ -5,12 +5,15 @@ using System.Windows.Forms;
 namespace Example
 {
     /// <summary>
-    /// Does the main program's part: opens the library screen named on the command line.
+    /// Does the main program's part: connects the stand-in phone and opens the library screen named
+    /// on the command line.
     /// </summary>
     static class Program
     {
         static readonly SortedDictionary<string, Func<string[], Form>> Screens = new SortedDictionary<string, Func<string[], Form>>
         {
+            { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
+                : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
@@ -61,6 +64,7 @@ namespace Example
                 Console.Error.WriteLine("Unknown screen: " + args[0]);
                 return 1;
             }
+            WindowsMobile.Device.Instance.Connect();
             Application.EnableVisualStyles();
             var rest = new string[args.Length - 1];
             Array.Copy(args, 1, rest, 0, rest.Length);

@@ -96,7 +96,20 @@ namespace selmevio.ndWin32
             SetSkinInterface();
             btn_minimize.Visible = btn_maximize.Visible = SetButton;
             BeforeFormShow();
+            WindowsMobile.Device.Instance.Disconnect += PhoneGone;
             base.OnLoad(e);
+        }
+
+        private void PhoneGone()
+        {
+            if (AutoCloseWhenDisconnect && IsHandleCreated)
+                BeginInvoke((MethodInvoker)Close);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            WindowsMobile.Device.Instance.Disconnect -= PhoneGone;
+            base.OnFormClosed(e);
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)

@@ -1,7 +1,3 @@
-using Microsoft.VisualBasic;
-using WindowsMobile;
-using selmevio.ndFunction;
-using selmevio.ndiPhone;
 
 namespace PriviZo.Functions.Rings
 {

@@ -1,0 +1,10 @@
+namespace PriviZo.Functions.Rings
+{
+    /// <summary>
+    /// Where a ringtone comes from.
+    /// </summary>
+    public enum RingType
+    {
+        itunes
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+
+namespace SolvaVel.UILibrary.Tests
+{
+    /// <summary>A fresh folder that is the stand-in phone for one test, connected; removed afterwards.</summary>
+    public class PhoneFolder : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "uilib-phone-" + Guid.NewGuid().ToString("N"));
+
+        public PhoneFolder(params string[] deviceInfo)
+        {
+            Environment.SetEnvironmentVariable(WindowsMobile.Device.FolderSetting, Root);
+            Directory.CreateDirectory(Path.Combine(Root, ".phone"));
+            File.WriteAllLines(Path.Combine(Root, ".phone", "device.txt"), deviceInfo);
+            WindowsMobile.Device.Instance.Connect();
+        }
+
+        /// <summary>Writes a file of the phone at a device path such as \My Documents\a.mp3.</summary>
+        public string Put(string devicePath, int size)
+        {
+            string local = Path.Combine(Root, devicePath.TrimStart('\\').Replace('\\', Path.DirectorySeparatorChar));
+            Directory.CreateDirectory(Path.GetDirectoryName(local));
+            File.WriteAllBytes(local, new byte[size]);
+            return local;
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Root))
+                Directory.Delete(Root, true);
+        }
+    }
+}
