@@ -14,7 +14,10 @@ namespace Example
         {
             { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
                 : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
+            { "ContactForm", a => new SolvaVel.UILibrary.UIForm.ContactForm() },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
+            { "DialForm", a => Dial(a) },
+            { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
             { "RssLoadingTip", a => Tip(a) },
@@ -26,6 +29,27 @@ namespace Example
             new SolvaVel.UILibrary.UIForm.MessageClass(new selmevio.iPhone.iPhoneInterface())
                 .ShowMessage(string.Join(" ", args), SolvaVel.UILibrary.MyResource.GetString("Message.Title.Info"));
             return Application.OpenForms["MessageForm0"];
+        }
+
+        /// <summary>The dial window, with the number given after the screen name typed in.</summary>
+        static Form Dial(string[] args)
+        {
+            var dial = new SolvaVel.UILibrary.UIForm.DialForm();
+            if (args.Length > 0)
+                dial.TelNumber = args[0];
+            return dial;
+        }
+
+        /// <summary>The image editor over the picture file given after the screen name; OK saves the result beside it as .edited.png.</summary>
+        static Form Editor(string[] args)
+        {
+            var editor = new SolvaVel.UILibrary.EditForm(null, System.Drawing.Image.FromFile(args[0]), SolvaVel.UILibrary.EditStyle.Free);
+            editor.FormClosed += (s, e) =>
+            {
+                if (editor.DialogResult == DialogResult.OK)
+                    editor.Result.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
+            };
+            return editor;
         }
 
         /// <summary>The news tip, slid in with the text given after the screen name.</summary>

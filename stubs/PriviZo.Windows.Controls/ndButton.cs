@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace PriviZo.Windows.Controls
 {
     /// <summary>An image button: a skin image per mouse state, an icon and a text.</summary>
-    public class ndButton : Control
+    public class ndButton : Control, ISupportInitialize
     {
         private Image down, hover, leave, icon;
         private bool isHover, isDown, autoSize;
@@ -24,6 +24,9 @@ namespace PriviZo.Windows.Controls
             ndTextColor = Color.Black;
             Cursor = Cursors.Hand;
         }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         public Image ndImageMouseDown { get { return down; } set { down = value; Invalidate(); } }
         public Image ndImageMouseHover { get { return hover; } set { hover = value; Invalidate(); } }
@@ -97,6 +100,7 @@ namespace PriviZo.Windows.Controls
 
         public ndProgressBar()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
             StateTextTextAlign = ContentAlignment.MiddleCenter;
             StateText = string.Empty;

@@ -66,6 +66,7 @@ namespace PriviZo.Windows.Controls
 
         public ndLayoutContainer()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             for (int i = buttons.Length - 1; i >= 0; i--)
             {
                 buttons[i] = new Button { Dock = DockStyle.Right, Width = 60, Visible = false, Text = (i + 1).ToString() };

@@ -19,6 +19,7 @@ namespace PriviZo.Windows.Controls
 
         public ndTextBase()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(box);
             Size = new Size(120, 21);
             box.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
@@ -110,6 +111,7 @@ namespace PriviZo.Windows.Controls
 
         public ndSearch()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(box);
             Size = new Size(150, 21);
             Timer = true;

@@ -132,6 +132,7 @@ namespace PriviZo.Windows.Controls
 
         public ndTreeView()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Nodes = new ndTreeNodeCollection(this);
             AutoScroll = true;
         }

@@ -49,7 +49,18 @@ namespace WindowsMobile
             Directory.CreateDirectory(Folder);
             IsConnected = true;
             if (watch == null)
-                watch = new Timer(s => { if (IsConnected && !Directory.Exists(Folder)) Unplug(); }, null, 500, 500);
+                watch = new Timer(s => Watch(), null, 500, 500);
+        }
+
+        /// <summary>Unplugs the phone when its folder is gone; rings it when it is told to.</summary>
+        private void Watch()
+        {
+            if (!IsConnected)
+                return;
+            if (!Directory.Exists(Folder))
+                Unplug();
+            else
+                Call.CheckRing();
         }
 
         /// <summary>Unplugs the phone.</summary>

@@ -129,3 +129,31 @@ namespace solvaVel.PhoneData
         }
     }
 }
+
+namespace solvaVel.PhoneData
+{
+    /// <summary>One SIM entry.</summary>
+    public class SIMData
+    {
+        public int SIMID { get; set; }
+        public string Name { get; set; }
+        public string Address { get; set; }
+    }
+
+    /// <summary>The SIM's entries by slot, from the SIM the contacts use (WindowsComputer.ContactSIMCache).</summary>
+    public class SIMDataManager
+    {
+        /// <summary>The entry in that slot; null for a free or missing slot.</summary>
+        public SIMData this[int index]
+        {
+            get
+            {
+                WindowsMobile.ContactSIMItem slot;
+                if (!WindowsComputer.ContactSIMCache.Instance.Contacts.TryGetValue(index, out slot)
+                    || (string.IsNullOrEmpty(slot.Name) && string.IsNullOrEmpty(slot.Address)))
+                    return null;
+                return new SIMData { SIMID = slot.ID, Name = slot.Name, Address = slot.Address };
+            }
+        }
+    }
+}

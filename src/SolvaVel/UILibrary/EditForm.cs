@@ -125,6 +125,113 @@ namespace SolvaVel.UILibrary
             this.Close();
         }
 
+        /// <summary>The size a FixedSize edit cuts to.</summary>
+        public Size FixedSize { get; set; }
+
+        /// <summary>The picture as edited.</summary>
+        public Image Result
+        {
+            get { return this.editPanel.ImgFact; }
+        }
+
+        protected override void SetInterface()
+        {
+            base.SetInterface();
+            this.Text = SolvaVel.UILibrary.MyResource.GetString("Photos.MenuItem.EditPhoto");
+            this.btn_OK.LabelText = SolvaVel.UILibrary.MyResource.GetString("Common.Button.OK");
+            this.btn_exit.LabelText = SolvaVel.UILibrary.MyResource.GetString("Common.Button.Cancel");
+            this.btnLoadFromLocal.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.Select");
+            this.btnRototeLeft.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.Left");
+            this.btnRotateRight.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.Right");
+            this.btnFlipX.LabelText = SolvaVel.UILibrary.MyResource.GetString("EditForm.Button.FlipX");
+            this.btnFlipY.LabelText = SolvaVel.UILibrary.MyResource.GetString("EditForm.Button.FlipY");
+            this.btnZoonUp.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.ZoonUp");
+            this.btnZoonIn.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.ZoonIn");
+            this.btnCut.LabelText = SolvaVel.UILibrary.MyResource.GetString("EditForm.Button.Cut");
+            this.btnRestore.LabelText = SolvaVel.UILibrary.MyResource.GetString("EditForm.Button.Restore");
+            this.btnSaveAs.LabelText = SolvaVel.UILibrary.MyResource.GetString("WallForm.Button.ReSave");
+        }
+
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            this.editPanel.ImgOrigin = this.originImg;
+            if (this.editStyle == EditStyle.FixedSize && this.originImg != null)
+                this.editPanel.CutFixSize = this.FixedSize;
+        }
+
+        private void btn_OK_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnLoadFromLocal_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "*.bmp;*.jpg;*.gif;*.png|*.bmp;*.jpg;*.jpeg;*.gif;*.png";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.originImg = Image.FromFile(dialog.FileName);
+                    this.editPanel.ImgOrigin = this.originImg;
+                }
+            }
+        }
+
+        private void btnRototeLeft_Click(object sender, EventArgs e)
+        {
+            this.editPanel.RotateLeft();
+        }
+
+        private void btnRotateRight_Click(object sender, EventArgs e)
+        {
+            this.editPanel.RotateRight();
+        }
+
+        private void btnFlipX_Click(object sender, EventArgs e)
+        {
+            this.editPanel.FlipX();
+        }
+
+        private void btnFlipY_Click(object sender, EventArgs e)
+        {
+            this.editPanel.FlipY();
+        }
+
+        private void btnZoonUp_Click(object sender, EventArgs e)
+        {
+            this.editPanel.ZoonPersent = this.editPanel.ZoonPersent + 10;
+        }
+
+        private void btnZoonIn_Click(object sender, EventArgs e)
+        {
+            this.editPanel.ZoonPersent = Math.Max(10, this.editPanel.ZoonPersent - 10);
+        }
+
+        /// <summary>The first click starts a cut box; with a box drawn, it cuts.</summary>
+        private void btnCut_Click(object sender, EventArgs e)
+        {
+            if (this.editPanel.ImgEditState == PriviZo.Functions.ImageEdit.EditState.Cutting)
+                this.editPanel.Cut();
+            else
+                this.editPanel.ImgEditState = PriviZo.Functions.ImageEdit.EditState.BeginCut;
+        }
+
+        private void btnRestore_Click(object sender, EventArgs e)
+        {
+            this.editPanel.ImgOrigin = this.originImg;
+        }
+
+        private void btnSaveAs_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "*.jpg|*.jpg";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    this.editPanel.ImgFact.Save(dialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+        }
+
     }
 
 

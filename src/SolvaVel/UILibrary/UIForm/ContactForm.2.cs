@@ -541,7 +541,7 @@ namespace SolvaVel.UILibrary.UIForm
                                     Contact.Add(insertList);
                                     insertList.Clear();
                                     b += 10;
-                                    ndProgressBar progressBar1 = this.progressBar;
+                                    PriviZo.Windows.Controls.ndProgressBar progressBar1 = this.progressBar;
                                     progressBar1.Value += 1L;
                                     Application.DoEvents();
                                 }
@@ -552,7 +552,7 @@ namespace SolvaVel.UILibrary.UIForm
                         if (!this.isCancelImport && (insertList.Count > 0)) {
                             Contact.Add(insertList);
                             b += insertList.Count;
-                            ndProgressBar superProgressBar2 = this.progressBar;
+                            PriviZo.Windows.Controls.ndProgressBar superProgressBar2 = this.progressBar;
                             superProgressBar2.Value += 1L;
                             Application.DoEvents();
                         }
@@ -634,7 +634,7 @@ namespace SolvaVel.UILibrary.UIForm
                                             ContactSIMCache.Instance.Edit(insertList2);
                                             insertList2.Clear();
                                             num6 += 10;
-                                            ndProgressBar progressBar3 = this.progressBar;
+                                            PriviZo.Windows.Controls.ndProgressBar progressBar3 = this.progressBar;
                                             progressBar3.Value += 1L;
                                             Application.DoEvents();
                                         }
@@ -643,7 +643,7 @@ namespace SolvaVel.UILibrary.UIForm
                                 if (!this.isCancelImport && (insertList2.Count > 0)) {
                                     ContactSIMCache.Instance.Edit(insertList2);
                                     num6 += insertList2.Count;
-                                    ndProgressBar superProgressBar4 = this.progressBar;
+                                    PriviZo.Windows.Controls.ndProgressBar superProgressBar4 = this.progressBar;
                                     superProgressBar4.Value += 1L;
                                     Application.DoEvents();
                                 }

@@ -7,15 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 using SolvaVel.UILibrary.CustomControl;
 using selmevio.ndWin32;
-using selmevio.ndTools.Office;
-using selmevio.ndTools;
 using selmevio.ndiPhone;
-using selmevio.DriverDetchor;
 using PriviZo.Windows.Controls; 
 using WindowsComputer;
 using WindowsMobile;
-using WindowsMobile.ndConnection;
-using selmevio.ndTools.ExchangeData;
 #endregion
 
 namespace SolvaVel.UILibrary.UIForm

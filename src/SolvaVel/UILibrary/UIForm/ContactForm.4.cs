@@ -14,10 +14,7 @@ using PriviZo.Windows.Controls;
 using WindowsMobile;
 using WindowsComputer;
 using selmevio.ndWin32;
-using selmevio.ndTools;
 using selmevio.ndiPhone;
-using selmevio.Utility;
-using SolvaVel.UILibrary.FormTool;
 using SolvaVel.UILibrary.CustomControl;
 
 #endregion

@@ -6,13 +6,11 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 using selmevio.ndWin32;
 using PriviZo.SDK.Utility;
 using PriviZo.Windows.Controls;
 using WindowsComputer;
 using SolvaVel.UILibrary.CustomControl;
-using WindowsCommon;
 using WindowsMobile;
 
 namespace SolvaVel.UILibrary.UIForm

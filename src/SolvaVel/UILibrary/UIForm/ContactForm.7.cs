@@ -3,22 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 
-using PriviZo.Windows.Controls.color;
 using PriviZo.Windows.Controls;
 using selmevio.ndWin32;
-using selmevio.ndWin32.vcard;
-using selmevio.ndUtility;
-using selmevio.ndData.xmldao;
-using selmevio.ndData;
-using selmevio.ndData.wmodata;
-using selmevio.Mobile;
-using ndTools;
-using DriverDetectorInvoker;
 using SolvaVel.UILibrary.CustomControl;
-using SolvaVel.UILibrary.ResourceImages;
-using PreBackup;
 
-using WindowsCommon;
 using WindowsComputer;
 using selmevio.ndiPhone;
 

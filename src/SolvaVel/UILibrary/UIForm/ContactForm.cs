@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 using selmevio.ndWin32;
 using SolvaVel.UILibrary.CustomControl;
 using SolvaVel.UILibrary.Helper;
 using PriviZo.Windows.Controls;
-using ndTools;
 using WindowsComputer;
 using WindowsMobile;
 
@@ -52,7 +50,7 @@ namespace SolvaVel.UILibrary.UIForm
 		private ndPictureButton btnExit;
 		private ndPictureButton btnSIM;
 		private Label lblProgressPrompt;
-		private ndProgressBar progressBar;
+		private PriviZo.Windows.Controls.ndProgressBar progressBar;
 		private SplitButton btnImport;
 		private SplitButton btnExport;
 		private ContextMenuStrip ImportMenuStrip;
@@ -81,13 +79,13 @@ namespace SolvaVel.UILibrary.UIForm
 		private ndTextn labelHomeTelephoneNumber;
 		private ndTextn labelBusinessTelephoneNumber;
 		private ndTextn labelAssistantTelephoneNumber;
-		private ndButton btnAddImage;
+		private selmevio.ndWin32.ndButton btnAddImage;
 		private PictureBox picBoxPhoto;
-		private ndButton btnImgEdit;
-		private ndButton btnImgRemove;
-		private ndButton btnSelectInv;
-		private ndButton btnSelectNone;
-		private ndButton btnSelectAll;
+		private selmevio.ndWin32.ndButton btnImgEdit;
+		private selmevio.ndWin32.ndButton btnImgRemove;
+		private selmevio.ndWin32.ndButton btnSelectInv;
+		private selmevio.ndWin32.ndButton btnSelectNone;
+		private selmevio.ndWin32.ndButton btnSelectAll;
 
 		/// <summary>
 		/// Stays true until the SIM contacts are loaded. It also controls whether the SIM change

@@ -4,10 +4,23 @@ using System.Windows.Forms;
 using selmevio.ndWin32;
 using solvaVel.PhoneData;
 using solvaVel;
+using WindowsComputer;
+using WindowsMobile;
 namespace SolvaVel.UILibrary.UIForm
 {
     public partial class EditSIMContactForm : GuiBaseForm
     {
+        private static SIMDataManager simDataManager = new SIMDataManager();
+
+        /// <summary>
+        /// Edits slot id of the phone's SIM; a free slot is filled by Save.
+        /// </summary>
+        public EditSIMContactForm(int id)
+            : this(ref simDataManager, id)
+        {
+            this.id = id;
+        }
+
         public EditSIMContactForm(ref SIMDataManager pSimDataManager,int Index)
         {
             // The item stays -1 when editing an existing entry; only a new entry records the slot
@@ -70,6 +83,13 @@ namespace SolvaVel.UILibrary.UIForm
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            int slot = sSimData != null ? sSimData.SIMID : (item > 0 ? item : id);
+            ContactSIMCache.Instance.Edit(new ContactSIMItem { ID = slot, Name = textBoxName.Text.Trim(), Address = textBoxAddress.Text.Trim() });
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
