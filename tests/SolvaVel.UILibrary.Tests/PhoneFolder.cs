@@ -25,8 +25,11 @@ namespace SolvaVel.UILibrary.Tests
             return local;
         }
 
+        /// <summary>Closes the screens the test opened, then removes the phone.</summary>
         public void Dispose()
         {
+            foreach (System.Windows.Forms.Form form in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
+                form.Close();
             if (Directory.Exists(Root))
                 Directory.Delete(Root, true);
         }

@@ -115,7 +115,7 @@ namespace SolvaVel.UILibrary.Tests
 
             Assert.True(ObjectSerializable.SerialNewsInfo(news, file));
             NewsInfoCollection back = ObjectSerializable.loadNewsInfo(file);
-            Assert.Equal(1, back.Count);
+            Assert.Single(back);
             Assert.Equal("Title", back[0].Title);
             Assert.Equal("Sport", back[0].NewsType);
             Assert.Equal(42, back[0].FileSize);

@@ -570,15 +570,15 @@ namespace SolvaVel.UILibrary.UIForm
         //增加菜单（多号码）
         private void AddMenuNumber(ref ContextMenuStrip menuList, ContactItem contact, int EventFunc)
         {
-            // For phone contacts, only the first non-null number among mobile, business and home
-            // becomes an item, whether or not it is empty. Nothing is added on the SIM node.
+            // For phone contacts, only the first non-empty number among mobile, business and home
+            // becomes an item. Nothing is added on the SIM node.
             if (ndTreeCategory.SelectedNode != null && ndTreeCategory.SelectedNode.Name.ToLower() == "sim")
             {
                 return;
             }
 
             ToolStripMenuItem menuItem = new ToolStripMenuItem();
-            if (contact.MobileTelephoneNumber != null)
+            if (!string.IsNullOrEmpty(contact.MobileTelephoneNumber))
             {
                 menuItem.Tag = contact.MobileTelephoneNumber;
                 menuItem.Text = contact.FileAs + contact.MobileTelephoneNumber + "(" + MyResource.GetString("Contact.Columns.MobileTelephoneNumber") + ")";
@@ -592,7 +592,7 @@ namespace SolvaVel.UILibrary.UIForm
                 }
                 menuList.Items.Add(menuItem);
             }
-            else if (contact.BusinessTelephoneNumber != null)
+            else if (!string.IsNullOrEmpty(contact.BusinessTelephoneNumber))
             {
                 menuItem.Tag = contact.BusinessTelephoneNumber;
                 menuItem.Text = contact.FileAs + contact.BusinessTelephoneNumber + "(" + MyResource.GetString("Contact.Columns.BusinessTelephoneNumber") + ")";
@@ -606,7 +606,7 @@ namespace SolvaVel.UILibrary.UIForm
                 }
                 menuList.Items.Add(menuItem);
             }
-            else if (contact.HomeTelephoneNumber != null)
+            else if (!string.IsNullOrEmpty(contact.HomeTelephoneNumber))
             {
                 menuItem.Tag = contact.HomeTelephoneNumber;
                 menuItem.Text = contact.FileAs + contact.HomeTelephoneNumber + "(" + MyResource.GetString("Contact.Columns.HomeTelephoneNumber") + ")";
