@@ -71,7 +71,11 @@ namespace SolvaVel.UILibrary.Tests
                         known.Add(form);
                         FieldInfo text = form.GetType().GetField("msgbox_text", Any);
                         seen.Add(text != null ? (string)text.GetValue(form) : form.Name);
-                        form.DialogResult = answer(form);
+                        Form dialog = form;
+                        if (dialog.InvokeRequired)
+                            dialog.BeginInvoke((Action)(() => dialog.DialogResult = answer(dialog)));
+                        else
+                            dialog.DialogResult = answer(dialog);
                     }
             };
             timer.Start();
