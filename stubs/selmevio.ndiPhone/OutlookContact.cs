@@ -1,6 +1,6 @@
 // Stand-in for Outlook's contacts as the program reaches them (selmevio.ndiPhone.OutlookContact):
-// a plain contact store on this computer, the folder Outlook in the program's data folder, one
-// file per contact in the phone's contact file format.
+// a plain contact store on this computer, the folder the setting SOLVAVEL_OUTLOOK names (default:
+// Outlook in the program's data folder), one file per contact in the phone's contact file format.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +22,9 @@ namespace selmevio.ndiPhone
 
         public bool CreateOutlookObject()
         {
-            folder = Path.Combine(PriviZo.SDK.Utility.Folder.DataFolder, "Outlook");
+            folder = Environment.GetEnvironmentVariable("SOLVAVEL_OUTLOOK");
+            if (string.IsNullOrEmpty(folder))
+                folder = Path.Combine(PriviZo.SDK.Utility.Folder.DataFolder, "Outlook");
             Directory.CreateDirectory(folder);
             contacts = ContactFiles.ReadAll(folder);
             return true;

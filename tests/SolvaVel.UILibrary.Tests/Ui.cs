@@ -72,10 +72,16 @@ namespace SolvaVel.UILibrary.Tests
                         FieldInfo text = form.GetType().GetField("msgbox_text", Any);
                         seen.Add(text != null ? (string)text.GetValue(form) : form.Name);
                         Form dialog = form;
+                        Action act = () =>
+                        {
+                            DialogResult result = answer(dialog);
+                            if (result != DialogResult.None)
+                                dialog.DialogResult = result;
+                        };
                         if (dialog.InvokeRequired)
-                            dialog.BeginInvoke((Action)(() => dialog.DialogResult = answer(dialog)));
+                            dialog.BeginInvoke(act);
                         else
-                            dialog.DialogResult = answer(dialog);
+                            act();
                     }
             };
             timer.Start();
@@ -88,6 +94,30 @@ namespace SolvaVel.UILibrary.Tests
                 timer.Stop();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Answers a file dialog with the path: its file name box gets the path and its
+        /// Save or Open button is pressed; a message box gets Yes (or OK).
+        /// </summary>
+        public static DialogResult File(Form dialog, string path)
+        {
+            ComboBox name = All(dialog).OfType<ComboBox>().LastOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (name == null)
+                return dialog.Controls.Cast<Control>().Any(c => c.Text.Contains("Yes")) ? DialogResult.Yes : DialogResult.OK;
+            name.Text = path;
+            All(dialog).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+            return DialogResult.None;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control inner in All(c))
+                    yield return inner;
+            }
         }
 
         public static List<string> Answering(DialogResult answer, Action action)
