@@ -40,16 +40,17 @@ namespace Example
             return dial;
         }
 
-        /// <summary>The image editor over the picture file given after the screen name; OK saves the result beside it as .edited.png.</summary>
+        /// <summary>
+        /// The image editor over the picture file given after the screen name, opened the way the
+        /// library opens it (ImageEditInterface); OK saves the result beside it as .edited.png.
+        /// </summary>
         static Form Editor(string[] args)
         {
-            var editor = new SolvaVel.UILibrary.EditForm(null, System.Drawing.Image.FromFile(args[0]), SolvaVel.UILibrary.EditStyle.Free);
-            editor.FormClosed += (s, e) =>
-            {
-                if (editor.DialogResult == DialogResult.OK)
-                    editor.Result.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
-            };
-            return editor;
+            var editor = new SolvaVel.UILibrary.ImageEditInterface();
+            System.Drawing.Image image = editor.ShowEditForm(null, null, System.Drawing.Image.FromFile(args[0]));
+            if (editor.IsImageChange)
+                image.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
+            return null;
         }
 
         /// <summary>The news tip, slid in with the text given after the screen name.</summary>
@@ -92,7 +93,9 @@ namespace Example
             Application.EnableVisualStyles();
             var rest = new string[args.Length - 1];
             Array.Copy(args, 1, rest, 0, rest.Length);
-            Application.Run(open(rest));
+            Form screen = open(rest);
+            if (screen != null)
+                Application.Run(screen);
             return 0;
         }
     }
