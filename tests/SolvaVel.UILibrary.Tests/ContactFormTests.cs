@@ -224,5 +224,25 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.True(form.IsDisposed || !form.Visible);
             }
         }
+
+        [Fact]
+        public void SwitchesColumnViewsAndPastesOnlyNumbersIntoNumberFields()
+        {
+            using (var phone = Phone())
+            {
+                var form = Open();
+                Ui.Call(form, "ToolStripMenuItem_Click", new ToolStripMenuItem { Name = "lookByEmail" }, EventArgs.Empty);
+                Assert.Contains("E-mail 1", Ui.Get<ListView>(form, "lvwList").Columns.Cast<ColumnHeader>().Select(c => c.Text));
+
+                Select(form, "Zhang San");
+                var mobile = Ui.Get<Control>(form, "labelMobileTelephoneNumber");
+                Clipboard.SetDataObject("not a number", true);
+                Ui.Call(form, "labelMobileTelephoneNumber_KeyDown", mobile, new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal("13800138000", mobile.Text);
+                Clipboard.SetDataObject("10086", true);
+                Ui.Call(form, "labelMobileTelephoneNumber_KeyDown", mobile, new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal("10086", mobile.Text);
+            }
+        }
     }
 }
