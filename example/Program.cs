@@ -15,12 +15,15 @@ namespace Example
             { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
                 : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
             { "ContactForm", a => new SolvaVel.UILibrary.UIForm.ContactForm() },
+            { "ContactListForm", a => new SolvaVel.UILibrary.ContactListForm(a[0]) },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
             { "DialForm", a => Dial(a) },
             { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
             { "RssLoadingTip", a => Tip(a) },
+            { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
+            { "SelectRecipientsForm", a => Recipients(a) },
         };
 
         /// <summary>A notice with the text given after the screen name, shown the way the program shows one.</summary>
@@ -51,6 +54,14 @@ namespace Example
             if (editor.IsImageChange)
                 image.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
             return null;
+        }
+
+        /// <summary>The recipient picker, starting with the recipients given; OK prints the recipients chosen.</summary>
+        static Form Recipients(string[] args)
+        {
+            var picker = new SolvaVel.UILibrary.SelectRecipientsForm(string.Join(" ", args));
+            picker.FormClosed += (s, e) => Console.WriteLine(picker.Recipients);
+            return picker;
         }
 
         /// <summary>The news tip, slid in with the text given after the screen name.</summary>

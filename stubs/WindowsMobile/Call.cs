@@ -77,9 +77,31 @@ namespace WindowsMobile
                 DateTime time;
                 DateTime.TryParse(parts[2], out time);
                 ContactItem contact = WindowsComputer.ContactCache.Instance.GetItemByAddress(parts[1]);
-                log.Add(new CallLogItem { Direction = parts[0], AddressNumber = parts[1], Time = time, DisplayName = contact == null ? string.Empty : contact.FileAs });
+                string name = parts.Length > 3 ? parts[3] : contact == null ? string.Empty : contact.FileAs;
+                log.Add(new CallLogItem { Direction = parts[0], AddressNumber = parts[1], Time = time, DisplayName = name });
             }
             return log;
+        }
+
+        /// <summary>
+        /// Names the calls with the contact's number of that kind (0 mobile, 1 business, 2 home,
+        /// 9 radio) after the contact: a fourth column of calllog.txt.
+        /// </summary>
+        public static void ChangeCallLogContact(ContactItem contact, int kind)
+        {
+            string number = kind == 1 ? contact.BusinessTelephoneNumber : kind == 2 ? contact.HomeTelephoneNumber
+                : kind == 9 ? contact.RadioTelephoneNumber : contact.MobileTelephoneNumber;
+            string file = Device.DataFile("calllog.txt");
+            if (!File.Exists(file) || number.Length == 0)
+                return;
+            string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] parts = lines[i].Split('\t');
+                if (parts.Length >= 3 && SMS.GeneralNumber(parts[1]) == SMS.GeneralNumber(number))
+                    lines[i] = parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + contact.FileAs;
+            }
+            File.WriteAllLines(file, lines, Encoding.UTF8);
         }
 
         internal static void Add(string direction, string number)

@@ -95,6 +95,10 @@ namespace SolvaVel.UILibrary
 
         private void ContactListForm_Resize(object sender, EventArgs e)
         {
+            // Scaling to the system font can resize the form inside InitializeComponent, before
+            // InitControls has added the columns.
+            if (lvwContactList.Columns["FileAs"] == null)
+                return;
             selmevio.ndWin32.BitmapRegion.CreateControlRegion(this, this.ndGuiBackground);
 
             //宽度自适应

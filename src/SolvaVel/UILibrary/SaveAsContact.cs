@@ -2,16 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using ndWin32;
 using System.Windows.Forms;
 using WindowsMobile;
 using WindowsComputer;
 using PriviZo.Windows.Controls;
-using WindowsCommon.HelpModules;
-using MobileSyncGuide;
 using selmevio.ndWin32;
-using selmevio.ndWin32.Functions;
-using ndWindows.Services;
 
 namespace SolvaVel.UILibrary
 {
