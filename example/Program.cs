@@ -14,16 +14,19 @@ namespace Example
         {
             { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
                 : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
+            { "AddContact", a => OlderContact(a, false) },
             { "ContactForm", a => new SolvaVel.UILibrary.UIForm.ContactForm() },
             { "ContactListForm", a => new SolvaVel.UILibrary.ContactListForm(a[0]) },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
             { "DialForm", a => Dial(a) },
+            { "EditSIMContactForm", a => new SolvaVel.UILibrary.UIForm.EditSIMContactForm(int.Parse(a[0])) },
             { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
             { "SelectRecipientsForm", a => Recipients(a) },
+            { "SymbianAddOrEditContact", a => OlderContact(a, true) },
         };
 
         /// <summary>A notice with the text given after the screen name, shown the way the program shows one.</summary>
@@ -54,6 +57,16 @@ namespace Example
             if (editor.IsImageChange)
                 image.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
             return null;
+        }
+
+        /// <summary>The older add dialogs, for the number given after the screen name.</summary>
+        static Form OlderContact(string[] args, bool symbian)
+        {
+            var manager = solvaVel.PhoneData.ContactManager.GetContactManagerInstantiation();
+            string number = args.Length > 0 ? args[0] : "";
+            if (symbian)
+                return new SolvaVel.UILibrary.UIForm.SymbianAddOrEditContact(number);
+            return new SolvaVel.UILibrary.UIForm.AddContact(ref manager, number);
         }
 
         /// <summary>The recipient picker, starting with the recipients given; OK prints the recipients chosen.</summary>

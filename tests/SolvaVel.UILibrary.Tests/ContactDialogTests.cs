@@ -75,5 +75,55 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.Equal("\"Zhang San\"<zs@example.com>", form.Recipients);
             }
         }
+
+        [Fact]
+        public void OlderDialogsAddAndEditThroughTheContactManager()
+        {
+            using (var phone = Phone())
+            {
+                var manager = solvaVel.PhoneData.ContactManager.GetContactManagerInstantiation();
+                var add = new UIForm.AddContact(ref manager, "13700137000");
+                add.Show();
+                Ui.Get<TextBox>(add, "txtFileAs").Text = "Mom";
+                Ui.Call(add, "btnSave_Click", null, EventArgs.Empty);
+                Assert.Contains("MOBILE_TELEPHONE_NUMBER=13700137000", Contact(phone, 3));
+
+                var edit = new UIForm.AddContact(ref manager, 1);
+                edit.Show();
+                Assert.Equal("Li Si", Ui.Get<TextBox>(edit, "txtFileAs").Text);
+                Ui.Get<TextBox>(edit, "txtCompanyName").Text = "Acme";
+                Ui.Call(edit, "btnSave_Click", null, EventArgs.Empty);
+                Assert.Contains("COMPANY_NAME=Acme", Contact(phone, 2));
+
+                File.AppendAllLines(Path.Combine(phone.Root, ".phone", "device.txt"), new[] { "Platform=Symbian" });
+                var symbian = new UIForm.SymbianAddOrEditContact(ref manager, 0);
+                symbian.Show();
+                var grid = Ui.Get<DataGridView>(symbian, "gridFields");
+                Assert.Equal("Zhang San", grid.Rows[0].Cells[1].Value);
+                grid.Rows[2].Cells[1].Value = "010-1234";
+                Ui.Call(symbian, "btnSave_Click", null, EventArgs.Empty);
+                Assert.Contains("HOME_TELEPHONE_NUMBER=010-1234", Contact(phone, 1));
+            }
+        }
+
+        [Fact]
+        public void TheOlderSimDialogTakesTheFirstFreeSlotAndReportsAFullSim()
+        {
+            using (var phone = new PhoneFolder("Subscriber=1", "SimSlots=2"))
+            {
+                File.WriteAllLines(Path.Combine(phone.Root, ".phone", "sim.txt"), new[] { "2\tOffice\t02188888888" });
+                var manager = new solvaVel.PhoneData.SIMDataManager();
+                var form = new UIForm.EditSIMContactForm(ref manager, -1);
+                form.Show();
+                Ui.Get<TextBox>(form, "textBoxName").Text = "Mom";
+                Ui.Get<TextBox>(form, "textBoxAddress").Text = "13700137000";
+                Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
+                Assert.Contains("1\tMom\t13700137000", File.ReadAllText(Path.Combine(phone.Root, ".phone", "sim.txt")));
+
+                var full = new UIForm.EditSIMContactForm(ref manager, -1);
+                full.Show();
+                Assert.Equal(new[] { "The SIM card is full." }, Ui.Answering(DialogResult.OK, () => Ui.Call(full, "btnSave_Click", null, EventArgs.Empty)));
+            }
+        }
     }
 }

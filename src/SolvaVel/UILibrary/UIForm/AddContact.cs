@@ -69,5 +69,42 @@ namespace SolvaVel.UILibrary.UIForm
         {
         }
 
+        /// <summary>Builds the dialog and fills it from the contact being edited, if any.</summary>
+        private void Init()
+        {
+            InitializeComponent();
+            this.Text = MyResource.GetString("Contact.Text");
+            this.lblName.Text = MyResource.GetString("Contact.Columns.FileAs");
+            this.lblMobile.Text = MyResource.GetString("Contact.Columns.MobileTelephoneNumber");
+            this.lblCompany.Text = MyResource.GetString("Contact.Columns.CompanyName");
+            this.btnSave.LabelText = MyResource.GetString("Common.Button.Save");
+            this.btnExit.LabelText = MyResource.GetString("Common.Button.Cancel");
+        }
+
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            if (this.cContact != null)
+            {
+                this.txtFileAs.Text = this.cContact.Item.FileAs;
+                this.txtMobileTelephoneNumber.Text = this.cContact.Item.MobileTelephoneNumber;
+                this.txtCompanyName.Text = this.cContact.Item.CompanyName;
+            }
+        }
+
+        /// <summary>Saves the dialog's fields into the contact on the phone; the photo is kept when savePhoto.</summary>
+        private bool Save(bool savePhoto)
+        {
+            WindowsMobileContact contact = this.changeMode == ChangeMode.EDIT ? this.cContact : new WindowsMobileContact();
+            contact.Item.FileAs = this.txtFileAs.Text.Trim();
+            contact.Item.MobileTelephoneNumber = this.txtMobileTelephoneNumber.Text.Trim();
+            contact.Item.CompanyName = this.txtCompanyName.Text.Trim();
+            if (!savePhoto)
+                contact.Item.Picture = null;
+            this.contactManager.Save(contact);
+            Close();
+            return true;
+        }
+
     }
 }

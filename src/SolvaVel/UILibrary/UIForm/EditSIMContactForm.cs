@@ -88,6 +88,12 @@ namespace SolvaVel.UILibrary.UIForm
         private void btnSave_Click(object sender, EventArgs e)
         {
             int slot = sSimData != null ? sSimData.SIMID : (item > 0 ? item : id);
+            // A new entry on a full SIM gets the slot after the last one, which the SIM does not have.
+            if (!ContactSIMCache.Instance.Contacts.ContainsKey(slot))
+            {
+                MessageBox.Show(Resource.GetInstance().GetString("Contact.Message.SimContactFull"), MyResource.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             ContactSIMCache.Instance.Edit(new ContactSIMItem { ID = slot, Name = textBoxName.Text.Trim(), Address = textBoxAddress.Text.Trim() });
             this.DialogResult = DialogResult.OK;
         }

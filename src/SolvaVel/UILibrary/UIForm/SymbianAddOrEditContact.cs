@@ -52,6 +52,35 @@ namespace SolvaVel.UILibrary.UIForm
             this.Close();
         }
 
+        /// <summary>The contact's fields as the dialog edits them: label key and field.</summary>
+        private static readonly string[] FieldLabels = { "Contact.Columns.FileAs", "Contact.Columns.MobileTelephoneNumber", "Contact.Columns.HomeTelephoneNumber", "Contact.Columns.BusinessTelephoneNumber", "Contact.Columns.Email1" };
+        private static readonly WindowsMobile.PIMPR_CONTACT[] Fields = { WindowsMobile.PIMPR_CONTACT.PIMPR_FILEAS, WindowsMobile.PIMPR_CONTACT.PIMPR_MOBILE_TELEPHONE_NUMBER, WindowsMobile.PIMPR_CONTACT.PIMPR_HOME_TELEPHONE_NUMBER, WindowsMobile.PIMPR_CONTACT.PIMPR_BUSINESS_TELEPHONE_NUMBER, WindowsMobile.PIMPR_CONTACT.PIMPR_EMAIL1_ADDRESS };
+
+        /// <summary>Lists the contact's fields as label and value pairs, the number given first taking the mobile slot.</summary>
+        private void Init()
+        {
+            InitializeComponent();
+            this.Text = MyResource.GetString("Contact.Text");
+            this.btnSave.LabelText = MyResource.GetString("Common.Button.Save");
+            this.btnExit.LabelText = MyResource.GetString("Common.Button.Cancel");
+            for (int i = 0; i < Fields.Length; i++)
+            {
+                string value = this.cContact.Item.GetItem(Fields[i]);
+                if (Fields[i] == WindowsMobile.PIMPR_CONTACT.PIMPR_MOBILE_TELEPHONE_NUMBER && this.pPhoneNum.Length > 0)
+                    value = this.pPhoneNum;
+                this.fileds.AddItem(MyResource.GetString(FieldLabels[i]), value);
+                this.gridFields.Rows.Add(MyResource.GetString(FieldLabels[i]), value);
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < Fields.Length; i++)
+                this.cContact.Item.AddItem(Fields[i], Convert.ToString(this.gridFields.Rows[i].Cells[1].Value).Trim());
+            this.contactManager.Save(this.cContact);
+            this.Close();
+        }
+
         public partial class NameValuePair 
         {
             public NameValuePair()
@@ -75,6 +104,13 @@ namespace SolvaVel.UILibrary.UIForm
             public ArrayList GetArray()
             {
                 return this.internalValueArray;
+            }
+
+            private ArrayList internalValueArray;
+
+            public void AddItem(string label, string value)
+            {
+                this.internalValueArray.Add(new DictionaryEntry(label, value));
             }
         }
     }
