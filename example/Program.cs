@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Example
@@ -15,6 +16,7 @@ namespace Example
             { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
                 : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
             { "AddContact", a => OlderContact(a, false) },
+            { "BackLightForm", a => new SolvaVel.UILibrary.UIForm.BackLightForm() },
             { "ContactForm", a => new SolvaVel.UILibrary.UIForm.ContactForm() },
             { "ContactListForm", a => new SolvaVel.UILibrary.ContactListForm(a[0]) },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
@@ -23,10 +25,14 @@ namespace Example
             { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
+            { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
+            { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
             { "SelectRecipientsForm", a => Recipients(a) },
             { "SymbianAddOrEditContact", a => OlderContact(a, true) },
+            { "UAgentForm", a => new SolvaVel.UILibrary.UIForm.UAgentForm() },
+            { "UServerForm", a => new SolvaVel.UILibrary.UIForm.UServerForm(a.Contains("wm"), a.Contains("s60")) },
         };
 
         /// <summary>A notice with the text given after the screen name, shown the way the program shows one.</summary>

@@ -12,10 +12,17 @@ namespace PriviZo.SDK.Utility
             get { return Make(Path.Combine(Path.GetTempPath(), "SolvaVel")); }
         }
 
-        /// <summary>The program's data folder (caches and settings), created on first use; ends with a separator.</summary>
+        /// <summary>
+        /// The program's data folder (caches and settings): the setting SOLVAVEL_DATA, by default
+        /// SolvaVel in the user's application data; created on first use; ends with a separator.
+        /// </summary>
         public static string DataFolder
         {
-            get { return Make(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SolvaVel")); }
+            get
+            {
+                string folder = Environment.GetEnvironmentVariable("SOLVAVEL_DATA");
+                return Make(string.IsNullOrEmpty(folder) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SolvaVel") : folder);
+            }
         }
 
         private static string Make(string path)

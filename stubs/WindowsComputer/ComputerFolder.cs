@@ -20,3 +20,14 @@ namespace WindowsComputer
         }
     }
 }
+
+namespace WindowsComputer
+{
+    public static class ComputerInformation
+    {
+        public static bool IsWin64
+        {
+            get { return System.Environment.Is64BitOperatingSystem; }
+        }
+    }
+}

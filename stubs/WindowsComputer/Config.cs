@@ -32,6 +32,54 @@ namespace WindowsComputer
             System.IO.File.WriteAllLines(File, lines.ToArray(), Encoding.UTF8);
         }
 
+        public static bool ActiveRun
+        {
+            get { return Get("ActiveRun", "False") == "True"; }
+            set { Set("ActiveRun", value.ToString()); }
+        }
+
+        public static bool BacklightOff
+        {
+            get { return Get("BacklightOff", "False") == "True"; }
+            set { Set("BacklightOff", value.ToString()); }
+        }
+
+        public static bool DisplayNewSMS
+        {
+            get { return Get("DisplayNewSMS", "False") == "True"; }
+            set { Set("DisplayNewSMS", value.ToString()); }
+        }
+
+        public static bool IsNotBackupNotify
+        {
+            get { return Get("IsNotBackupNotify", "False") == "True"; }
+            set { Set("IsNotBackupNotify", value.ToString()); }
+        }
+
+        public static bool IsCloseNotify
+        {
+            get { return Get("IsCloseNotify", "False") == "True"; }
+            set { Set("IsCloseNotify", value.ToString()); }
+        }
+
+        public static string CloseNotifyType
+        {
+            get { return Get("CloseNotifyType", string.Empty); }
+            set { Set("CloseNotifyType", value); }
+        }
+
+        public static bool DisplayInstallMode
+        {
+            get { return Get("DisplayInstallMode", "False") == "True"; }
+            set { Set("DisplayInstallMode", value.ToString()); }
+        }
+
+        public static bool DisplayCall
+        {
+            get { return Get("DisplayCall", "False") == "True"; }
+            set { Set("DisplayCall", value.ToString()); }
+        }
+
         /// <summary>The text a rejected caller gets.</summary>
         public static string RefuseContent
         {

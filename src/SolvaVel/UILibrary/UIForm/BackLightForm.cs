@@ -62,5 +62,33 @@ namespace SolvaVel.UILibrary.UIForm
         {
             Close();
         }
+
+        /// <summary>Shows the phone's backlight level on the slider.</summary>
+        private void SetTrackBar(int backlightValue)
+        {
+            trackBar.Value = Math.Max(trackBar.Minimum, Math.Min(trackBar.Maximum, backlightValue));
+        }
+
+        private void SetBackLight(int level)
+        {
+            int value = 0;
+            WatcherDllImport.SetBackLight(level, ref value);
+            SetTrackBar(value);
+        }
+
+        private void btnBackLightON_Click(object sender, EventArgs e)
+        {
+            SetBackLight(trackBar.Maximum);
+        }
+
+        private void btnBackLightOFF_Click(object sender, EventArgs e)
+        {
+            SetBackLight(trackBar.Minimum);
+        }
+
+        private void trackBar_Scroll(object sender, EventArgs e)
+        {
+            SetBackLight(trackBar.Value);
+        }
     }
 }

@@ -3,10 +3,8 @@ using System.Text;
 using System.Windows.Forms;
 using selmevio.ndWin32;
 using System.Diagnostics;
-using selmevio.ndTools;
 using WindowsComputer;
 using System.Drawing;
-using NetServices;
 
 namespace SolvaVel.UILibrary.UIForm
 {
@@ -36,7 +34,7 @@ namespace SolvaVel.UILibrary.UIForm
         public UServerForm(bool bWM, bool bS60)
         {
             this.bWMServer = bWM;
-            this.bS60Server = true;
+            this.bS60Server = bS60;
 
             InitializeComponent();
 
