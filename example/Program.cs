@@ -25,6 +25,7 @@ namespace Example
             { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
+            { "ImeiManage", a => Imei(a) },
             { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
             { "RssLoadingTip", a => Tip(a) },
@@ -62,6 +63,21 @@ namespace Example
             System.Drawing.Image image = editor.ShowEditForm(null, null, System.Drawing.Image.FromFile(args[0]));
             if (editor.IsImageChange)
                 image.Save(args[0] + ".edited.png", System.Drawing.Imaging.ImageFormat.Png);
+            return null;
+        }
+
+        /// <summary>Looks up the IMEI (first word) through the IMEI server (second word, its URL) and prints the phone; no window.</summary>
+        static Form Imei(string[] args)
+        {
+            var done = new System.Threading.ManualResetEvent(false);
+            var lookup = new SolvaVel.UILibrary.PhoneInfo.ImeiManage(WindowsComputer.ComputerFolder.Imei, args[0], args[1]);
+            lookup.getFinish += info =>
+            {
+                Console.WriteLine(info == null ? "unknown" : info.PhoneMaker + " " + info.PhoneType + (info.ImgData == null ? "" : " (with picture)"));
+                done.Set();
+            };
+            lookup.BeginGetImeiInfo();
+            done.WaitOne();
             return null;
         }
 

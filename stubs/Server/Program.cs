@@ -1,0 +1,162 @@
+// Stand-in for the servers the program talks to (its IMEI server and the public IMEI page), which
+// can't be had here. One small web server on 127.0.0.1 that a program reaches through http_proxy:
+// it answers by the request, whatever host name the program's URL holds, from text tables in its
+// data folder:
+//   imei.txt    the program's IMEI server: TAC=maker&model lines (TAC: the IMEI's first 8 digits),
+//               with the phone's picture in TAC.png when there is one; a reported phone is added.
+//   public.txt  the public IMEI page: TAC=maker&model lines.
+// Usage: Server.exe <port> <data folder>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+
+namespace StandInServer
+{
+    public class Server : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string data;
+
+        public Server(int port, string dataFolder)
+        {
+            data = dataFolder;
+            Directory.CreateDirectory(data);
+            listener.Prefixes.Add("http://*:" + port + "/");
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public static void Main(string[] args)
+        {
+            using (new Server(int.Parse(args[0]), args[1]))
+            {
+                Console.WriteLine("Serving on 127.0.0.1:" + args[0] + " from " + args[1]);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+                try
+                {
+                    byte[] body = new BinaryReader(context.Request.InputStream).ReadBytes((int)Math.Max(0, context.Request.ContentLength64));
+                    byte[] answer = Answer(context.Request.Url, body);
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                }
+                catch (Exception e)
+                {
+                    context.Response.StatusCode = 500;
+                    Console.Error.WriteLine(e);
+                }
+                context.Response.Close();
+            }
+        }
+
+        private byte[] Answer(Uri url, byte[] body)
+        {
+            if (url.Query.Contains("sub=imeinr"))
+                return Encoding.UTF8.GetBytes(PublicPage(Form(Encoding.UTF8.GetString(body))["s"]));
+            return ImeiServer(Form(Encoding.UTF8.GetString(Unwrap(body))));
+        }
+
+        /// <summary>The program's IMEI server: act=1 asks for an IMEI, act=2 reports one.</summary>
+        private byte[] ImeiServer(Dictionary<string, string> form)
+        {
+            string tac = Tac(form["imei"]);
+            if (form["act"] == "2")
+            {
+                File.AppendAllLines(Path.Combine(data, "imei.txt"), new[] { tac + "=" + form["m"] + "&" + form["t"] });
+                return Encoding.UTF8.GetBytes("0");
+            }
+            string info = Lookup("imei.txt", tac);
+            if (info == null)
+                return Encoding.UTF8.GetBytes("3");
+            byte[] text = Encoding.UTF8.GetBytes(info);
+            string picture = Path.Combine(data, tac + ".png");
+            byte[] image = File.Exists(picture) ? File.ReadAllBytes(picture) : new byte[0];
+            var answer = new byte[10 + text.Length + image.Length];
+            answer[0] = (byte)'0';
+            answer[2] = (byte)(text.Length >> 24);
+            answer[3] = (byte)(text.Length >> 16);
+            answer[4] = (byte)(text.Length >> 8);
+            answer[5] = (byte)text.Length;
+            text.CopyTo(answer, 10);
+            image.CopyTo(answer, 10 + text.Length);
+            return answer;
+        }
+
+        /// <summary>The public IMEI page: maker and model in the page's two table cells.</summary>
+        private string PublicPage(string imei)
+        {
+            string[] info = (Lookup("public.txt", Tac(imei)) ?? "&").Split('&');
+            return "<html><table><tr><td>Type Allocation Holder</td>\r\n    <td class=\"basic-text\">" + info[0]
+                + "</td></tr><tr><td>Mobile Equipment Type</td>\r\n    <td class=\"basic-text\">" + info[1] + "</td></tr></table></html>";
+        }
+
+        private string Lookup(string table, string tac)
+        {
+            string file = Path.Combine(data, table);
+            if (File.Exists(file))
+                foreach (string line in File.ReadAllLines(file, Encoding.UTF8))
+                    if (line.StartsWith(tac + "="))
+                        return line.Substring(tac.Length + 1);
+            return null;
+        }
+
+        private static string Tac(string imei)
+        {
+            string digits = (imei ?? "").Replace("-", "");
+            return digits.Length > 8 ? digits.Substring(0, 8) : digits;
+        }
+
+        private static Dictionary<string, string> Form(string text)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (string pair in text.Split('&'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0)
+                    form[pair.Substring(0, eq)] = Uri.UnescapeDataString(pair.Substring(eq + 1));
+            }
+            return form;
+        }
+
+        /// <summary>
+        /// The request wrapping the program uses: eight DES-encrypted salt bytes (key 1..8, zero IV),
+        /// then the body, each byte XORed with the salt byte at its place modulo 8.
+        /// </summary>
+        private static byte[] Unwrap(byte[] request)
+        {
+            var des = new DESCryptoServiceProvider { Padding = PaddingMode.None };
+            byte[] salt = des.CreateDecryptor(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, new byte[8]).TransformFinalBlock(request, 0, 8);
+            var body = new byte[request.Length - 8];
+            for (int i = 0; i < body.Length; i++)
+                body[i] = (byte)(request[8 + i] ^ salt[i % 8]);
+            return body;
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
