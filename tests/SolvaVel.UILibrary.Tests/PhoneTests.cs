@@ -33,7 +33,7 @@ namespace SolvaVel.UILibrary.Tests
         }
 
         [Fact]
-        public void CoverageFormShowsTheDeviceFileAndTheNewFileAndAnswersReplaceAllWithRetry()
+        public void CoverageFormShowsTheDeviceFileAndTheNewFileAndReturnsEachChoice()
         {
             using (var phone = new PhoneFolder())
             {
@@ -51,10 +51,17 @@ namespace SolvaVel.UILibrary.Tests
                     {
                         Assert.Equal("The file \"song.mp3\" already exists.", form.Controls.Find("labelTitle", true).Single().Text);
                         Assert.StartsWith("1234 bytes, date: ", form.Controls.Find("labelNew", true).Single().Text);
-                        form.Show();
-                        ((Button)form.Controls.Find("btnYesAll", true).Single()).PerformClick();
-                        Assert.Equal(DialogResult.Retry, form.DialogResult);
                     }
+                    var answers = new[] { "btnYes", "btnYesAll", "btnNO", "btnCancel" }.Select(name =>
+                    {
+                        using (var form = new CoverageForm(@"\My Documents"))
+                        {
+                            form.Show();
+                            ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+                            return form.DialogResult;
+                        }
+                    }).ToArray();
+                    Assert.Equal(new[] { DialogResult.Yes, DialogResult.Retry, DialogResult.No, DialogResult.Cancel }, answers);
                 }
                 finally
                 {
