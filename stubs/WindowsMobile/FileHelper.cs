@@ -65,6 +65,13 @@ namespace WindowsMobile
             CopyFromDevice(file.SourceFileName, file.DestFileName);
         }
 
+        public void CopyFromDevice(List<CopyStruct> files)
+        {
+            foreach (CopyStruct file in files)
+                if (!CopyCancel)
+                    CopyFromDevice(file);
+        }
+
         private void Raise(CopyEventArgs args)
         {
             if (CopyEvent != null)

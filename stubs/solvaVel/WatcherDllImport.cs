@@ -157,3 +157,16 @@ namespace solvaVel.PhoneData
         }
     }
 }
+
+namespace solvaVel
+{
+    /// <summary>Where a file operation of the watcher is.</summary>
+    public enum WorkStatus
+    {
+        Working,
+        Finished
+    }
+
+    /// <summary>Called back with a file operation's state (a WorkStatus value).</summary>
+    public delegate void OnFSOperationState(int state);
+}

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using selmevio.ndWin32;
-using selmevio.ndTools;
 using WindowsMobile;
-using WindowsCommon;
 
 namespace SolvaVel.UILibrary
 {
@@ -71,7 +69,7 @@ namespace SolvaVel.UILibrary
                         // The system pictures path is rebuilt with exactly one leading and one
                         // trailing backslash, so the two-backslash name extraction below works
                         // whatever slashes the device returns.
-                        string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MYPICTURES).Trim("\\".ToCharArray()) + @"\";
+                        string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MyPictures).Trim("\\".ToCharArray()) + @"\";
                         int tempLength = myPhotoPath.LastIndexOf("\\");
                         int tempFirstIndex = myPhotoPath.LastIndexOf("\\", tempLength - 1);
                         ListViewItem lviMyPhoto = lvwFolderList.Items.Add(myPhotoPath.Substring(tempFirstIndex + 1, tempLength - tempFirstIndex - 1));
@@ -245,7 +243,7 @@ namespace SolvaVel.UILibrary
 
 
                 //系统图片文件夹
-                string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MYPICTURES).Trim("\\".ToCharArray()) + @"\";
+                string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MyPictures).Trim("\\".ToCharArray()) + @"\";
                 int tempLength = myPhotoPath.LastIndexOf("\\");
                 int tempFirstIndex = myPhotoPath.LastIndexOf("\\", tempLength - 1);
                 //系统相机文件夹
@@ -302,7 +300,7 @@ namespace SolvaVel.UILibrary
                 string folderPath = string.Empty;
 
                 #region 系统图片文件夹
-                string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MYPICTURES).Trim("\\".ToCharArray()) + @"\";
+                string myPhotoPath = @"\" + Device.Instance.RAPI.GetDeviceSystemFolderPath(SystemFolders.MyPictures).Trim("\\".ToCharArray()) + @"\";
                 int tempLength = myPhotoPath.LastIndexOf("\\");
                 int tempFirstIndex = myPhotoPath.LastIndexOf("\\", tempLength - 1);
                 //系统相机文件夹

@@ -866,7 +866,7 @@ namespace SolvaVel.UILibrary
         /// <param name="index"></param>
         /// <param name="progressBar"></param>
         /// <returns></returns>
-        public System.Drawing.Image ViewImageByIndex(int index,ndProgressBar progressBar)
+        public System.Drawing.Image ViewImageByIndex(int index,selmevio.ndWin32.ndProgressBar progressBar)
         {
             if (lvPhotos.LargeImageList == null || index < 0 || index >= lvPhotos.LargeImageList.Images.Count)
             { return null; }
@@ -912,7 +912,7 @@ namespace SolvaVel.UILibrary
         /// <summary>
         /// 进度条
         /// </summary>
-        ndProgressBar m_progressBar;
+        selmevio.ndWin32.ndProgressBar m_progressBar;
         private delegate void LoadDelegate();
 
         /// <summary>
@@ -1787,7 +1787,7 @@ namespace SolvaVel.UILibrary
             if (selectIndex == -1)
             { selectIndex = 0; }
 
-            PhotoViewForm viewForm = new PhotoViewForm(lstIndex,selectIndex, this, MyResource);
+            UIForm.PhotoViewForm viewForm = new UIForm.PhotoViewForm(lstIndex,selectIndex, this, MyResource);
 
             try
             { viewForm.ShowDialog(); }
@@ -2149,7 +2149,7 @@ namespace SolvaVel.UILibrary
                 for (int i = 0; i < lvPhotos.Items.Count; i++)
                 { lstUsePhoto.Add(i); }
 
-                PhotoViewForm viewForm = new PhotoViewForm(lstUsePhoto, selectedItem.Index, this, MyResource);
+                UIForm.PhotoViewForm viewForm = new UIForm.PhotoViewForm(lstUsePhoto, selectedItem.Index, this, MyResource);
 
                 Cursor = Cursors.Default;
                 viewForm.ShowDialog();

@@ -12,7 +12,7 @@ namespace SolvaVel.UILibrary.UIForm
         /// Shows one picture at a time from the items listed in indexList, starting at position
         /// index. The form argument is the PhotoForm the list came from.
         /// </summary>
-        public PhotoViewForm(List<int> indexList, int index, PhotoForm form, Resource resource)
+        public PhotoViewForm(List<int> indexList, int index, SolvaVel.UILibrary.PhotoForm form, Resource resource)
         {
             base.StateText = "";
             // Same Camera temp folder as PhotoForm uses.
@@ -103,6 +103,66 @@ namespace SolvaVel.UILibrary.UIForm
         private void nd_btn_Exit_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        private void nd_btn_Edit_Click(object sender, EventArgs e)
+        {
+            if (this.indexList.Count > 0 && this.form.EditImageByIndex(this.indexList[this.index]))
+                this.ShowCurrent();
+        }
+
+        /// <summary>Shows the picture at the current place of the list (fetched from the phone if need be).</summary>
+        private void ShowCurrent()
+        {
+            this.BackgroundImage = this.form.ViewImageByIndex(this.indexList[this.index], this.ndProgress);
+        }
+
+        private void ShowPrev()
+        {
+            if (this.index > 0)
+            {
+                this.index--;
+                this.ShowCurrent();
+            }
+        }
+
+        private void ShowNext()
+        {
+            if (this.index < this.indexList.Count - 1)
+            {
+                this.index++;
+                this.ShowCurrent();
+            }
+        }
+
+        /// <summary>Deletes the picture shown through the photo screen and shows the next one; the viewer closes after the last.</summary>
+        private void Remove()
+        {
+            int removed = this.indexList[this.index];
+            this.form.RemoveImageByIndex(removed);
+            this.indexList.RemoveAt(this.index);
+            for (int i = 0; i < this.indexList.Count; i++)
+                if (this.indexList[i] > removed)
+                    this.indexList[i]--;
+            if (this.indexList.Count == 0)
+            {
+                this.Close();
+                return;
+            }
+            this.index = Math.Min(this.index, this.indexList.Count - 1);
+            this.ShowCurrent();
+        }
+
+        private void FSOperationStateCallback(int state)
+        {
+            this.CurrentWorkStatus = (WorkStatus)state;
+        }
+
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            if (this.indexList.Count > 0)
+                this.ShowCurrent();
         }
     }
 }
