@@ -65,5 +65,111 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.True(WindowsMobile.FileDevice.Exists(wallpaper));
             }
         }
+
+        [Fact]
+        public void AddsPicturesFromTheDialogAndKeepsASameNameFileOnNo()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                string folder = Path.Combine(phone.Root, "My Documents", "My Pictures");
+                string picture = Path.Combine(phone.Root, "c.png");
+                File.WriteAllBytes(picture, File.ReadAllBytes(Path.Combine(folder, "b.png")));
+                Ui.Answering(d => Ui.File(d, picture), () => Ui.Call(form, "btn_add_Click", null, EventArgs.Empty));
+                Ui.Wait(1000);
+                Assert.True(File.Exists(Path.Combine(folder, "c.png")));
+
+                File.WriteAllText(picture, "other");
+                Assert.Contains(Ui.Answering(d => d.GetType().Name == "MessageBoxForm" ? DialogResult.No : Ui.File(d, picture), () => Ui.Call(form, "btn_add_Click", null, EventArgs.Empty)), m => m != null && m.Contains("c.png"));
+                Assert.NotEqual("other", File.ReadAllText(Path.Combine(folder, "c.png")));
+            }
+        }
+
+        [Fact]
+        public void ExportsToAFolderThatTheRecentMenuThenOffers()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                string target = Path.Combine(phone.Root, "export") + "\\";
+                Select(form, 0);
+                string name = Path.GetFileName(((WindowsMobile.CopyStruct)form.lvPhotos.ImageItems[0].Tag).SourceFileName);
+                Ui.Call(form, "ExportPhoto", new System.Collections.Generic.List<string> { ((WindowsMobile.CopyStruct)form.lvPhotos.ImageItems[0].Tag).SourceFileName }, target);
+                Assert.True(File.Exists(Path.Combine(phone.Root, "export", name)));
+
+                Select(form, 1);
+                var moreMenu = Ui.Field<ContextMenuStrip>(form, "moreMenu");
+                Ui.Call(form, "moreMenu_Opening", moreMenu, new System.ComponentModel.CancelEventArgs());
+                ToolStripItem recent = ((ToolStripMenuItem)moreMenu.Items[4]).DropDownItems[0];
+                Assert.Equal(target, recent.Text);
+                recent.PerformClick();
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(phone.Root, "export")).Length);
+            }
+        }
+
+        [Fact]
+        public void TheViewerStepsAndDeletesThroughTheScreen()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                Select(form, 0);
+                var sizes = new System.Collections.Generic.List<Size>();
+                Ui.Answering(viewer =>
+                {
+                    sizes.Add(viewer.BackgroundImage.Size);
+                    Ui.Call(viewer, "nd_btn_Next_Click", null, EventArgs.Empty);
+                    sizes.Add(viewer.BackgroundImage.Size);
+                    Ui.Call(viewer, "nd_btn_Delete_Click", null, EventArgs.Empty);
+                    sizes.Add(viewer.BackgroundImage.Size);
+                    return DialogResult.Cancel;
+                }, () => Ui.Call(form, "btn_view_Click", null, EventArgs.Empty));
+                Assert.NotEqual(sizes[0], sizes[1]);
+                Assert.Equal(sizes[0], sizes[2]);
+                Assert.Single(Directory.GetFiles(Path.Combine(phone.Root, "My Documents", "My Pictures")));
+            }
+        }
+
+        [Fact]
+        public void SelectsAllNoneAndTheInverse()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                Select(form, 0);
+                Ui.Call(form, "InvSelectImg");
+                Assert.Equal(new[] { 1 }, form.lvPhotos.SelectedIndices.Cast<int>());
+                Ui.Call(form, "btn_selectAll_Click", null, EventArgs.Empty);
+                Assert.Equal(2, form.lvPhotos.SelectedIndices.Count);
+                Ui.Call(form, "btn_selectNone_Click", null, EventArgs.Empty);
+                Assert.Empty(form.lvPhotos.SelectedIndices);
+            }
+        }
+
+        [Fact]
+        public void FolderSettingsAddAndDeleteAPhoneFolderForTheNextRun()
+        {
+            using (var phone = Phone())
+            {
+                File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), phone.Put(@"\DCIM\c.png", 0), true);
+                var config = new PhotoFolderConfig();
+                config.Show();
+                Ui.Answering(d => { ((DeviceFolderBrowserDialog)d).SelectedPath = @"\DCIM\"; return DialogResult.OK; }, () => Ui.Call(config, "btnAdd_Click", null, EventArgs.Empty));
+                Ui.Call(config, "btnOk_Click", null, EventArgs.Empty);
+
+                PhotoForm form = Open();
+                Ui.Field<PriviZo.Windows.Controls.ndTreeView>(form, "tvw_favorites").Nodes[0].ChildNodes[@"\DCIM\"].Select();
+                Ui.Wait(1000);
+                Assert.Single(form.lvPhotos.ImageItems);
+
+                config = new PhotoFolderConfig();
+                config.Show();
+                var folders = Ui.Field<ListView>(config, "lvwFolderList");
+                folders.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == @"\DCIM\").Selected = true;
+                Ui.Call(config, "btnDelete_Click", null, EventArgs.Empty);
+                Ui.Call(config, "btnOk_Click", null, EventArgs.Empty);
+                Assert.Equal("", Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\PCSuite\Photo").GetValue("Folders"));
+            }
+        }
     }
 }

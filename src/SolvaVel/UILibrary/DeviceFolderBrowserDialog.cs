@@ -14,6 +14,8 @@ namespace SolvaVel.UILibrary
         private readonly Button btnOK = new Button { Name = "btnOK", DialogResult = DialogResult.OK, Dock = DockStyle.Right, Width = 80 };
         private readonly Button btnCancel = new Button { Name = "btnCancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right, Width = 80 };
 
+        private string selectedPath = string.Empty;
+
         public DeviceFolderBrowserDialog()
         {
             var buttons = new Panel { Dock = DockStyle.Bottom, Height = 30 };
@@ -31,6 +33,7 @@ namespace SolvaVel.UILibrary
             TreeNode root = tree.Nodes.Add(@"\", @"\");
             AddFolders(root);
             root.Expand();
+            tree.AfterSelect += (s, e) => selectedPath = e.Node.Name;
             tree.BeforeExpand += (s, e) =>
             {
                 foreach (TreeNode child in e.Node.Nodes)
@@ -42,7 +45,8 @@ namespace SolvaVel.UILibrary
         /// <summary>The device path of the folder chosen, ending with a backslash.</summary>
         public string SelectedPath
         {
-            get { return tree.SelectedNode == null ? string.Empty : tree.SelectedNode.Name; }
+            // Kept apart from the tree, which forgets its selection once the dialog closes.
+            get { return selectedPath; }
             set { tree.SelectedNode = Find(tree.Nodes, value); }
         }
 

@@ -1940,10 +1940,9 @@ namespace SolvaVel.UILibrary
                 if (e.CopyFileTotalSize > 0)
                 { m_progressBar.Value = (long)((e.CopyFileUseSize * 100.0) / e.CopyFileTotalSize); }
 
-                // When a copy reaches 100%, the destination is also cached locally and a thumbnail
-                // is added to the list. This handler runs for every copy that has m_progressBar
-                // set, so callers clear m_progressBar afterwards to stop it.
-                if (m_progressBar.Value == 100)
+                // When a picture added to the phone reaches 100%, it is also cached locally and a
+                // thumbnail is added to the list. Exports and views only move the progress bar.
+                if (transfersFlag && m_progressBar.Value == 100)
                 {
                     lvPhotos.BeginLoading();
 
