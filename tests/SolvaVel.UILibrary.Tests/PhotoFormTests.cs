@@ -171,5 +171,43 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.Equal("", Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\PCSuite\Photo").GetValue("Folders"));
             }
         }
+
+        [Fact]
+        public void EditWritesTheRotatedPictureBackToThePhone()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                Select(form, form.lvPhotos.ImageItems.FindIndex(i => ((WindowsMobile.CopyStruct)i.Tag).SourceFileName.EndsWith("b.png")));
+                Ui.Answering(editor =>
+                {
+                    Ui.Call(editor, "btnRotateRight_Click", null, EventArgs.Empty);
+                    Ui.Call(editor, "btn_OK_Click", null, EventArgs.Empty);
+                    return DialogResult.None;
+                }, () => Ui.Call(form, "btn_edit_Click", null, EventArgs.Empty));
+                using (var image = Image.FromFile(Path.Combine(phone.Root, "My Documents", "My Pictures", "b.png")))
+                    Assert.Equal(new Size(30, 60), image.Size);
+            }
+        }
+
+        [Fact]
+        public void SetsThePictureAsAContactsPhoto()
+        {
+            using (var phone = Phone())
+            {
+                File.WriteAllText(phone.Put(@"\.phone\contacts\1.txt", 0), "FILEAS=Li Si\nMOBILE_TELEPHONE_NUMBER=5551234\n");
+                PhotoForm form = Open();
+                Select(form, 0);
+                Ui.Answering(dialog =>
+                {
+                    if (!(dialog is ContactListForm))
+                        return DialogResult.OK;
+                    Ui.Get<ListView>(dialog, "lvwContactList").Items[0].Selected = true;
+                    dialog.BeginInvoke((Action)(() => Ui.Call(dialog, "ndBtnOk_Click", null, EventArgs.Empty)));
+                    return DialogResult.None;
+                }, () => Ui.Call(form, "SetHeadPicture"));
+                Assert.True(File.Exists(Path.Combine(phone.Root, ".phone", "contacts", "1.jpg")));
+            }
+        }
     }
 }

@@ -120,7 +120,7 @@ namespace SolvaVel.UILibrary
             // the key into the contact cache. Reached from a double-click or from OK, which first
             // checks that exactly one row is selected.
             ContactItem ci = WindowsComputer.ContactCache.Instance.Contacts[Convert.ToInt32(lvwContactList.SelectedItems[0].Tag)];
-            Image orignalImg = Image.FromFile(picPath);
+            Image orignalImg = Image.FromFile(System.IO.Path.GetFullPath(picPath));
             // Shrinks the chosen photo to a thumbnail with the arguments 80 and 120 before it is
             // stored on the contact.
             Image img = WindowsComputer.ImageClass.GetThumbnail(orignalImg, 80, 120, false);

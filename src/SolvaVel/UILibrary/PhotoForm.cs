@@ -1691,7 +1691,7 @@ namespace SolvaVel.UILibrary
                     // If the file does not decode, img stays null and is passed to the editor as
                     // null.
                     try
-                    { img = System.Drawing.Image.FromFile(tempFile); }
+                    { img = System.Drawing.Image.FromFile(Path.GetFullPath(tempFile)); }
                     catch { }
 
                     ImageEditInterface editForm = new ImageEditInterface();
@@ -1702,7 +1702,7 @@ namespace SolvaVel.UILibrary
                         if (System.IO.File.Exists(tempNewFile))
                         { System.IO.File.Delete(tempNewFile); }
 
-                        img.Save(tempNewFile);
+                        img.Save(Path.GetFullPath(tempNewFile));
 
                         // The local cache copy and its thumbnail are deleted so the next load
                         // fetches the edited image again instead of trusting stale cache entries.
