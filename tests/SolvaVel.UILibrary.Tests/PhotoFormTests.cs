@@ -82,6 +82,11 @@ namespace SolvaVel.UILibrary.Tests
                 File.WriteAllText(picture, "other");
                 Assert.Contains(Ui.Answering(d => d.GetType().Name == "MessageBoxForm" ? DialogResult.No : Ui.File(d, picture), () => Ui.Call(form, "btn_add_Click", null, EventArgs.Empty)), m => m != null && m.Contains("c.png"));
                 Assert.NotEqual("other", File.ReadAllText(Path.Combine(folder, "c.png")));
+
+                File.AppendAllText(Path.Combine(phone.Root, ".phone", "device.txt"), "\nFreeSize=0\n");
+                File.Delete(Path.Combine(folder, "c.png"));
+                Assert.Contains("There is not enough free space on the phone.", Ui.Answering(d => Ui.File(d, picture), () => Ui.Call(form, "btn_add_Click", null, EventArgs.Empty)));
+                Assert.False(File.Exists(Path.Combine(folder, "c.png")));
             }
         }
 
@@ -207,6 +212,30 @@ namespace SolvaVel.UILibrary.Tests
                     return DialogResult.None;
                 }, () => Ui.Call(form, "SetHeadPicture"));
                 Assert.True(File.Exists(Path.Combine(phone.Root, ".phone", "contacts", "1.jpg")));
+            }
+        }
+
+        [Fact]
+        public void CopiesToAnotherPhoneFolderAndTakesDroppedFiles()
+        {
+            using (var phone = Phone())
+            {
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\PCSuite\Photo").SetValue("Folders", @"\DCIM\|");
+                Directory.CreateDirectory(Path.Combine(phone.Root, "DCIM"));
+                PhotoForm form = Open();
+                Select(form, 0);
+                Rectangle bounds = form.lvPhotos.Items[0].Bounds;
+                Ui.Call(form, "lvPhotos_MouseClick", form.lvPhotos, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + 5, 0));
+                Ui.Field<ToolStripMenuItem>(form, "tslBtnAddToCategories").DropDownItems[0].PerformClick();
+                Assert.Single(Directory.GetFiles(Path.Combine(phone.Root, "DCIM")));
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\PCSuite\Photo").SetValue("Folders", "");
+
+                string picture = Path.Combine(phone.Root, "c.png");
+                File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), picture);
+                Point corner = form.PointToScreen(new Point(form.lvPhotos.Right - 2, form.lvPhotos.Bottom - 2));
+                Ui.Call(form, "lvPhotos_DragDrop", form.lvPhotos, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { picture }), 0, corner.X, corner.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                Ui.Wait(1500);
+                Assert.True(File.Exists(Path.Combine(phone.Root, "My Documents", "My Pictures", "c.png")));
             }
         }
     }
