@@ -238,5 +238,23 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.True(File.Exists(Path.Combine(phone.Root, "My Documents", "My Pictures", "c.png")));
             }
         }
+
+        [Fact]
+        public void DraggingOutHandsOverPcCopiesOfTheSelectedPictures()
+        {
+            using (var phone = Phone())
+            {
+                PhotoForm form = Open();
+                Select(form, 1);
+                var data = new DataObject(DataFormats.FileDrop, new string[0]);
+                typeof(PhotoForm).GetField("dataobj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, data);
+                var drop = new QueryContinueDragEventArgs(0, false, DragAction.Drop);
+                Ui.Call(form, "lvPhotos_QueryContinueDrag", form.lvPhotos, drop);
+                Assert.Equal(DragAction.Drop, drop.Action);
+                string copy = ((string[])data.GetData(DataFormats.FileDrop)).Single();
+                Assert.Equal(Path.GetFileName(((WindowsMobile.CopyStruct)form.lvPhotos.ImageItems[1].Tag).SourceFileName), Path.GetFileName(copy));
+                Assert.True(File.Exists(copy));
+            }
+        }
     }
 }
