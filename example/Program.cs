@@ -29,6 +29,7 @@ namespace Example
             { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
             { "PhotoForm", a => new SolvaVel.UILibrary.PhotoForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
+            { "RingForm", a => new SolvaVel.UILibrary.RingTone.RingForm() },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
             { "SelectRecipientsForm", a => Recipients(a) },

@@ -33,6 +33,23 @@ namespace SolvaVel.UILibrary.Tests
         }
 
         [Fact]
+        public void RingFormPutsTheChosenFileAmongThePhonesRingtones()
+        {
+            using (var phone = new PhoneFolder())
+            {
+                string tone = Path.Combine(phone.Root, "tone.wav");
+                File.WriteAllBytes(tone, new byte[44]);
+                var form = new SolvaVel.UILibrary.RingTone.RingForm();
+                form.Show();
+                Ui.Answering(d => Ui.File(d, tone), () => Ui.Call(form, "btnSelectFile_Click", null, EventArgs.Empty));
+
+                var rings = new Rings();
+                rings.LoadList();
+                Assert.NotNull(rings.getRingByFileName(@"\My Documents\tone.wav"));
+            }
+        }
+
+        [Fact]
         public void CoverageFormShowsTheDeviceFileAndTheNewFileAndReturnsEachChoice()
         {
             using (var phone = new PhoneFolder())

@@ -40,5 +40,14 @@ namespace SolvaVel.UILibrary.RingTone
             this.Close();
         }
 
+        /// <summary>Copies the chosen .mp3 or .wav to the phone's documents folder, where its ringtones are listed.</summary>
+        private void btnSelectFile_Click(object sender, EventArgs e)
+        {
+            System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+            dialog.Filter = "MP3, WAV(*.mp3;*.wav)|*.mp3;*.wav";
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                new WindowsMobile.FileHelper().CopyToDevice(dialog.FileName, new WindowsMobile.DeviceFolder().Documents.TrimEnd('\\') + "\\" + Path.GetFileName(dialog.FileName));
+        }
+
     }
 }
