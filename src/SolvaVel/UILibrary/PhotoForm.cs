@@ -2326,7 +2326,7 @@ namespace SolvaVel.UILibrary
 
                     if (File.Exists(selmevio.ndiPhone.PublicModule.gstrTempFolder.TrimEnd('\\') + "\\" + tempFilePath))
                     {
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(Path.Combine(selmevio.ndiPhone.PublicModule.gstrTempFolder, tempFilePath));
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(Path.GetFullPath(selmevio.ndiPhone.PublicModule.gstrTempFolder.TrimEnd('\\') + "\\" + tempFilePath));
 
                         // An image that does not match the screen size goes through the editor at
                         // that size. It is used only if the editor reports a change; an exact size
@@ -2347,7 +2347,7 @@ namespace SolvaVel.UILibrary
                             // The wallpaper is always saved as PNG under a new GUID name, so it
                             // never overwrites an earlier wallpaper file.
                             string newFilePath = System.Guid.NewGuid().ToString() + ".png";
-                            img.Save(Path.Combine(selmevio.ndiPhone.PublicModule.gstrTempFolder, newFilePath), System.Drawing.Imaging.ImageFormat.Png);
+                            img.Save(Path.GetFullPath(selmevio.ndiPhone.PublicModule.gstrTempFolder.TrimEnd('\\') + "\\" + newFilePath), System.Drawing.Imaging.ImageFormat.Png);
                             img.Dispose();
 
                             if (System.IO.File.Exists(selmevio.ndiPhone.PublicModule.gstrTempFolder.TrimEnd('\\') + "\\" + newFilePath))
