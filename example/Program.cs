@@ -26,6 +26,7 @@ namespace Example
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
             { "ImeiManage", a => Imei(a) },
+            { "IPhonePhotoForm", a => new SolvaVel.UILibrary.UIForm.PhotoForm(selmevio.ndWin32.Resource.GetInstance()) },
             { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
             { "PhotoForm", a => new SolvaVel.UILibrary.PhotoForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },

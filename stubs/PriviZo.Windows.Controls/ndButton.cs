@@ -110,6 +110,9 @@ namespace PriviZo.Windows.Controls
         public long Minimum { get { return minimum; } set { minimum = value; Invalidate(); } }
         public string StateText { get; set; }
         public ContentAlignment StateTextTextAlign { get; set; }
+        /// <summary>Kept for the callers: the bar draws only StateText, whatever these say.</summary>
+        public bool AutoProgressText { get; set; }
+        public bool AutoProgressCenter { get; set; }
 
         public long Value
         {

@@ -1,10 +1,13 @@
-// Stand-in for the servers the program talks to (its IMEI server and the public IMEI page), which
+// Stand-in for the servers the program talks to (its IMEI server, the public IMEI page and the
+// network backup server), which
 // can't be had here. One small web server on 127.0.0.1 that a program reaches through http_proxy:
 // it answers by the request, whatever host name the program's URL holds, from text tables in its
 // data folder:
 //   imei.txt    the program's IMEI server: TAC=maker&model lines (TAC: the IMEI's first 8 digits),
 //               with the phone's picture in TAC.png when there is one; a reported phone is added.
 //   public.txt  the public IMEI page: TAC=maker&model lines.
+//   backup/     the network backup server: PUT /backup/<backup>/<file> keeps a file in backup/<backup>/,
+//               GET /backup/ lists the backups as name|yyyy-MM-dd HH:mm:ss|file count lines.
 // Usage: Server.exe <port> <data folder>
 using System;
 using System.Collections.Generic;
@@ -73,6 +76,8 @@ namespace StandInServer
 
         private byte[] Answer(Uri url, byte[] body)
         {
+            if (url.AbsolutePath.StartsWith("/backup/"))
+                return Backup(Uri.UnescapeDataString(url.AbsolutePath.Substring(8)), body);
             if (url.Query.Contains("sub=imeinr"))
                 return Encoding.UTF8.GetBytes(PublicPage(Form(Encoding.UTF8.GetString(body))["s"]));
             return ImeiServer(Form(Encoding.UTF8.GetString(Unwrap(body))));
@@ -102,6 +107,25 @@ namespace StandInServer
             text.CopyTo(answer, 10);
             image.CopyTo(answer, 10 + text.Length);
             return answer;
+        }
+
+        /// <summary>The network backup server: a path names a file to keep, the bare folder asks for the list.</summary>
+        private byte[] Backup(string path, byte[] body)
+        {
+            string folder = Path.Combine(data, "backup");
+            Directory.CreateDirectory(folder);
+            if (path.Length > 0)
+            {
+                string file = Path.Combine(folder, path);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllBytes(file, body);
+                return new byte[0];
+            }
+            var list = new StringBuilder();
+            foreach (string backup in Directory.GetDirectories(folder))
+                list.Append(Path.GetFileName(backup) + "|" + Directory.GetCreationTime(backup).ToString("yyyy-MM-dd HH:mm:ss")
+                    + "|" + Directory.GetFiles(backup).Length + "\n");
+            return Encoding.UTF8.GetBytes(list.ToString());
         }
 
         /// <summary>The public IMEI page: maker and model in the page's two table cells.</summary>

@@ -151,7 +151,7 @@ namespace SolvaVel.UILibrary
                         int xOffset = (width - imageRealWidth) / 2;
                         int yOffset = (height - imageRealHeight) / 2;
 
-                        g.FillRectangle(new SolidBrush(Color.White), 0, 0, imageRealWidth, imageRealHeight);
+                        g.FillRectangle(new SolidBrush(Color.White), xOffset, yOffset, imageRealWidth, imageRealHeight);
                       
                         Rectangle rectDest = new Rectangle(xOffset, yOffset, imageRealWidth, imageRealHeight);//在bitmap上指定一个小区域来画新图片
                         g.DrawImage(imageOrigin, rectDest);

@@ -20,7 +20,7 @@ namespace SolvaVel.UILibrary
     /// <summary>
     /// 照片界面。
     /// </summary>
-    public class PhotoForm : GuiBaseForm
+    public class PhotoForm : GuiBaseForm, UIForm.IPhotoSource
     {
         private System.ComponentModel.IContainer components;
         private PriviZo.Windows.Controls.ndButton btn_add;

@@ -7,7 +7,7 @@ namespace SolvaVel.UILibrary.UIForm
         private solvaVel.WorkStatus CurrentWorkStatus;
         private System.Collections.Generic.List<int> indexList;
         private int index;
-        private SolvaVel.UILibrary.PhotoForm form;
+        private IPhotoSource form;
         private solvaVel.OnFSOperationState NotifyCallback;
         private selmevio.ndWin32.ndPanel nd_pnl_Command;
         private selmevio.ndWin32.ndProgressBar ndProgress;

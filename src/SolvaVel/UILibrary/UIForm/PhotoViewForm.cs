@@ -12,7 +12,7 @@ namespace SolvaVel.UILibrary.UIForm
         /// Shows one picture at a time from the items listed in indexList, starting at position
         /// index. The form argument is the PhotoForm the list came from.
         /// </summary>
-        public PhotoViewForm(List<int> indexList, int index, SolvaVel.UILibrary.PhotoForm form, Resource resource)
+        public PhotoViewForm(List<int> indexList, int index, IPhotoSource form, Resource resource)
         {
             base.StateText = "";
             // Same Camera temp folder as PhotoForm uses.
@@ -164,5 +164,13 @@ namespace SolvaVel.UILibrary.UIForm
             if (this.indexList.Count > 0)
                 this.ShowCurrent();
         }
+    }
+
+    /// <summary>What the viewer asks of the photo screen it was opened from, by the picture's place in that screen.</summary>
+    public interface IPhotoSource
+    {
+        System.Drawing.Image ViewImageByIndex(int index, ndProgressBar progressBar);
+        bool EditImageByIndex(int index);
+        void RemoveImageByIndex(int index);
     }
 }
