@@ -31,6 +31,7 @@ namespace Example
             { "PhotoForm", a => new SolvaVel.UILibrary.PhotoForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
             { "RingForm", a => new SolvaVel.UILibrary.RingTone.RingForm() },
+            { "RingToneForm", a => new SolvaVel.UILibrary.RingTone.RingToneForm() },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
             { "SelectRecipientsForm", a => Recipients(a) },

@@ -36,7 +36,7 @@ namespace SolvaVel.UILibrary.RingTone
         /// <summary>
         /// 获取Mp3文件的秒数
         /// </summary>
-        /// <returns>返回音乐多少秒</returns>
+        /// <returns>返回音乐多少毫秒</returns>
         [DllImport("Codes\\tqmpdll.dll")]
         public static extern int GetMusicLength();
         /// <summary>
