@@ -32,6 +32,8 @@ namespace Example
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
             { "RingForm", a => new SolvaVel.UILibrary.RingTone.RingForm() },
             { "RingToneForm", a => new SolvaVel.UILibrary.RingTone.RingToneForm() },
+            { "RssForm", a => new SolvaVel.UILibrary.RssUtility.RssForm(new selmevio.iPhone.iPhoneInterface()) },
+            { "RssLatestNews", a => new SolvaVel.UILibrary.RssUtility.RssLatestNews() },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
             { "SelectRecipientsForm", a => Recipients(a) },

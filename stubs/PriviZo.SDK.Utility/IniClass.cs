@@ -60,7 +60,7 @@ namespace PriviZo.SDK.Utility
             return sections;
         }
 
-        private static List<string> Read(string file)
+        internal static List<string> Read(string file)
         {
             var lines = new List<string>();
             if (File.Exists(file))
@@ -69,7 +69,7 @@ namespace PriviZo.SDK.Utility
             return lines;
         }
 
-        private static int Find(List<string> lines, string section, string key)
+        internal static int Find(List<string> lines, string section, string key)
         {
             int at = lines.IndexOf("[" + section + "]");
             if (at < 0)
@@ -78,6 +78,80 @@ namespace PriviZo.SDK.Utility
                 if (lines[at].StartsWith(key + "="))
                     return at;
             return -1;
+        }
+    }
+}
+
+namespace selmevio.ndWin32
+{
+    /// <summary>
+    /// Stand-in for the program's selmevio.ndWin32.IniClass: the same ini files, read the way the
+    /// Windows profile calls read them: a missing key reads as "", and lists of sections or keys
+    /// come as one string of names each ending with a null character.
+    /// </summary>
+    public class IniClass
+    {
+        public string GetIniSectionKey(string section, string key, string file)
+        {
+            return PriviZo.SDK.Utility.IniClass.GetIniSectionKey(section, key, file) ?? string.Empty;
+        }
+
+        public void SetIniSectionKey(string section, string key, string value, string file)
+        {
+            PriviZo.SDK.Utility.IniClass.SetIniSectionKey(section, key, value, file);
+        }
+
+        public void DeleteSectionKey(string section, string key, string file)
+        {
+            PriviZo.SDK.Utility.IniClass.DeleteSectionKey(section, key, file);
+        }
+
+        public string GetIniAllSection(string file)
+        {
+            var names = new StringBuilder();
+            foreach (string section in PriviZo.SDK.Utility.IniClass.GetIniAllSection(file))
+                names.Append(section).Append('\0');
+            return names.ToString();
+        }
+
+        public string GetIniSectionAllKey(string section, string file)
+        {
+            List<string> lines = PriviZo.SDK.Utility.IniClass.Read(file);
+            var names = new StringBuilder();
+            for (int at = lines.IndexOf("[" + section + "]") + 1; at > 0 && at < lines.Count && !lines[at].StartsWith("["); at++)
+                if (lines[at].IndexOf('=') > 0)
+                    names.Append(lines[at].Substring(0, lines[at].IndexOf('='))).Append('\0');
+            return names.ToString();
+        }
+
+        /// <summary>Replaces the section's keys with the given key=value lines (null-separated); "" leaves it empty.</summary>
+        public void SetIniSectionAllKey(string section, string keys, string file)
+        {
+            List<string> lines = Without(section, file);
+            lines.Add("[" + section + "]");
+            foreach (string line in keys.Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries))
+                lines.Add(line);
+            File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+        }
+
+        public void DeleteSection(string section, string file)
+        {
+            if (File.Exists(file))
+                File.WriteAllLines(file, Without(section, file).ToArray(), Encoding.UTF8);
+        }
+
+        private static List<string> Without(string section, string file)
+        {
+            List<string> lines = PriviZo.SDK.Utility.IniClass.Read(file);
+            int at = lines.IndexOf("[" + section + "]");
+            if (at >= 0)
+            {
+                int end = at + 1;
+                while (end < lines.Count && !lines[end].StartsWith("["))
+                    end++;
+                lines.RemoveRange(at, end - at);
+            }
+            return lines;
         }
     }
 }

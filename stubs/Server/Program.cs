@@ -6,12 +6,20 @@
 //   imei.txt    the program's IMEI server: TAC=maker&model lines (TAC: the IMEI's first 8 digits),
 //               with the phone's picture in TAC.png when there is one; a reported phone is added.
 //   public.txt  the public IMEI page: TAC=maker&model lines.
+//   rss/channels.ini   the news server's system channel list ([site] lines, then id=`title`x`link
+//               lines), which /rss/GetChannel.aspx answers.
+//   rss/news/<channel id>/<package>/   the news packages: /rss/LoadChannel.aspx lists those changed
+//               after the date asked (id`package`date`file count`URL lines) and
+//               /rss/package/<channel id>/<package>.zip serves each one zipped.
+//   anything else a GET asks for is served from the folder by its path (a user's own feed, images).
 //   backup/     the network backup server: PUT /backup/<backup>/<file> keeps a file in backup/<backup>/,
 //               GET /backup/ lists the backups as name|yyyy-MM-dd HH:mm:ss|file count lines.
 // Usage: Server.exe <port> <data folder>
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -63,7 +71,12 @@ namespace StandInServer
                 {
                     byte[] body = new BinaryReader(context.Request.InputStream).ReadBytes((int)Math.Max(0, context.Request.ContentLength64));
                     byte[] answer = Answer(context.Request.Url, body);
+                    context.Response.ContentType = "text/xml; charset=utf-8";
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
+                }
+                catch (Exception e) when (e is FileNotFoundException || e is DirectoryNotFoundException)
+                {
+                    context.Response.StatusCode = 404;
                 }
                 catch (Exception e)
                 {
@@ -78,9 +91,48 @@ namespace StandInServer
         {
             if (url.AbsolutePath.StartsWith("/backup/"))
                 return Backup(Uri.UnescapeDataString(url.AbsolutePath.Substring(8)), body);
+            if (url.AbsolutePath == "/rss/GetChannel.aspx")
+                return File.ReadAllBytes(Path.Combine(data, "rss", "channels.ini"));
+            if (url.AbsolutePath == "/rss/LoadChannel.aspx")
+                return Encoding.UTF8.GetBytes(Packages(url));
+            if (url.AbsolutePath.StartsWith("/rss/package/"))
+                return Package(url.AbsolutePath.Substring(13));
             if (url.Query.Contains("sub=imeinr"))
                 return Encoding.UTF8.GetBytes(PublicPage(Form(Encoding.UTF8.GetString(body))["s"]));
+            if (body.Length == 0)
+                return File.ReadAllBytes(Path.Combine(data, Uri.UnescapeDataString(url.AbsolutePath).TrimStart('/')));
             return ImeiServer(Form(Encoding.UTF8.GetString(Unwrap(body))));
+        }
+
+        /// <summary>The news packages of the channel asked (info: 2*imei*imsi*width*channel id*date) changed after that date.</summary>
+        private string Packages(Uri url)
+        {
+            string[] info = Form(url.Query.TrimStart('?'))["info"].Split('*');
+            DateTime since;
+            if (!DateTime.TryParse(info[5], out since))
+                since = DateTime.MinValue;
+            var list = new StringBuilder();
+            string folder = Path.Combine(data, "rss", "news", info[4]);
+            if (Directory.Exists(folder))
+                foreach (string package in Directory.GetDirectories(folder))
+                {
+                    DateTime changed = Directory.GetLastWriteTime(package);
+                    if (changed.AddTicks(-(changed.Ticks % TimeSpan.TicksPerSecond)) > since)
+                        list.Append(info[4] + "`" + Path.GetFileName(package) + "`" + changed.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                            + "`" + Directory.GetFiles(package).Length + "`" + url.GetLeftPart(UriPartial.Authority) + "/rss/package/" + info[4] + "/" + Path.GetFileName(package) + ".zip\r\n");
+                }
+            return list.ToString();
+        }
+
+        /// <summary>A package's files zipped (path: channel id/package.zip).</summary>
+        private byte[] Package(string path)
+        {
+            string folder = Path.Combine(data, "rss", "news", Uri.UnescapeDataString(path.Substring(0, path.Length - 4)));
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                foreach (string file in Directory.GetFiles(folder))
+                    archive.CreateEntryFromFile(file, Path.GetFileName(file));
+            return zip.ToArray();
         }
 
         /// <summary>The program's IMEI server: act=1 asks for an IMEI, act=2 reports one.</summary>

@@ -238,4 +238,13 @@ namespace WindowsMobile
         {
         }
     }
+
+    /// <summary>The program's agent on the phone: whether it is the version the program works with (device.txt: Agent=0 says it is not).</summary>
+    public static class Agent
+    {
+        public static bool IsCorrect
+        {
+            get { return Device.GetInfo("Agent") != "0"; }
+        }
+    }
 }

@@ -11,6 +11,12 @@ namespace SolvaVel.UILibrary.PhoneInfo
         {
         }
 
+        /// <summary>The form the news servers take a query in: URL-escaped.</summary>
+        public string UrlIncrypt(string text)
+        {
+            return Uri.EscapeDataString(text);
+        }
+
         /// <summary>
         /// DESEncoderForFile
         /// </summary>

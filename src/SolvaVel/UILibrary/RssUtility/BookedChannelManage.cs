@@ -2,6 +2,8 @@ namespace SolvaVel.UILibrary.RssUtility
 {
     using selmevio.ndWin32;
     using PriviZo.SDK.Utility;
+    using SolvaVel.UILibrary.PhoneInfo;
+    using IniClass = selmevio.ndWin32.IniClass;
     using System;
     using System.IO;
     using System.Text;

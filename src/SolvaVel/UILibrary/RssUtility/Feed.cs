@@ -11,6 +11,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using selmevio.ndiPhone;
 using System.Windows.Forms;
 using selmevio.ndWin32;
+using SolvaVel.UILibrary.PhoneInfo;
 using System.Drawing;
 
 namespace SolvaVel.UILibrary.RssUtility
@@ -801,10 +802,10 @@ namespace SolvaVel.UILibrary.RssUtility
                         ht.DownLoadFile(strSrc, PublicModule.gstrTempFolder + fileName, (ProgressBar)null);
                         Image image;
                         // 调节图片大小
-                        image = ImageManage.ZoonInByWeidth(PublicModule.gstrTempFolder + fileName, 240);
+                        image = ImageManage.ZoonInByWeidth(Path.GetFullPath(PublicModule.gstrTempFolder + fileName), 240);
                         Size size = image.Size;
 
-                        image.Save(channelPath + fileLocalName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        image.Save(Path.GetFullPath(channelPath + fileLocalName), System.Drawing.Imaging.ImageFormat.Jpeg);
 
                         image.Dispose();
 

@@ -96,5 +96,146 @@ namespace SolvaVel.UILibrary.RssUtility
             this.Close();
         }
 
+        /// <summary>
+        /// Lists the sites, the current one (else the first) chosen; with reload they are read again
+        /// from the phone's files and the news server first.
+        /// </summary>
+        private void loadSource(bool reload)
+        {
+            if (reload)
+                this.sites = this.bcManage.loadSite();
+            int chosen = Math.Max(0, ((System.Collections.IList)this.sites).IndexOf(this.currentSite));
+            this.lvSource.Items.Clear();
+            for (int i = 0; i < this.sites.Count; i++)
+                this.lvSource.Items.Add(this.sites[i].Site).Tag = this.sites[i];
+            this.ShowSite(chosen < this.sites.Count ? this.sites[chosen] : null);
+            if (chosen < this.lvSource.Items.Count)
+                this.lvSource.Items[chosen].Selected = true;
+        }
+
+        /// <summary>Ticks each listed channel that is checked for download.</summary>
+        private void IsChecked()
+        {
+            foreach (ListViewItem item in this.lvChannel.Items)
+                item.Checked = ((Channel)item.Tag).IsChecked;
+        }
+
+        /// <summary>Lists a site's channels; only the user's own sites can be renamed or removed, or have channels added, edited or removed.</summary>
+        private void ShowSite(ChannelCollection site)
+        {
+            this.currentSite = site;
+            this.lvChannel.Items.Clear();
+            for (int i = 0; site != null && i < site.Count; i++)
+                this.lvChannel.Items.Add(site[i].Title).Tag = site[i];
+            this.IsChecked();
+            btnEditSite.Enabled = btnRemoveSite.Enabled = btnAddChannel.Enabled = btnEditChannel.Enabled = btnRemoveChannel.Enabled = site != null && !site.IsSystem;
+        }
+
+        private void lvSource_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lvSource.SelectedItems.Count > 0)
+                this.ShowSite((ChannelCollection)this.lvSource.SelectedItems[0].Tag);
+        }
+
+        private void lvChannel_ItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            ((Channel)e.Item.Tag).IsChecked = e.Item.Checked;
+        }
+
+        private Channel SelectedChannel
+        {
+            get { return this.lvChannel.SelectedItems.Count > 0 ? (Channel)this.lvChannel.SelectedItems[0].Tag : null; }
+        }
+
+        private bool ConfirmDelete()
+        {
+            return MessageBox.Show(this, MyResource.GetString("Common.Message.DeleteConfirm"), MyResource.GetString("Message.Title.Info"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        private void btnAddSite_Click(object sender, EventArgs e)
+        {
+            if (new AddRssSite(this.sites).ShowDialog(this) == DialogResult.OK)
+            {
+                this.currentSite = this.sites[this.sites.Count - 1];
+                this.loadSource(false);
+            }
+        }
+
+        private void btnEditSite_Click(object sender, EventArgs e)
+        {
+            if (this.currentSite != null && new AddRssSite(this.sites, this.currentSite).ShowDialog(this) == DialogResult.OK)
+                this.loadSource(false);
+        }
+
+        private void btnRemoveSite_Click(object sender, EventArgs e)
+        {
+            if (this.currentSite != null && this.ConfirmDelete())
+            {
+                this.bcManage.RemoveSite(ref this.sites, this.currentSite);
+                this.loadSource(false);
+            }
+        }
+
+        private void btnAddChannel_Click(object sender, EventArgs e)
+        {
+            if (this.currentSite != null && new AddRssChannel(this.currentSite).ShowDialog(this) == DialogResult.OK)
+                this.ShowSite(this.currentSite);
+        }
+
+        private void btnEditChannel_Click(object sender, EventArgs e)
+        {
+            if (this.SelectedChannel != null && new AddRssChannel(null, this.currentSite, this.SelectedChannel).ShowDialog(this) == DialogResult.OK)
+                this.ShowSite(this.currentSite);
+        }
+
+        private void btnRemoveChannel_Click(object sender, EventArgs e)
+        {
+            if (this.SelectedChannel != null && this.ConfirmDelete())
+            {
+                this.bcManage.RemoveChannel(ref this.currentSite, this.SelectedChannel);
+                this.ShowSite(this.currentSite);
+            }
+        }
+
+        private void btnSelectAll_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in this.lvChannel.Items)
+                item.Checked = true;
+        }
+
+        private void btnSelectNone_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in this.lvChannel.Items)
+                item.Checked = false;
+        }
+
+        private void btnReSelect_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in this.lvChannel.Items)
+                item.Checked = !item.Checked;
+        }
+
+        /// <summary>Keeps every channel's check in the phone's settings file.</summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            this.bcManage.saveSite(this.sites);
+        }
+
+        private void btnCheckUpdate_Click(object sender, EventArgs e)
+        {
+            StaticCheckClass.Download(MyResource);
+        }
+
+        private void btnRssPush_Click(object sender, EventArgs e)
+        {
+            if (this.currentSite != null)
+                new RssPush(this.currentSite).ShowDialog(this);
+        }
+
+        private void btnSet_Click(object sender, EventArgs e)
+        {
+            new RssSetting().ShowDialog(this);
+        }
+
     }
 }

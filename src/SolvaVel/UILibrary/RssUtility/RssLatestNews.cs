@@ -22,5 +22,19 @@ namespace SolvaVel.UILibrary.RssUtility
         {
             Close();
         }
+
+        /// <summary>Lists the news of the last download, every channel's NewsInfo.xml, newest first.</summary>
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            var news = new System.Collections.Generic.List<NewsInfo>();
+            if (System.IO.Directory.Exists(StaticCheckClass.localNewsDic))
+                foreach (string file in System.IO.Directory.GetFiles(StaticCheckClass.localNewsDic, "NewsInfo.xml", System.IO.SearchOption.AllDirectories))
+                    foreach (NewsInfo info in ObjectSerializable.loadNewsInfo(file) ?? new NewsInfoCollection())
+                        news.Add(info);
+            news.Sort((a, b) => b.UpdateDate.CompareTo(a.UpdateDate));
+            foreach (NewsInfo info in news)
+                lvNews.Items.Add(new ListViewItem(new[] { info.Title, info.NewsType, info.UpdateDate.ToString("yyyy-MM-dd HH:mm") }));
+        }
     }
 }

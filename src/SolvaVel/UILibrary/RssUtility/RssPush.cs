@@ -21,6 +21,27 @@ namespace SolvaVel.UILibrary.RssUtility
             this.Close();
         }
 
+        /// <summary>Lists the site's channels, all checked.</summary>
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            for (int i = 0; i < this.channels.Count; i++)
+                this.clbChannels.Items.Add(this.channels[i], true);
+        }
+
+        /// <summary>Copies the news downloaded for the checked channels to the phone.</summary>
+        private void ndBtnOK_Click(object sender, EventArgs e)
+        {
+            foreach (Channel channel in this.clbChannels.CheckedItems)
+            {
+                string folder = StaticCheckClass.localNewsDic + this.channels.Site + "\\" + channel.Title;
+                if (System.IO.Directory.Exists(folder))
+                    StaticCheckClass.UpdateRss(folder);
+            }
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.Close();
+        }
+
 
     }
 }

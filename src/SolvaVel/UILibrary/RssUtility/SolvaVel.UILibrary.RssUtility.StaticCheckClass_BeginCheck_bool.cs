@@ -245,7 +245,7 @@ namespace SolvaVel.UILibrary.RssUtility
             if (!System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
                 msg = new MessageClass(null);
-                msg.SetText(iResource.GetString("RssTip.NoNet"), iResource.GetString("Message.Title.Info"), (int)MessageClass.ButtonType.OK);
+                msg.ShowMessage(iResource.GetString("RssTip.NoNet"), iResource.GetString("Message.Title.Info"), (int)MessageClass.ButtonType.OK);
                 return;
             }
 
@@ -323,7 +323,7 @@ namespace SolvaVel.UILibrary.RssUtility
             msg.SetText(message, Resource.GetInstance().GetString("RSS.Message.Downloading"), (int)MessageClass.ButtonType.OK);                   
         }
 
-        private static void UpdateRss(string strPath) 
+        internal static void UpdateRss(string strPath) 
         {
             if (WindowsMobile.Device.Instance.IsConnected && WindowsMobile.Agent.IsCorrect)
                 {

@@ -36,6 +36,12 @@ namespace SolvaVel.UILibrary.UIForm
             MessageForm_CheckUpdate = 8
         }
 
+        /// <summary>What the news code passes as the notice's index: its OK notice is the RSS notice.</summary>
+        public enum ButtonType
+        {
+            OK = MessageStyle.MessageForm_RSS
+        }
+
         Hashtable messageForm;
         iPhoneInterface MyPhone;
 
