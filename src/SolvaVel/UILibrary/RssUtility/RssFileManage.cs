@@ -29,11 +29,30 @@ namespace SolvaVel.UILibrary.RssUtility
             return new WindowsMobile.FileHelper().CopyToDevice(StaticCheckClass.localUserDefineChannelPath, StaticCheckClass.phoneChannelIniPath);
         }
 
+        public delegate void DeleteProgressHandler(string channel, string file);
+
+        public delegate void DeleteFinishHandler();
+
+        /// <summary>Raised for each file of the old news before it is deleted, with its channel's folder name.</summary>
+        public event DeleteProgressHandler DeleteProgress;
+
+        public event DeleteFinishHandler DeleteFinish;
+
         /// <summary>Removes the news downloaded before, so that only new news goes to the phone.</summary>
         public void DeleteLocalNews()
         {
             if (Directory.Exists(StaticCheckClass.localNewsDic))
+            {
+                foreach (string file in Directory.GetFiles(StaticCheckClass.localNewsDic, "*", SearchOption.AllDirectories))
+                {
+                    if (DeleteProgress != null)
+                        DeleteProgress(Path.GetFileName(Path.GetDirectoryName(file)), Path.GetFileName(file));
+                    File.Delete(file);
+                }
                 Directory.Delete(StaticCheckClass.localNewsDic, true);
+            }
+            if (DeleteFinish != null)
+                DeleteFinish();
         }
 
         private static bool Download(string deviceFile, string localFile)

@@ -263,6 +263,11 @@ namespace SolvaVel.UILibrary.RssUtility
 
             //Delete News
             RssFileManage fileManage = new RssFileManage();
+            rssTipDelete = new RssLoadingTip();
+            rssTipDelete.Show();
+            rssTipDelete.Reload();
+            fileManage.DeleteProgress += new RssFileManage.DeleteProgressHandler(rssFile_DeleteProgress);
+            fileManage.DeleteFinish += new RssFileManage.DeleteFinishHandler(rssFile_DeleteFinish);
             // Old local news is removed before downloading. UpdateRss copies everything under
             // localNewsDic, so leftovers would be uploaded again.
             fileManage.DeleteLocalNews();
