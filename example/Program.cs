@@ -39,6 +39,7 @@ namespace Example
             { "SelectRecipientsForm", a => Recipients(a) },
             { "SymbianAddOrEditContact", a => OlderContact(a, true) },
             { "UAgentForm", a => new SolvaVel.UILibrary.UIForm.UAgentForm() },
+            { "WallForm", a => a.Length > 0 ? new SolvaVel.UILibrary.Wallpaper.WallForm(System.Drawing.Image.FromFile(a[0])) : new SolvaVel.UILibrary.Wallpaper.WallForm() },
             { "UServerForm", a => new SolvaVel.UILibrary.UIForm.UServerForm(a.Contains("wm"), a.Contains("s60")) },
         };
 

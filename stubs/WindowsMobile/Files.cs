@@ -122,12 +122,20 @@ namespace WindowsMobile
 
     public static class WallPaper
     {
-        /// <summary>Makes a picture on the phone its wallpaper: device.txt's Wallpaper names it.</summary>
+        /// <summary>
+        /// Makes a picture on the phone its wallpaper: device.txt's Wallpaper names it, and the phone
+        /// keeps its own copy as \Windows\stwater with the picture's extension.
+        /// </summary>
         public static bool SetWallPaper(string devicePath)
         {
             if (!FileDevice.Exists(devicePath))
                 return false;
             Device.SetInfo("Wallpaper", devicePath);
+            string copy = Device.Local(@"\Windows\stwater" + Path.GetExtension(devicePath));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            foreach (string old in Directory.GetFiles(Path.GetDirectoryName(copy), "stwater.*"))
+                File.Delete(old);
+            File.Copy(Device.Local(devicePath), copy, true);
             return true;
         }
     }

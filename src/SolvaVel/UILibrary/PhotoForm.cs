@@ -2373,7 +2373,7 @@ namespace SolvaVel.UILibrary
             MessageBox.Show(MyResource.GetString("UIForm.PhotoView"), MyResource.GetString("Message.Title.Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        private string GetPhonePath()
+        internal static string GetPhonePath()
         {
             DeviceFolder df = new DeviceFolder();
             // The wallpaper folder on the flash card is preferred when one is present. In either

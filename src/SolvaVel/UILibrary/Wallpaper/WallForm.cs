@@ -154,6 +154,119 @@ namespace SolvaVel.UILibrary.Wallpaper
             this.Close();
         }
 
+        /// <summary>Loads a picture without keeping its file open.</summary>
+        private static Image Load(string file)
+        {
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(file)));
+        }
+
+        /// <summary>The phone's current wallpaper: the copy the phone keeps as \Windows\stwater, brought to strDeskPath.</summary>
+        private bool GetMobileImage()
+        {
+            foreach (string extension in new[] { ".jpg", ".png", ".gif" })
+                if (new WindowsMobile.FileHelper().CopyFromDevice("\\Windows\\stwater" + extension, strDeskPath))
+                {
+                    image = Load(strDeskPath);
+                    return true;
+                }
+            return false;
+        }
+
+        /// <summary>
+        /// Shows the picture as the phone will: on a screen of WallData's size, scaled by m_Percent
+        /// and centred; fit first sets m_Percent so that the picture fills the screen. The form
+        /// grows with a screen larger than the one it was laid out for.
+        /// </summary>
+        private void Setting(bool fit)
+        {
+            this.Size = new Size(oldwidth + Math.Max(0, wd.Width - 240), oldheight + Math.Max(0, wd.Height - 320));
+            picBoxShow.Size = new Size(wd.Width, wd.Height);
+            if (image == null)
+                return;
+            if (fit)
+                m_Percent = Math.Max(1, (int)Math.Ceiling(100.0 * Math.Max((double)wd.Width / image.Width, (double)wd.Height / image.Height)));
+            picBoxShow.Image = Render();
+            label.Text = wd.Width + " x " + wd.Height + "  " + m_Percent + "%";
+        }
+
+        private Bitmap Render()
+        {
+            Bitmap screen = new Bitmap(wd.Width, wd.Height);
+            using (Graphics g = Graphics.FromImage(screen))
+            {
+                int width = image.Width * m_Percent / 100, height = image.Height * m_Percent / 100;
+                g.Clear(Color.Black);
+                g.DrawImage(image, (wd.Width - width) / 2, (wd.Height - height) / 2, width, height);
+            }
+            return screen;
+        }
+
+        private void btnSelectFile_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Pictures (*.jpg;*.jpeg;*.png;*.bmp;*.gif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                image = Load(dialog.FileName);
+                Setting(true);
+            }
+        }
+
+        private void btnZoonUp_Click(object sender, EventArgs e)
+        {
+            m_Percent += m_zoon;
+            Setting(false);
+        }
+
+        private void btnZoonIn_Click(object sender, EventArgs e)
+        {
+            if (m_Percent > m_zoon)
+                m_Percent -= m_zoon;
+            Setting(false);
+        }
+
+        /// <summary>The picture is turned as a plain bitmap copy: GDI+ here can't turn a decoded JPEG in place.</summary>
+        private void btnRototeLeft_Click(object sender, EventArgs e)
+        {
+            image = new Bitmap(image);
+            image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            Setting(true);
+        }
+
+        private void btnRotateRight_Click(object sender, EventArgs e)
+        {
+            image = new Bitmap(image);
+            image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            Setting(true);
+        }
+
+        /// <summary>Puts the picture as shown on the phone, in its wallpaper folder, and makes it the wallpaper.</summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            using (Bitmap screen = Render())
+                screen.Save(Path.GetFullPath(strFilePath), System.Drawing.Imaging.ImageFormat.Jpeg);
+            string phoneFile = "\\" + PhotoForm.GetPhonePath().TrimStart('\\') + Guid.NewGuid().ToString() + ".jpg";
+            bool done = new WindowsMobile.FileHelper().CopyToDevice(strFilePath, phoneFile) && WindowsMobile.WallPaper.SetWallPaper(phoneFile);
+            MessageBox.Show(this, MyResource.GetString(done ? "Wallpaper.Message.SetWallpaperSuccess" : "Wallpaper.Message.SetWallpaperFail"), MyResource.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+
+        /// <summary>Saves the picture as shown to a file chosen on this computer.</summary>
+        private void btnReSave_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "JPEG (*.jpg)|*.jpg";
+            dialog.FileName = "Wall.jpg";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                using (Bitmap screen = Render())
+                    screen.Save(Path.GetFullPath(dialog.FileName), System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+
+        private void btnSetting_Click(object sender, EventArgs e)
+        {
+            if (new WallSettingForm(ref wd).ShowDialog(this) == DialogResult.OK)
+                Setting(true);
+        }
+
         #endregion
     }
 }

@@ -30,6 +30,15 @@ namespace SolvaVel.UILibrary.Wallpaper
             this.numUpDownWidth.Value = (decimal)wd.Width;
             this.numUpDownHeight.Value = (decimal)wd.Height;
         }
+
+        /// <summary>The size chosen becomes the caller's WallData's.</summary>
+        private void btnOK_Click(object sender, System.EventArgs e)
+        {
+            wd.Width = (int)this.numUpDownWidth.Value;
+            wd.Height = (int)this.numUpDownHeight.Value;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
    
     }
 }
