@@ -36,6 +36,7 @@ namespace Example
             { "RssLatestNews", a => new SolvaVel.UILibrary.RssUtility.RssLatestNews() },
             { "RssLoadingTip", a => Tip(a) },
             { "SaveAsContact", a => a.Length > 0 ? new SolvaVel.UILibrary.SaveAsContact(a[0]) : new SolvaVel.UILibrary.SaveAsContact() },
+            { "SetThemeForm", a => new SolvaVel.UILibrary.SetThemeForm() },
             { "SelectRecipientsForm", a => Recipients(a) },
             { "SymbianAddOrEditContact", a => OlderContact(a, true) },
             { "UAgentForm", a => new SolvaVel.UILibrary.UIForm.UAgentForm() },

@@ -59,6 +59,15 @@ namespace solvaVel
             return true;
         }
 
+        /// <summary>Makes a theme file on the phone its current theme (device.txt: Theme); false when there is no such file.</summary>
+        public static bool SetCurrentTheme(string deviceFile)
+        {
+            if (!FileDevice.Exists(deviceFile))
+                return false;
+            Device.SetInfo("Theme", deviceFile);
+            return true;
+        }
+
         /// <summary>Copies a phone file to this computer; the stand-in needs neither flag nor progress.</summary>
         public static void DownLoadFile(DeviceType type, bool flag, string deviceFile, string localFile, object progress)
         {

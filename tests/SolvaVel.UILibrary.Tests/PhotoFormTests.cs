@@ -156,6 +156,7 @@ namespace SolvaVel.UILibrary.Tests
         {
             using (var phone = Phone())
             {
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\PCSuite\Photo").DeleteValue("Folders", false);
                 File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), phone.Put(@"\DCIM\c.png", 0), true);
                 var config = new PhotoFolderConfig();
                 config.Show();

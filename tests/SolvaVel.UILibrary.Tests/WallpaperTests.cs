@@ -64,5 +64,51 @@ namespace SolvaVel.UILibrary.Tests
                     Assert.True(copy.Size == new Size(100, 200) && copy.GetPixel(50, 100).R > 200);
             }
         }
+
+        /// <summary>A theme package: a zip holding its wallpaper.</summary>
+        private static string Theme(string file, Color color)
+        {
+            string folder = file + ".parts";
+            Directory.CreateDirectory(folder);
+            Picture(Path.Combine(folder, "wall.png"), 24, 32, color);
+            new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(file, folder, false, null);
+            Directory.Delete(folder, true);
+            return file;
+        }
+
+        [Fact]
+        public void SetThemeFormShowsListsAppliesUndoesAndDeletesThemes()
+        {
+            using (var phone = new PhoneFolder(@"Theme=\Windows\Green.tsk"))
+            {
+                Theme(phone.Put(@"\Windows\Green.tsk", 0), Color.Green);
+                string pc = Path.Combine(phone.Root, "pc");
+                Directory.CreateDirectory(pc);
+                Theme(Path.Combine(pc, "Red.tsk"), Color.Red);
+                var form = new SetThemeForm();
+                form.Show();
+                PictureBox preview = Ui.Get<PictureBox>(form, "picBoxShow");
+                Assert.True(((Bitmap)preview.Image).GetPixel(12, 16).G > 100);
+
+                Ui.Get<TabControl>(form, "plMainFunction").SelectedIndex = 1;
+                Ui.Get<TextBox>(form, "txtFolder").Text = pc;
+                ListView themes = Ui.Get<ListView>(form, "lvPCTheme");
+                themes.Items[0].Selected = true;
+                Assert.True(((Bitmap)preview.Image).GetPixel(12, 16).R > 200);
+                Ui.Call(form, "btnAppTheme_Click", null, EventArgs.Empty);
+                Func<string> current = () => File.ReadAllLines(Path.Combine(phone.Root, ".phone", "device.txt")).Single(l => l.StartsWith("Theme="));
+                Assert.Equal(@"Theme=\My Documents\Red.tsk", current());
+
+                Ui.Call(form, "btnUndoSelect_Click", null, EventArgs.Empty);
+                Assert.Equal(@"Theme=\Windows\Green.tsk", current());
+
+                Ui.Get<TabControl>(form, "plMainFunction").SelectedIndex = 2;
+                ListView onPhone = Ui.Get<ListView>(form, "lvPhoneTheme");
+                Assert.Equal(new[] { "Green.tsk", "Red.tsk" }, onPhone.Items.Cast<ListViewItem>().Select(i => i.Text));
+                onPhone.Items[1].Selected = true;
+                Ui.Answering(DialogResult.Yes, () => Ui.Call(form, "btnDelPhoneTheme_Click", null, EventArgs.Empty));
+                Assert.False(File.Exists(Path.Combine(phone.Root, "My Documents", "Red.tsk")));
+            }
+        }
     }
 }

@@ -185,6 +185,7 @@ namespace SolvaVel.UILibrary
 
                     if (szThemeFile.Length > 0)
                     {
+                        currentThemeFileName = szThemeFile;
                         // The phone file is copied into the temp folder under its own name, so an
                         // older copy with the same name is overwritten or reused.
                         string strFileTemp = Path.GetTempPath() + Path.GetFileName(szThemeFile);
@@ -217,6 +218,162 @@ namespace SolvaVel.UILibrary
         void btnExit_Click(object sender, System.EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>The preview takes the phone's screen size; the form grows with a screen larger than it was laid out for.</summary>
+        private void Setting(bool resize)
+        {
+            if (resize)
+                this.Size = new System.Drawing.Size(oldwidth + Math.Max(0, wd.Width - 240), oldheight + Math.Max(0, wd.Height - 320));
+            picBoxShow.Size = new System.Drawing.Size(wd.Width, wd.Height);
+        }
+
+        /// <summary>The phone's system as the theme site names it: its OS number (2 Pocket PC, 3 Smartphone).</summary>
+        private int GetSystemType()
+        {
+            return wd.OS;
+        }
+
+        /// <summary>Unpacks a theme package (a zip) into its own temp folder; outPath stays empty when it is no package.</summary>
+        private void DeCompression(string file, ref string outPath)
+        {
+            string folder = Path.Combine(Path.Combine(Path.GetTempPath(), "NDTheme"), Path.GetFileNameWithoutExtension(file));
+            try
+            {
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+                new FastZip().ExtractZip(file, folder, null);
+                outPath = folder;
+            }
+            catch (Exception)
+            {
+                outPath = string.Empty;
+            }
+        }
+
+        private void DisposeImage()
+        {
+            if (picBoxShow.Image != null)
+            {
+                picBoxShow.Image.Dispose();
+                picBoxShow.Image = null;
+            }
+        }
+
+        /// <summary>Shows the first picture of an unpacked theme (its wallpaper) as the preview.</summary>
+        private void OpenFile(string folder)
+        {
+            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(file).ToLower()) >= 0)
+                {
+                    using (System.Drawing.Image decoded = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(file))))
+                        picBoxShow.Image = new System.Drawing.Bitmap(decoded);
+                    label.Text = Path.GetFileName(folder);
+                    return;
+                }
+        }
+
+        private void Preview(string themeFile)
+        {
+            string outPath = string.Empty;
+            DeCompression(themeFile, ref outPath);
+            DisposeImage();
+            if (outPath.Length > 0)
+                OpenFile(outPath);
+        }
+
+        protected override void BeforeFormShow()
+        {
+            base.BeforeFormShow();
+            ListPhoneThemes();
+        }
+
+        /// <summary>Lists the theme packages (.tsk) in the folder chosen on this computer.</summary>
+        private void txtFolder_TextChanged(object sender, EventArgs e)
+        {
+            fileList.Clear();
+            lvPCTheme.Items.Clear();
+            if (Directory.Exists(txtFolder.Text))
+                foreach (string file in Directory.GetFiles(txtFolder.Text, "*.tsk"))
+                {
+                    fileList[Path.GetFileName(file)] = file;
+                    lvPCTheme.Items.Add(Path.GetFileName(file));
+                }
+        }
+
+        private void lvPCTheme_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvPCTheme.SelectedItems.Count > 0)
+                Preview(fileList[lvPCTheme.SelectedItems[0].Text]);
+        }
+
+        /// <summary>The themes on the phone, in \Windows and \My Documents.</summary>
+        private void ListPhoneThemes()
+        {
+            phoneThemeList.Clear();
+            lvPhoneTheme.Items.Clear();
+            foreach (string folder in new[] { "\\Windows\\", "\\My Documents\\" })
+                foreach (WindowsMobile.FileItem file in WindowsMobile.DirectoryDevice.GetFiles(folder))
+                    if (file.FileName.ToLower().EndsWith(".tsk"))
+                    {
+                        phoneThemeList[file.FileName] = file.FileFullPath;
+                        lvPhoneTheme.Items.Add(file.FileName);
+                    }
+        }
+
+        private void lvPhoneTheme_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvPhoneTheme.SelectedItems.Count > 0)
+                Preview(DownLoad(phoneThemeList[lvPhoneTheme.SelectedItems[0].Text]));
+        }
+
+        private static string DownLoad(string phoneFile)
+        {
+            string local = Path.GetTempPath() + Path.GetFileName(phoneFile.Replace('\\', '/'));
+            solvaVel.WatcherDllImport.DownLoadFile(solvaVel.WatcherDllImport.GetCurrentConnectDevice(), false, phoneFile, local, null);
+            return local;
+        }
+
+        /// <summary>Makes a theme on the phone current; the one it replaces can be brought back with Undo.</summary>
+        private void MakeCurrent(string phoneFile, bool keepOld)
+        {
+            if (!solvaVel.WatcherDllImport.SetCurrentTheme(phoneFile))
+                return;
+            if (keepOld && currentThemeFileName.Length > 0)
+                oldThemeFileName.Add(currentThemeFileName);
+            currentThemeFileName = phoneFile;
+            ListPhoneThemes();
+            Preview(DownLoad(phoneFile));
+        }
+
+        /// <summary>Copies the chosen theme to the phone's documents and makes it the phone's theme.</summary>
+        private void btnAppTheme_Click(object sender, EventArgs e)
+        {
+            if (lvPCTheme.SelectedItems.Count == 0)
+                return;
+            string phoneFile = "\\My Documents\\" + lvPCTheme.SelectedItems[0].Text;
+            if (new WindowsMobile.FileHelper().CopyToDevice(fileList[lvPCTheme.SelectedItems[0].Text], phoneFile))
+                MakeCurrent(phoneFile, true);
+        }
+
+        private void btnDelPhoneTheme_Click(object sender, EventArgs e)
+        {
+            if (lvPhoneTheme.SelectedItems.Count > 0 && MessageBox.Show(this, MyResource.GetString("Common.Message.DeleteConfirm"), MyResource.GetString("Message.Title.Info"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                WindowsMobile.FileDevice.Delete(phoneThemeList[lvPhoneTheme.SelectedItems[0].Text]);
+                ListPhoneThemes();
+            }
+        }
+
+        /// <summary>Brings back the theme the phone had before the last one applied.</summary>
+        private void btnUndoSelect_Click(object sender, EventArgs e)
+        {
+            if (oldThemeFileName.Count > 0)
+            {
+                string previous = oldThemeFileName[oldThemeFileName.Count - 1];
+                oldThemeFileName.RemoveAt(oldThemeFileName.Count - 1);
+                MakeCurrent(previous, false);
+            }
         }
 
         #endregion
