@@ -16,6 +16,7 @@ namespace Example
             { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
                 : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
             { "AddContact", a => OlderContact(a, false) },
+            { "BackUpNotifitionForm", a => Reminder() },
             { "BackLightForm", a => new SolvaVel.UILibrary.UIForm.BackLightForm() },
             { "ContactForm", a => new SolvaVel.UILibrary.UIForm.ContactForm() },
             { "ContactListForm", a => new SolvaVel.UILibrary.ContactListForm(a[0]) },
@@ -29,6 +30,7 @@ namespace Example
             { "IPhonePhotoForm", a => new SolvaVel.UILibrary.UIForm.PhotoForm(selmevio.ndWin32.Resource.GetInstance()) },
             { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
             { "PhotoForm", a => new SolvaVel.UILibrary.PhotoForm() },
+            { "RestoreForm", a => new SolvaVel.UILibrary.UIForm.RestoreForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
             { "RingForm", a => new SolvaVel.UILibrary.RingTone.RingForm() },
             { "RingToneForm", a => new SolvaVel.UILibrary.RingTone.RingToneForm() },
@@ -116,6 +118,14 @@ namespace Example
         }
 
         /// <summary>A window holding a property card with one new item per word given after the screen name.</summary>
+        /// <summary>The backup reminder, shown over a plain main window the way the program shows it over its own, so that the screens it opens stay.</summary>
+        static Form Reminder()
+        {
+            var main = new Form { Text = "Main window", Width = 300, Height = 120 };
+            main.Shown += (sender, e) => new SolvaVel.UILibrary.UIForm.BackUpNotifitionForm().Show();
+            return main;
+        }
+
         static Form Host(SolvaVel.UILibrary.CustomControl.ProfileCard card, string[] args)
         {
             var form = new Form { Text = "ProfileCard", Width = 420, Height = 300 };

@@ -130,5 +130,129 @@ namespace SolvaVel.UILibrary.UIForm
 
         #endregion
 
+        /// <summary>The folder the phone's backups are kept in on this computer: Backup\&lt;serial&gt; in the data folder.</summary>
+        internal static string BackupFolder
+        {
+            get
+            {
+                string folder = System.IO.Path.Combine(System.IO.Path.Combine(PriviZo.SDK.Utility.Folder.DataFolder, "Backup"), WindowsMobile.DeviceInformation.FilterNumber(WindowsMobile.DeviceInformation.Serial));
+                System.IO.Directory.CreateDirectory(folder);
+                return folder;
+            }
+        }
+
+        private void btnExit_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>Chooses one of the phone's backups and lists what it holds.</summary>
+        private void llblOpenFile_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            RestoreSelectForm select = new RestoreSelectForm(new List<string>(System.IO.Directory.GetFiles(BackupFolder, "*.xml")));
+            if (select.ShowDialog(this) == DialogResult.OK)
+                this.LoadBackup(select.FileName);
+        }
+
+        /// <summary>
+        /// Reads a backup: a DataSet's XML with the tables Contact (a column per ContactItem field,
+        /// e.g. FileAs, MobileTelephoneNumber), SMS (Address, Body, Time, Folder) and CallLog
+        /// (Number, Direction, Time); a table may be missing.
+        /// </summary>
+        private void LoadBackup(string file)
+        {
+            DataSet backup = new DataSet();
+            backup.ReadXml(file);
+            listOfContact.Clear();
+            smsList.Clear();
+            callLogList.Clear();
+            foreach (DataRow row in Rows(backup, "Contact"))
+            {
+                WindowsMobile.ContactItem item = new WindowsMobile.ContactItem();
+                foreach (DataColumn column in row.Table.Columns)
+                    if (typeof(WindowsMobile.ContactItem).GetProperty(column.ColumnName) != null)
+                        typeof(WindowsMobile.ContactItem).GetProperty(column.ColumnName).SetValue(item, row[column].ToString(), null);
+                listOfContact.Add(new Contact(item));
+            }
+            foreach (DataRow row in Rows(backup, "SMS"))
+                smsList.Add(new ShortMessageService { Address = row["Address"].ToString(), Body = row["Body"].ToString(), Time = System.Convert.ToDateTime(row["Time"]), Folder = (MapiFolders)System.Enum.Parse(typeof(MapiFolders), row["Folder"].ToString()) });
+            foreach (DataRow row in Rows(backup, "CallLog"))
+                callLogList.Add(new CallLog { Number = row["Number"].ToString(), Direction = row["Direction"].ToString(), Time = System.Convert.ToDateTime(row["Time"]) });
+            this.AddContactDataCallback();
+            this.AddSmsDataCallback();
+            this.AddCallDataCallback();
+        }
+
+        private static DataRowCollection Rows(DataSet backup, string table)
+        {
+            return backup.Tables.Contains(table) ? backup.Tables[table].Rows : new DataTable().Rows;
+        }
+
+        /// <summary>Lists the entries, all ticked, each tagged with its place in its list.</summary>
+        private static void Fill(System.Windows.Forms.ListView list, IEnumerable<string> texts)
+        {
+            list.Items.Clear();
+            foreach (string text in texts)
+                list.Items.Add(new ListViewItem(text) { Tag = list.Items.Count, Checked = true });
+        }
+
+        private void AddContactDataToControl()
+        {
+            Fill(lvContact, listOfContact.ConvertAll(c => c.Item.FileAs + " " + c.Item.MobileTelephoneNumber));
+        }
+
+        private void AddSmsDataToControl()
+        {
+            Fill(lvSMS, smsList.ConvertAll(m => m.Address + ": " + m.Body));
+        }
+
+        private void AddCallDataToControl()
+        {
+            Fill(lvCalllog, callLogList.ConvertAll(c => c.Direction + " " + c.Number + " " + c.Time));
+        }
+
+        private int[] GetCheckListViewItemTag(System.Windows.Forms.ListView listView)
+        {
+            List<int> tags = new List<int>();
+            foreach (ListViewItem item in listView.CheckedItems)
+                tags.Add((int)item.Tag);
+            return tags.ToArray();
+        }
+
+        /// <summary>Puts the ticked contacts back on the phone, when contacts are to be restored.</summary>
+        private bool PartRestoreContact()
+        {
+            if (this.GetContactCheckStateCallback(chkContact) != CheckState.Checked)
+                return false;
+            foreach (int tag in this.GetContactCheckedTagsCallback(lvContact))
+                WindowsMobile.Contact.Add(listOfContact[tag].Item);
+            return true;
+        }
+
+        private bool PartRestoreSMS()
+        {
+            if (this.GetSmsCheckStateCallback(chkSms) != CheckState.Checked)
+                return false;
+            foreach (int tag in this.GetSmsCheckedTagsCallback(lvSMS))
+                smsList[tag].Restore();
+            return true;
+        }
+
+        private bool PartRestoreCalllog()
+        {
+            if (this.GetCalllogCheckStateCallback(chkCalllog) != CheckState.Checked)
+                return false;
+            foreach (int tag in this.GetCalllogCheckedTagsCallback(lvCalllog))
+                callLogList[tag].Restore();
+            return true;
+        }
+
+        private void btnRestore_Click(object sender, System.EventArgs e)
+        {
+            this.PartRestoreContactCallback();
+            this.PartRestoreSmsCallback();
+            this.PartRestoreCalllogCallback();
+            MessageBox.Show(this, MyResource.GetString("Restore.Message.Finished"), MyResource.GetString("Message.Title.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
     }
 }

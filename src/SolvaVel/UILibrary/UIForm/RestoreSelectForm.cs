@@ -64,5 +64,23 @@ namespace SolvaVel.UILibrary.UIForm
         {
             Close();
         }
+
+        /// <summary>The chosen backup becomes FileName and the dialog closes with OK.</summary>
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            if (lvwList.SelectedItems.Count == 0)
+                return;
+            FileName = (string)lvwList.SelectedItems[0].Tag;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (lvwList.SelectedItems.Count == 0)
+                return;
+            System.IO.File.Delete((string)lvwList.SelectedItems[0].Tag);
+            lvwList.Items.Remove(lvwList.SelectedItems[0]);
+        }
     }
 }
