@@ -29,6 +29,8 @@ namespace Example
             { "ImeiManage", a => Imei(a) },
             { "IPhonePhotoForm", a => new SolvaVel.UILibrary.UIForm.PhotoForm(selmevio.ndWin32.Resource.GetInstance()) },
             { "OptionForm", a => new SolvaVel.UILibrary.UIForm.OptionForm() },
+            { "PhoneCheckForm", a => new SolvaVel.UILibrary.PhoneCheckForm() },
+            { "OneKeyForm", a => new SolvaVel.UILibrary.OneKeyForm() },
             { "PhotoForm", a => new SolvaVel.UILibrary.PhotoForm() },
             { "RestoreForm", a => new SolvaVel.UILibrary.UIForm.RestoreForm() },
             { "RegEditDWORD", a => new SolvaVel.UILibrary.Regedit.RegEditDWORD(new WindowsMobile.ValueItem { KeyPath = a[0], ValueName = a[1], ValueData = BitConverter.GetBytes(uint.Parse(a[2])) }) },
