@@ -39,11 +39,13 @@ namespace SolvaVel.UILibrary.Tests
         }
 
         [Fact]
-        public void PhoneCheckShowsTheOldPhonesTypeTransfersItOnOkAndOpensOneKeyOnManual()
+        public void PhoneCheckShowsTheOldPhonePluggedInTransfersItOnOkAndOpensOneKeyOnManual()
         {
-            OldPhoneIs("android");
             var form = new PhoneCheckForm();
             form.Show();
+            Assert.Equal("Please connect the old phone.", Ui.Get<Label>(form, "lblInsertPhone").Text);
+            OldPhoneIs("android");
+            Ui.Wait(1000);
             Assert.Equal(DriverDetchor.DriverType.android_adb, Ui.Field<DriverDetchor.DriverType>(form, "currentType"));
             Assert.Equal("Move the data to this phone now?", Ui.Get<Label>(form, "lblInsertPhone").Text);
 
