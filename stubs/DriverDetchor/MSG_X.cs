@@ -70,8 +70,9 @@ namespace DriverDetchor
             var phones = new List<DriverInfo>();
             if (Directory.Exists(WindowsMobile.Device.Local("")))
                 phones.Add(new DriverInfo(DriverType.wm));
-            if (OldPhone() != DriverType.unkn)
-                phones.Add(new DriverInfo(OldPhone()));
+            DriverType old = OldPhone();
+            if (old != DriverType.unkn)
+                phones.Add(new DriverInfo(old));
             return phones;
         }
 

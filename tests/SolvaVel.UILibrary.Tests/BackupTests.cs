@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using SolvaVel.UILibrary.UIForm;
 using Xunit;
@@ -46,36 +44,22 @@ namespace SolvaVel.UILibrary.Tests
         [Fact]
         public void BackupOpensTheChooserAndEachChoiceOpensItsScreen()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
-            string serverData = Path.Combine(phone.Root, "server");
-            try
-            {
-                using (new StandInServer.Server(port, serverData))
-                    foreach (var choice in new[] { new { Name = "BackupToLocal", Screen = typeof(OneClickBackup) }, new { Name = "RestoreFromLocal", Screen = typeof(RestoreForm) },
-                        new { Name = "BackupToNet", Screen = typeof(WebBackup.WebBackupForm) }, new { Name = "RestoreFromNet", Screen = typeof(WebBackup.WebBackupForm) } })
+            using (new WebServer(Path.Combine(phone.Root, "server")))
+                foreach (var choice in new[] { new { Name = "BackupToLocal", Screen = typeof(OneClickBackup) }, new { Name = "RestoreFromLocal", Screen = typeof(RestoreForm) },
+                    new { Name = "BackupToNet", Screen = typeof(WebBackup.WebBackupForm) }, new { Name = "RestoreFromNet", Screen = typeof(WebBackup.WebBackupForm) } })
+                {
+                    Ui.Answering(d =>
                     {
-                        Ui.Answering(d =>
+                        d.BeginInvoke((Action)(() =>
                         {
-                            d.BeginInvoke((Action)(() =>
-                            {
-                                Ui.Get<RadioButton>(d, "rdo" + choice.Name).Checked = true;
-                                Ui.Call(d, "btnOK_Click", null, EventArgs.Empty);
-                            }));
-                            return DialogResult.None;
-                        }, () => Ui.Call(new BackUpNotifitionForm(), "btnBackup_Click", null, EventArgs.Empty));
-                        Form screen = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == choice.Screen);
-                        screen.Close();
-                    }
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-            }
+                            Ui.Get<RadioButton>(d, "rdo" + choice.Name).Checked = true;
+                            Ui.Call(d, "btnOK_Click", null, EventArgs.Empty);
+                        }));
+                        return DialogResult.None;
+                    }, () => Ui.Call(new BackUpNotifitionForm(), "btnBackup_Click", null, EventArgs.Empty));
+                    Form screen = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == choice.Screen);
+                    screen.Close();
+                }
         }
 
         [Fact]

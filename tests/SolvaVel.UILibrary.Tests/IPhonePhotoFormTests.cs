@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,8 +13,7 @@ namespace SolvaVel.UILibrary.Tests
     {
         private readonly PhoneFolder phone = new PhoneFolder();
         private readonly string serverData = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly StandInServer.Server server;
-        private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        private readonly WebServer server;
 
         public IPhonePhotoFormTests()
         {
@@ -24,12 +21,7 @@ namespace SolvaVel.UILibrary.Tests
             foreach (var picture in new[] { new { Name = "a.png", Size = new Size(24, 32) }, new { Name = "b.png", Size = new Size(60, 30) } })
                 using (var image = new Bitmap(picture.Size.Width, picture.Size.Height))
                     image.Save(phone.Put(@"\DCIM\100APPLE\" + picture.Name, 0), ImageFormat.Png);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = new StandInServer.Server(port, serverData);
-            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            server = new WebServer(serverData);
         }
 
         private static UIForm.PhotoForm Open()
@@ -77,7 +69,6 @@ namespace SolvaVel.UILibrary.Tests
 
         public void Dispose()
         {
-            WebRequest.DefaultWebProxy = proxy;
             server.Dispose();
             phone.Dispose();
             Environment.SetEnvironmentVariable("SOLVAVEL_DATA", null);

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using SolvaVel.UILibrary.PhoneInfo;
 using Xunit;
@@ -30,31 +28,24 @@ namespace SolvaVel.UILibrary.Tests
             File.WriteAllLines(Path.Combine(serverData, "imei.txt"), new[] { "35693803=Nokia&N95" });
             File.WriteAllBytes(Path.Combine(serverData, "35693803.png"), new byte[] { 1, 2, 3 });
             File.WriteAllLines(Path.Combine(serverData, "public.txt"), new[] { "86012345=Acme&Phone X" });
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
             Environment.SetEnvironmentVariable("SOLVAVEL_DATA", Path.Combine(root, "data"));
-            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            var web = new WebServer(serverData);
             try
             {
-                using (new StandInServer.Server(port, serverData))
-                {
-                    ImeiInfo nokia = Lookup("356938035643809");
-                    Assert.Equal("Nokia", nokia.PhoneMaker);
-                    Assert.Equal(new byte[] { 1, 2, 3 }, nokia.ImgData);
+                ImeiInfo nokia = Lookup("356938035643809");
+                Assert.Equal("Nokia", nokia.PhoneMaker);
+                Assert.Equal(new byte[] { 1, 2, 3 }, nokia.ImgData);
 
-                    ImeiInfo acme = Lookup("860123450000001");
-                    Assert.Equal("Phone X", acme.PhoneType);
-                    Assert.Contains("86012345=Acme&Phone X", File.ReadAllText(Path.Combine(serverData, "imei.txt")));
-                }
+                ImeiInfo acme = Lookup("860123450000001");
+                Assert.Equal("Phone X", acme.PhoneType);
+                Assert.Contains("86012345=Acme&Phone X", File.ReadAllText(Path.Combine(serverData, "imei.txt")));
+                web.Stop();
                 Assert.Equal("N95", Lookup("356938035643809").PhoneType);
                 Assert.Equal("N95", ImeiManage.GetLocalImageInfo("356938035643809").PhoneType);
             }
             finally
             {
-                WebRequest.DefaultWebProxy = proxy;
+                web.Dispose();
                 Environment.SetEnvironmentVariable("SOLVAVEL_DATA", null);
                 Directory.Delete(root, true);
             }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using SolvaVel.UILibrary.RssUtility;
 using Xunit;
@@ -17,8 +15,7 @@ namespace SolvaVel.UILibrary.Tests
     {
         private readonly PhoneFolder phone = new PhoneFolder();
         private readonly string serverData = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly StandInServer.Server server;
-        private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        private readonly WebServer server;
 
         public RssTests()
         {
@@ -32,12 +29,7 @@ namespace SolvaVel.UILibrary.Tests
             string date = DateTime.Now.ToString("r");
             File.WriteAllText(Path.Combine(serverData, "feed.xml"), "<rss version=\"2.0\"><channel><title>Blog</title><pubDate>" + date
                 + "</pubDate><item><title>First post</title><link>http://blog.example/1</link><description>Hello there</description><pubDate>" + date + "</pubDate></item></channel></rss>");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = new StandInServer.Server(port, serverData);
-            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            server = new WebServer(serverData);
         }
 
         private string PhoneFile(string name)
@@ -193,7 +185,6 @@ namespace SolvaVel.UILibrary.Tests
 
         public void Dispose()
         {
-            WebRequest.DefaultWebProxy = proxy;
             server.Dispose();
             phone.Dispose();
             Directory.Delete(serverData, true);
