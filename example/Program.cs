@@ -13,8 +13,8 @@ namespace Example
     {
         static readonly SortedDictionary<string, Func<string[], Form>> Screens = new SortedDictionary<string, Func<string[], Form>>
         {
-            { "CoverageForm", a => a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
-                : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true)) },
+            { "CoverageForm", a => Dialog(a.Length == 1 ? new SolvaVel.UILibrary.Files.CoverageForm(a[0])
+                : new SolvaVel.UILibrary.Files.CoverageForm(new SolvaVel.UILibrary.Files.NDFileInfo(a[0], false), new SolvaVel.UILibrary.Files.NDFileInfo(a[1], true))) },
             { "AddContact", a => OlderContact(a, false) },
             { "BackUpNotifitionForm", a => Reminder() },
             { "BackLightForm", a => new SolvaVel.UILibrary.UIForm.BackLightForm() },
@@ -22,7 +22,7 @@ namespace Example
             { "ContactListForm", a => new SolvaVel.UILibrary.ContactListForm(a[0]) },
             { "CustomForm", a => new SolvaVel.UILibrary.CustomControl.CustomForm() },
             { "DialForm", a => Dial(a) },
-            { "EditSIMContactForm", a => new SolvaVel.UILibrary.UIForm.EditSIMContactForm(int.Parse(a[0])) },
+            { "EditSIMContactForm", a => Dialog(new SolvaVel.UILibrary.UIForm.EditSIMContactForm(int.Parse(a[0]))) },
             { "EditForm", a => Editor(a) },
             { "MessageForm", a => Notice(a) },
             { "ProfileCard", a => Host(new SolvaVel.UILibrary.CustomControl.ProfileCard(), a) },
@@ -107,8 +107,16 @@ namespace Example
         static Form Recipients(string[] args)
         {
             var picker = new SolvaVel.UILibrary.SelectRecipientsForm(string.Join(" ", args));
-            picker.FormClosed += (s, e) => Console.WriteLine(picker.Recipients);
-            return picker;
+            if (picker.ShowDialog() == DialogResult.OK)
+                Console.WriteLine(picker.Recipients);
+            return null;
+        }
+
+        /// <summary>A dialog opened modal, as the library opens it; prints the answer (the button pressed).</summary>
+        static Form Dialog(Form dialog)
+        {
+            Console.WriteLine(dialog.ShowDialog());
+            return null;
         }
 
         /// <summary>The news tip, slid in with the text given after the screen name.</summary>
@@ -119,14 +127,21 @@ namespace Example
             return tip;
         }
 
-        /// <summary>A window holding a property card with one new item per word given after the screen name.</summary>
-        /// <summary>The backup reminder, shown over a plain main window the way the program shows it over its own, so that the screens it opens stay.</summary>
+        /// <summary>
+        /// The backup reminder, shown over a plain main window the way the program shows it over its own, so that the
+        /// screens it opens stay; as the program does, only when the option allows it and the rule says one is due.
+        /// </summary>
         static Form Reminder()
         {
             var main = new Form { Text = "Main window", Width = 300, Height = 120 };
-            main.Shown += (sender, e) => new SolvaVel.UILibrary.UIForm.BackUpNotifitionForm().Show();
+            if (!WindowsComputer.Config.IsNotBackupNotify && SolvaVel.UILibrary.UIForm.BackUpNotifitionForm.CheckBackuNotify())
+                main.Shown += (sender, e) => new SolvaVel.UILibrary.UIForm.BackUpNotifitionForm().Show();
+            else
+                Console.WriteLine("No backup reminder due");
             return main;
         }
+
+        /// <summary>A window holding a property card with one new item per word given after the screen name.</summary>
 
         static Form Host(SolvaVel.UILibrary.CustomControl.ProfileCard card, string[] args)
         {

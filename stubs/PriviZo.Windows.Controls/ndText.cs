@@ -16,12 +16,16 @@ namespace PriviZo.Windows.Controls
         public new event TextChangedEventHandler TextChanged;
 
         protected readonly TextBox box = new TextBox { Dock = DockStyle.Fill };
+        /// <summary>Whether the box looks read-only: it takes typing while it has the focus (a click or Tab turns it to typing).</summary>
+        protected bool readOnlyLook;
 
         public ndTextBase()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(box);
             Size = new Size(120, 21);
+            box.Enter += (s, e) => box.ReadOnly = false;
+            box.Leave += (s, e) => box.ReadOnly = readOnlyLook;
             box.KeyDown += (s, e) => { if (KeyDown != null) KeyDown(this, e); };
             box.TextChanged += (s, e) => { if (TextChanged != null) TextChanged(this, e); };
         }
@@ -66,7 +70,7 @@ namespace PriviZo.Windows.Controls
         public ReadOnlyType ndReadOnly
         {
             get { return readOnly; }
-            set { readOnly = value; box.ReadOnly = value == ReadOnlyType.ReadOnly; }
+            set { readOnly = value; box.ReadOnly = readOnlyLook = value == ReadOnlyType.ReadOnly; }
         }
     }
 
@@ -94,7 +98,7 @@ namespace PriviZo.Windows.Controls
         public ReadOnlyType ndReadOnly
         {
             get { return readOnly; }
-            set { readOnly = value; box.ReadOnly = value == ReadOnlyType.ReadOnly; }
+            set { readOnly = value; box.ReadOnly = readOnlyLook = value == ReadOnlyType.ReadOnly; }
         }
     }
 

@@ -7,12 +7,12 @@
 //               with the phone's picture in TAC.png when there is one; a reported phone is added.
 //   public.txt  the public IMEI page: TAC=maker&model lines.
 //   rss/channels.ini   the news server's system channel list ([site] lines, then id=`title`x`link
-//               lines), which /rss/GetChannel.aspx answers.
+//               lines), which /rss/GetChannel.aspx answers, its lines ended CRLF as the program reads them.
 //   rss/news/<channel id>/<package>/   the news packages: /rss/LoadChannel.aspx lists those changed
 //               after the date asked (id`package`date`file count`URL lines) and
 //               /rss/package/<channel id>/<package>.zip serves each one zipped.
 //   anything else a GET asks for is served from the folder by its path (a user's own feed, images).
-//   backup/     the network backup server: PUT /backup/<backup>/<file> keeps a file in backup/<backup>/,
+//   backup/     the network backup server: PUT /backup/<backup>/<path> keeps a file in backup/<backup>/,
 //               GET /backup/ lists the backups as name|yyyy-MM-dd HH:mm:ss|file count lines.
 // Usage: Server.exe <port> <data folder>
 using System;
@@ -92,7 +92,7 @@ namespace StandInServer
             if (url.AbsolutePath.StartsWith("/backup/"))
                 return Backup(Uri.UnescapeDataString(url.AbsolutePath.Substring(8)), body);
             if (url.AbsolutePath == "/rss/GetChannel.aspx")
-                return File.ReadAllBytes(Path.Combine(data, "rss", "channels.ini"));
+                return Encoding.UTF8.GetBytes(string.Join("\r\n", File.ReadAllLines(Path.Combine(data, "rss", "channels.ini"))) + "\r\n");
             if (url.AbsolutePath == "/rss/LoadChannel.aspx")
                 return Encoding.UTF8.GetBytes(Packages(url));
             if (url.AbsolutePath.StartsWith("/rss/package/"))
@@ -176,7 +176,7 @@ namespace StandInServer
             var list = new StringBuilder();
             foreach (string backup in Directory.GetDirectories(folder))
                 list.Append(Path.GetFileName(backup) + "|" + Directory.GetCreationTime(backup).ToString("yyyy-MM-dd HH:mm:ss")
-                    + "|" + Directory.GetFiles(backup).Length + "\n");
+                    + "|" + Directory.GetFiles(backup, "*", SearchOption.AllDirectories).Length + "\n");
             return Encoding.UTF8.GetBytes(list.ToString());
         }
 

@@ -36,14 +36,14 @@ namespace WebBackup
             }
         }
 
-        /// <summary>Sends the folder's files as one backup; false when the server can't be reached.</summary>
+        /// <summary>Sends the folder's files, its subfolders' too, as one backup; false when the server can't be reached.</summary>
         public bool BackupToNet(string folder)
         {
             string name = DateTime.Now.ToString("yyyyMMddHHmmss");
             try
             {
-                foreach (string file in Directory.GetFiles(folder))
-                    server.Upload(name, Path.GetFileName(file), File.ReadAllBytes(file));
+                foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                    server.Upload(name, file.Substring(folder.TrimEnd(Path.DirectorySeparatorChar).Length + 1).Replace(Path.DirectorySeparatorChar, '/'), File.ReadAllBytes(file));
                 return true;
             }
             catch (WebException)

@@ -60,13 +60,15 @@ namespace WindowsComputer
         /// <summary>Every category of the contacts, in order.</summary>
         public IEnumerable<string> Categories
         {
-            get
-            {
-                var categories = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
-                foreach (ContactItem item in Contacts.Values)
-                    categories.UnionWith(item.CategoriesList);
-                return categories;
-            }
+            get { return CategoriesOf(Contacts.Values); }
+        }
+
+        private static SortedSet<string> CategoriesOf(IEnumerable<ContactItem> items)
+        {
+            var categories = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (ContactItem item in items)
+                categories.UnionWith(item.CategoriesList);
+            return categories;
         }
 
         /// <summary>The contacts with an e-mail address.</summary>
@@ -101,7 +103,8 @@ namespace WindowsComputer
 
         internal void Store(ContactItem item, bool isNew)
         {
-            var before = new List<string>(Categories);
+            // The categories as the phone holds them: the caller may have changed the cached contact already.
+            var before = new List<string>(CategoriesOf(ContactFiles.ReadAll().Values));
             if (isNew)
                 item.OID = Contacts.Count == 0 ? 1 : Contacts.Keys[Contacts.Count - 1] + 1;
             ContactFiles.Write(item);

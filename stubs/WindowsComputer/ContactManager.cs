@@ -26,12 +26,30 @@ namespace WindowsComputer
         {
         }
 
-        /// <summary>Every contact field, in PIMPR_CONTACT order, named by its PIMPR_CONTACT name without PIMPR_.</summary>
+        /// <summary>The fields the contact list has columns for, by PIMPR_CONTACT name without PIMPR_, and their Contact.Columns keys.</summary>
+        private static readonly Dictionary<string, string> Columns = new Dictionary<string, string>
+        {
+            { "FILEAS", "FileAs" }, { "COMPANY_NAME", "CompanyName" }, { "MOBILE_TELEPHONE_NUMBER", "MobileTelephoneNumber" },
+            { "HOME_TELEPHONE_NUMBER", "HomeTelephoneNumber" }, { "BUSINESS_TELEPHONE_NUMBER", "BusinessTelephoneNumber" },
+            { "ASSISTANT_TELEPHONE_NUMBER", "AssistantTelephoneNumber" }, { "EMAIL1_ADDRESS", "Email1" }, { "EMAIL2_ADDRESS", "Email2" },
+            { "EMAIL3_ADDRESS", "Email3" }, { "IM1_ADDRESS", "IM1" }, { "IM2_ADDRESS", "IM2" }, { "IM3_ADDRESS", "IM3" },
+            { "HOME_ADDRESS", "HomeAddress" }, { "WORK_ADDRESS", "BusinessAddress" }, { "ALT_ADDRESS", "OtherAddress" }, { "WEB_PAGE", "Url" },
+        };
+
+        /// <summary>
+        /// Every contact field, in PIMPR_CONTACT order, labelled as the program shows it: the list's
+        /// column text (Contact.Columns.*) where it has one, else the field's name in words.
+        /// </summary>
         public static MapTable GetMapTable()
         {
             var table = new MapTable();
             foreach (PIMPR_CONTACT field in Enum.GetValues(typeof(PIMPR_CONTACT)))
-                table.Add(new MapTableItem { ID = (int)field, Text = field.ToString().Substring(6) });
+            {
+                string name = field.ToString().Substring(6), key;
+                table.Add(new MapTableItem { ID = (int)field, Text = Columns.TryGetValue(name, out key)
+                    ? selmevio.ndWin32.Resource.GetInstance().GetString("Contact.Columns." + key)
+                    : name.Substring(0, 1) + name.Substring(1).ToLowerInvariant().Replace('_', ' ') });
+            }
             return table;
         }
     }

@@ -101,7 +101,7 @@ namespace WindowsMobile
                 if (parts.Length >= 3 && SMS.GeneralNumber(parts[1]) == SMS.GeneralNumber(number))
                     lines[i] = parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + contact.FileAs;
             }
-            File.WriteAllLines(file, lines, Encoding.UTF8);
+            File.WriteAllLines(file, lines);
         }
 
         internal static void Add(string direction, string number)
@@ -110,7 +110,7 @@ namespace WindowsMobile
             var lines = new List<string> { direction + "\t" + number + "\t" + DateTime.Now.ToString("s") };
             if (File.Exists(file))
                 lines.AddRange(File.ReadAllLines(file, Encoding.UTF8));
-            File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(file, lines.ToArray());
         }
     }
 
@@ -192,7 +192,7 @@ namespace WindowsMobile
 
         private static void Act(string line)
         {
-            File.AppendAllLines(Device.DataFile("calls.txt"), new[] { line }, Encoding.UTF8);
+            File.AppendAllLines(Device.DataFile("calls.txt"), new[] { line });
         }
     }
 

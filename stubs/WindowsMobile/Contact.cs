@@ -62,7 +62,7 @@ namespace WindowsMobile
             var lines = new List<string>();
             foreach (SMSContact contact in contacts)
                 lines.Add(contact.Number + "\t" + (text ?? string.Empty).Replace("\r", " ").Replace("\n", " "));
-            File.AppendAllLines(Device.DataFile("outbox.txt"), lines, Encoding.UTF8);
+            File.AppendAllLines(Device.DataFile("outbox.txt"), lines);
         }
 
         /// <summary>A number in one form for comparing: no spaces, dashes or brackets, no +86 or 0086 in front; anything else as given.</summary>
@@ -135,7 +135,7 @@ namespace WindowsMobile
                 if (item.InternalHashTable.Contains(field))
                     lines.Add(field.ToString().Substring(6) + "=" + Escape(item.GetItem(field)));
             string file = Path.Combine(folder, item.OID + ".txt");
-            File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(file, lines.ToArray());
             string photo = Path.ChangeExtension(file, ".jpg");
             if (item.Picture != null)
                 File.WriteAllBytes(photo, item.Picture);
@@ -183,7 +183,7 @@ namespace WindowsMobile
             foreach (ContactSIMItem slot in sim.Values)
                 if (!string.IsNullOrEmpty(slot.Name) || !string.IsNullOrEmpty(slot.Address))
                     lines.Add(slot.ID + "\t" + slot.Name + "\t" + slot.Address);
-            File.WriteAllLines(Device.DataFile("sim.txt"), lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(Device.DataFile("sim.txt"), lines.ToArray());
         }
 
         private static string Escape(string value)

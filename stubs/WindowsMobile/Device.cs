@@ -121,7 +121,7 @@ namespace WindowsMobile
             var lines = new List<string>();
             foreach (KeyValuePair<string, string> pair in info)
                 lines.Add(pair.Key + "=" + pair.Value);
-            File.WriteAllLines(DataFile("device.txt"), lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(DataFile("device.txt"), lines.ToArray());
         }
     }
 
@@ -196,7 +196,8 @@ namespace WindowsMobile
         public static string Serial { get { string s; return Info.TryGetValue("Serial", out s) ? s : string.Empty; } }
         public static string SerialFilter { get { return FilterNumber(Serial); } }
         public static int Line { get { return Number("Line"); } }
-        public static int Subscriber { get { return Number("Subscriber"); } }
+        /// <summary>Known when device.txt has a Subscriber line (a SIM is in), whatever its digits: an IMSI does not fit an int.</summary>
+        public static int Subscriber { get { return Info.ContainsKey("Subscriber") ? 1 : Unknown; } }
         public static int CXScreen { get { return Number("CXScreen"); } }
         public static int CYScreen { get { return Number("CYScreen"); } }
 

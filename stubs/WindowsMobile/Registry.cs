@@ -64,7 +64,7 @@ namespace WindowsMobile
                 lines[at] = line;
             else
                 lines.Add(line);
-            File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(file, lines.ToArray());
             return true;
         }
     }

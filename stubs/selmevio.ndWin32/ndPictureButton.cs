@@ -77,11 +77,14 @@ namespace selmevio.ndWin32
             set { labelTextColor = value; Invalidate(); }
         }
 
-        /// <summary>Whether the button takes the size of its image.</summary>
+        /// <summary>
+        /// Whether the button takes the size of its image; kept as given: the images are blank
+        /// placeholders, whose size is not the button's.
+        /// </summary>
         public bool ndAutoSize
         {
             get { return autoSize; }
-            set { autoSize = value; if (value && Image != null) Size = Image.Size; }
+            set { autoSize = value; }
         }
 
         /// <summary>Skin stretch margins "left,top,right,bottom"; kept as given.</summary>
@@ -92,8 +95,6 @@ namespace selmevio.ndWin32
             if (image == null)
                 return;
             Image = image;
-            if (autoSize)
-                Size = image.Size;
         }
 
         protected override void OnMouseEnter(System.EventArgs e)

@@ -49,9 +49,12 @@ namespace selmevio.ndiPhone
             UpdateContact(copy);
         }
 
-        /// <summary>Writes an Outlook contact (its OID) back.</summary>
+        /// <summary>Writes an Outlook contact back: over the Outlook contact it was matched to (its Tag) when it has one, else by its OID.</summary>
         public void UpdateContact(ContactItem contact)
         {
+            var matched = contact.Tag as ContactItem;
+            if (matched != null)
+                contact = new ContactItem { Picture = contact.Picture, InternalHashTable = (Hashtable)contact.InternalHashTable.Clone(), OID = matched.OID };
             ContactFiles.Write(contact, folder);
             contacts[contact.OID] = contact;
         }

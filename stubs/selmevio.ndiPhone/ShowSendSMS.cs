@@ -16,7 +16,7 @@ namespace selmevio.ndiPhone
         /// <summary>A message to each number; source names where the numbers come from.</summary>
         public static void Reply(List<string> numbers, string source)
         {
-            File.AppendAllLines(WindowsMobile.Device.DataFile("outbox.txt"), numbers, Encoding.UTF8);
+            File.AppendAllLines(WindowsMobile.Device.DataFile("outbox.txt"), numbers);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace solvaVel.PhoneData
         /// <summary>Puts the call back into the phone's call log.</summary>
         public void Restore()
         {
-            File.AppendAllLines(Device.DataFile("calllog.txt"), new[] { Direction + "\t" + Number + "\t" + Time.ToString("s") }, Encoding.UTF8);
+            File.AppendAllLines(Device.DataFile("calllog.txt"), new[] { Direction + "\t" + Number + "\t" + Time.ToString("s") });
         }
     }
 }

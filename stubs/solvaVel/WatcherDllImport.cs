@@ -26,14 +26,16 @@ namespace solvaVel
 
         /// <summary>
         /// level -1 reads the backlight level (device.txt: Backlight) into value; -2 answers 0 when
-        /// the level can be changed and 1 when it cannot (BacklightLocked=1); any other level sets it.
+        /// the level can be changed and 1 when it cannot (BacklightLocked=1); any other level sets it,
+        /// unless it cannot be changed: then the level stays and is read into value.
         /// </summary>
         public static void SetBackLight(int level, ref int value)
         {
-            if (level == -1)
+            bool locked = Device.GetInfo("BacklightLocked") == "1";
+            if (level == -2)
+                value = locked ? 1 : 0;
+            else if (level == -1 || locked)
                 int.TryParse(Device.GetInfo("Backlight"), out value);
-            else if (level == -2)
-                value = Device.GetInfo("BacklightLocked") == "1" ? 1 : 0;
             else
             {
                 Device.SetInfo("Backlight", level.ToString());

@@ -32,6 +32,8 @@ namespace SolvaVel.UILibrary.Tests
                     image.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
                 var form = new ContactListForm(picture);
                 form.Show();
+                var list = Ui.Get<ListView>(form, "lvwContactList");
+                Assert.Equal(Convert.ToInt32(list.ClientRectangle.Width * 0.62), list.Columns["MobileTelephoneNumber"].Width);
                 Assert.Equal(new[] { "Please choose the contact whose photo this picture becomes." }, Ui.Answering(DialogResult.OK, () => Ui.Call(form, "ndBtnOk_Click", null, EventArgs.Empty)));
 
                 Ui.Get<ListView>(form, "lvwContactList").Items.Cast<ListViewItem>().First(i => i.Text == "Li Si").Selected = true;

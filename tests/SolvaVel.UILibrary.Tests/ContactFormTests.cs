@@ -13,7 +13,7 @@ namespace SolvaVel.UILibrary.Tests
         /// <summary>A phone with three contacts (two in Friends), two SIM entries of five slots.</summary>
         private static PhoneFolder Phone()
         {
-            var phone = new PhoneFolder("Serial=1", "Subscriber=1", "SimSlots=3");
+            var phone = new PhoneFolder("Serial=1", "Subscriber=460001234567890", "SimSlots=3");
             Directory.CreateDirectory(Path.Combine(phone.Root, ".phone", "contacts"));
             File.WriteAllLines(Path.Combine(phone.Root, ".phone", "contacts", "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "CATEGORIES=Friends" });
             File.WriteAllLines(Path.Combine(phone.Root, ".phone", "contacts", "2.txt"), new[] { "FILEAS=Li Si", "MOBILE_TELEPHONE_NUMBER=13900139000", "CATEGORIES=Work,friends" });
@@ -126,10 +126,12 @@ namespace SolvaVel.UILibrary.Tests
                 Ui.Answering(dialog =>
                 {
                     Ui.Get<TextBox>(dialog, "PIMPR_COMPANY_NAME").Text = "Acme";
+                    Ui.Get<TextBox>(dialog, "PIMPR_CATEGORIES").Text = "Suppliers";
                     Ui.Call(dialog, "btnOK_Click", null, EventArgs.Empty);
                     return DialogResult.OK;
                 }, () => Ui.Call(form, "tlsBtnEdit_Click", null, EventArgs.Empty));
                 Assert.Contains("COMPANY_NAME=Acme", File.ReadAllText(Path.Combine(phone.Root, ".phone", "contacts", "2.txt")));
+                Assert.NotNull(Ui.Get<PriviZo.Windows.Controls.ndTreeView>(form, "ndTreeCategory").Nodes["Categories"].ChildNodes["Suppliers"]);
 
                 Assert.Equal(new[] { "Please select one contact." }, Ui.Answering(DialogResult.OK, () =>
                 {

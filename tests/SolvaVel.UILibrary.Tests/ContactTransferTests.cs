@@ -17,7 +17,8 @@ namespace SolvaVel.UILibrary.Tests
             Directory.CreateDirectory(folder);
             if (withContacts)
             {
-                File.WriteAllLines(Path.Combine(folder, "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "COMPANY_NAME=Acme", "EMAIL1_ADDRESS=zs@example.com" });
+                File.WriteAllLines(Path.Combine(folder, "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "COMPANY_NAME=Acme", "EMAIL1_ADDRESS=zs@example.com",
+                    "HOME_ADDRESS=1 Home St", "HOME_ADDRESS_STREET=1 Home St", "WORK_ADDRESS=2 Office Rd", "WORK_ADDRESS_STREET=2 Office Rd", "BUSINESS_FAX_NUMBER=010555" });
                 File.WriteAllLines(Path.Combine(folder, "2.txt"), new[] { "FILEAS=王小明", "HOME_TELEPHONE_NUMBER=02112345678", "BODY=notes" });
             }
             return phone;
@@ -92,6 +93,8 @@ namespace SolvaVel.UILibrary.Tests
                 form.Show();
                 Ui.Answering(DialogResult.OK, () => Ui.Call(form, "ImportFromvCard", Directory.GetFiles(folder, "*.vcf").ToList()));
                 Assert.Equal(before, Contacts(form));
+                var zhang = WindowsComputer.ContactCache.Instance.Contacts.Values.Single(c => c.FileAs == "Zhang San");
+                Assert.Equal(new[] { "1 Home St", "2 Office Rd", "010555" }, new[] { zhang.HomeAddressStreet, zhang.BusinessAddressStreet, zhang.BusinessFaxNumber });
             }
             Directory.Delete(folder, true);
         }
@@ -105,6 +108,32 @@ namespace SolvaVel.UILibrary.Tests
             {
                 RoundTrip("ExportToOutlook", folder, form => Ui.Call(form, "ImportFormOutlook"));
                 Assert.Equal(2, Directory.GetFiles(folder, "*.txt").Length);
+
+                // Both clash with the Outlook contacts now: Update, done the same for all, gives each Outlook contact the phone's details.
+                using (var phone = Phone(true))
+                {
+                    var form = new ContactForm();
+                    form.Show();
+                    foreach (var c in WindowsComputer.ContactCache.Instance.Contacts.Values.ToList())
+                    {
+                        c.MobileTelephoneNumber = c.MobileTelephoneNumber + "9";
+                        WindowsMobile.Contact.Edit(c);
+                    }
+                    Ui.Answering(dialog =>
+                    {
+                        if (!(dialog is ContactConflict))
+                            return DialogResult.OK;
+                        Ui.Get<RadioButton>(dialog, "rbUpdateContact").Checked = true;
+                        Ui.Get<CheckBox>(dialog, "chkConflict").Checked = true;
+                        Ui.Get<ListView>(dialog, "lvwContactList").Items[0].Selected = true;
+                        Ui.Call(dialog, "btnOk_Click", null, EventArgs.Empty);
+                        return DialogResult.None;
+                    }, () => Ui.Call(form, "ExportToOutlook"));
+                    string[] outlook = Directory.GetFiles(folder, "*.txt").Select(File.ReadAllText).ToArray();
+                    Assert.Equal(2, outlook.Length);
+                    Assert.Single(outlook, t => t.Contains("MOBILE_TELEPHONE_NUMBER=138001380009"));
+                    Assert.Single(outlook, t => t.Contains("王小明") && t.Contains("MOBILE_TELEPHONE_NUMBER=9"));
+                }
             }
             finally
             {
@@ -129,7 +158,7 @@ namespace SolvaVel.UILibrary.Tests
                 }
 
                 var choices = new Queue<string>(new[] { "rbUpdateContact", "rbBreak" });
-                Ui.Answering(dialog =>
+                Func<Form, DialogResult> answer = dialog =>
                 {
                     if (!(dialog is ContactConflict))
                         return DialogResult.OK;
@@ -139,10 +168,22 @@ namespace SolvaVel.UILibrary.Tests
                         list.Items[0].Selected = true;
                     Ui.Call(dialog, "btnOk_Click", null, EventArgs.Empty);
                     return DialogResult.None;
-                }, () => Ui.Call(form, "ImportXmlFile", file));
+                };
+                Ui.Answering(answer, () => Ui.Call(form, "ImportXmlFile", file));
                 Assert.Equal(new[] { "Zhang San|13800138000|", "王小明|9|02112345678" }, Contacts(form));
 
                 Ui.Answering(DialogResult.OK, () => Ui.Call(form, "ImportXmlFile", file));
+                Assert.Equal(2, Contacts(form).Length);
+
+                // In the SIM view, Update replaces the SIM entry and leaves the phone's contacts.
+                string sim = Path.Combine(phone.Root, ".phone", "sim.txt");
+                File.WriteAllLines(sim, new[] { "2\tZhang San\t10086" });
+                WindowsComputer.ContactSIMCache.Instance.Refresh();
+                Ui.Get<PriviZo.Windows.Controls.ndTreeView>(form, "ndTreeCategory").Nodes["Contact"].ChildNodes["Sim"].Select();
+                choices = new Queue<string>(new[] { "rbUpdateContact" });
+                Ui.Answering(answer, () => Ui.Call(form, "ImportXmlFile", file));
+                Assert.Single(File.ReadAllLines(sim), l => l.EndsWith("\tZhang San\t13800138000"));
+                Assert.DoesNotContain(File.ReadAllLines(sim), l => l.Contains("10086"));
                 Assert.Equal(2, Contacts(form).Length);
             }
             File.Delete(file);

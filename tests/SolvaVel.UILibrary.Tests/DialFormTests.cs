@@ -11,7 +11,7 @@ namespace SolvaVel.UILibrary.Tests
     {
         private static PhoneFolder Phone(params string[] info)
         {
-            var phone = new PhoneFolder(info.Length > 0 ? info : new[] { "Line=1", "Subscriber=1" });
+            var phone = new PhoneFolder(info.Length > 0 ? info : new[] { "Line=1", "Subscriber=460001234567890" });
             Directory.CreateDirectory(Path.Combine(phone.Root, ".phone", "contacts"));
             File.WriteAllLines(Path.Combine(phone.Root, ".phone", "contacts", "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "COMPANY_NAME=Acme" });
             return phone;

@@ -36,6 +36,8 @@ namespace SolvaVel.UILibrary.Tests
                 form.Show();
                 Assert.True(Ui.Get<Label>(form, "CannotSupportLabel").Visible);
                 Assert.False(Ui.Get<TrackBar>(form, "trackBar").Visible);
+                Ui.Call(form, "btnBackLightOFF_Click", null, EventArgs.Empty);
+                Assert.Contains("Backlight=4", Info(phone));
             }
         }
 

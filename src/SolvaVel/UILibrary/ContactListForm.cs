@@ -19,6 +19,8 @@ namespace SolvaVel.UILibrary
             // Columns and rows are built before picPath is stored. Filling the list does not
             // depend on picPath.
             InitControls();
+            // The columns' widths, which the resize inside InitializeComponent came too early to set.
+            ContactListForm_Resize(this, EventArgs.Empty);
             this.picPath = picPath;
         }
 

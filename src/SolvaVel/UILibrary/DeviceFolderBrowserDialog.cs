@@ -32,7 +32,6 @@ namespace SolvaVel.UILibrary
             CancelButton = btnCancel;
             TreeNode root = tree.Nodes.Add(@"\", @"\");
             AddFolders(root);
-            root.Expand();
             tree.AfterSelect += (s, e) => selectedPath = e.Node.Name;
             tree.BeforeExpand += (s, e) =>
             {
@@ -40,6 +39,7 @@ namespace SolvaVel.UILibrary
                     if (child.Nodes.Count == 0)
                         AddFolders(child);
             };
+            root.Expand();
         }
 
         /// <summary>The device path of the folder chosen, ending with a backslash.</summary>

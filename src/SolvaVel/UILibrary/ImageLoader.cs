@@ -328,7 +328,7 @@ namespace SolvaVel.UILibrary
                         image = Image.FromStream(fs);
                     }
                     thumbImage = ImageListView.CreateThumbnail(image, listView.ImageSize);
-                    thumbImage.Save(copyStruct.DestFileName + ".thm");
+                    thumbImage.Save(Path.GetFullPath(copyStruct.DestFileName + ".thm"));
                 }
                 catch (Exception)
                 {

@@ -198,7 +198,7 @@ namespace SolvaVel.UILibrary
             // button only shows a message.
             if (DriverType.unkn == this.currentType)
             {
-                if (sender is PictureBox)
+                if (sender == this.picBoxPhone)
                 {
                     this.ShowForm();
                     return;

@@ -1756,7 +1756,7 @@ namespace SolvaVel.UILibrary
                 if (blnSuccess)
                 {
                     //删除当前图像项
-                    this.lvPhotos.ImageItems.RemoveAt(index);
+                    this.lvPhotos.RemoveAt(index);
                 }
 
                 return blnSuccess;

@@ -589,8 +589,10 @@ namespace PriviZo.Functions.ImageEdit
         //向右旋转
         public void RotateRight()
         {
-            // Rotations and flips change imgOrigin in place and rebuild imgShow at the current
-            // percent, so they need an image.
+            // Rotations and flips turn a copy of imgOrigin (libgdiplus fails to turn a picture in
+            // place once it has been drawn, and the caller's picture stays as given) and rebuild
+            // imgShow at the current percent, so they need an image.
+            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
             imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
             InitImage();
             InitLocate();
@@ -599,6 +601,7 @@ namespace PriviZo.Functions.ImageEdit
         //向左旋转
         public void RotateLeft()
         {
+            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
             imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
             InitImage();
             InitLocate();
@@ -607,6 +610,7 @@ namespace PriviZo.Functions.ImageEdit
         //沿水平方向翻转
         public void FlipX()
         {
+            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
             imgOrigin.RotateFlip(System.Drawing.RotateFlipType.RotateNoneFlipX);
             InitImage();
             InitLocate();
@@ -616,6 +620,7 @@ namespace PriviZo.Functions.ImageEdit
         public void FlipY()
         {
             // Rotate180FlipX gives the same result as RotateNoneFlipY, a vertical flip.
+            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
             imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);
             InitImage();
             InitLocate();

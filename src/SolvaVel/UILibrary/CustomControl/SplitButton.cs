@@ -51,7 +51,7 @@ namespace SolvaVel.UILibrary.CustomControl
 
         protected override void OnClick(System.EventArgs e)
         {
-            if (!OnSplit(PointToClient(MousePosition)) || MouseButtons != MouseButtons.None || !Capture)
+            if (!OnSplit(PointToClient(MousePosition)))
                 base.OnClick(e);
         }
 

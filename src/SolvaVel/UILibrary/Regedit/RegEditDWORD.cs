@@ -318,7 +318,7 @@ namespace SolvaVel.UILibrary.Regedit
             // 
             this.btnOK.Location = new System.Drawing.Point(173, 135);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(70, 20);
+            this.btnOK.Size = new System.Drawing.Size(70, 23);
             this.btnOK.TabIndex = 8;
             this.btnOK.Text = "#确定";
             this.btnOK.UseVisualStyleBackColor = true;
@@ -328,7 +328,7 @@ namespace SolvaVel.UILibrary.Regedit
             // 
             this.btnCancel.Location = new System.Drawing.Point(252, 135);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(70, 20);
+            this.btnCancel.Size = new System.Drawing.Size(70, 23);
             this.btnCancel.TabIndex = 8;
             this.btnCancel.Text = "#取消";
             this.btnCancel.UseVisualStyleBackColor = true;

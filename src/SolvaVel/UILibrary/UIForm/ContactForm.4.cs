@@ -601,7 +601,7 @@ namespace SolvaVel.UILibrary.UIForm
                         contact.BusinessAddressState, contact.BusinessAddressCode,
                         contact.BusinessAddressCountry);
                 if (contact.HomeAddress.Length > 0)
-                    vardTool.Addresses.Add(DeliveryAddressType_enum.Work, string.Empty, string.Empty,
+                    vardTool.Addresses.Add(DeliveryAddressType_enum.Home, string.Empty, string.Empty,
                         contact.HomeAddressStreet, contact.HomeAddressCity,
                         contact.HomeAddressState, contact.HomeAddressCode,
                         contact.HomeAddressCountry);
@@ -790,9 +790,10 @@ namespace SolvaVel.UILibrary.UIForm
                                                     outlook.CreateContact(contact);
                                                     break;
                                                 case UserConflictSolution.Update:
-                                                    // An "always update" choice updates only the first
-                                                    // remaining match.
-                                                    outlook.UpdateContact(destinationContacts[0]);
+                                                    // An "always update" choice updates the first remaining
+                                                    // match with the phone's contact, as the dialog's Update does.
+                                                    contact.Tag = destinationContacts[0];
+                                                    outlook.UpdateContact(contact);
                                                     break;
                                             }
                                         }

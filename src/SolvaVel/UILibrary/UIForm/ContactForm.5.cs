@@ -17,6 +17,18 @@ namespace SolvaVel.UILibrary.UIForm
         
         #region contact import/export
 
+        /// <summary>
+        /// Removes the entry an Update replaces from the list being imported into, as the writes beside
+        /// it choose: the phone's contacts, or the SIM in the SIM view (isLoadSim false).
+        /// </summary>
+        private void DeleteReplaced(int oid)
+        {
+            if (isLoadSim)
+                Contact.Delete(oid);
+            else
+                WindowsComputer.ContactSIMCache.Instance.Delete(new IntCollection { oid });
+        }
+
         #region Import
 
         private bool ImportFormOutlook()
@@ -112,7 +124,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                     // A remembered "Update" deletes only the first
                                                     // remaining conflict before the new entry is queued.
                                                     // Any other conflicting entries stay.
-                                                    Contact.Delete(conflictContact[0].OID);
+                                                    DeleteReplaced(conflictContact[0].OID);
                                                     contactItems.Add(outlookContacts[n]);
                                                     break;
                                                 case UserConflictSolution.Jump:
@@ -139,7 +151,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                                 // deleted.
                                                                 if (coinflict.DestinationContact != null)
                                                                 {
-                                                                    Contact.Delete(coinflict.DestinationContact.OID);
+                                                                    DeleteReplaced(coinflict.DestinationContact.OID);
                                                                     contactItems.Add(outlookContacts[n]);
                                                                 }
                                                                 break;
@@ -374,7 +386,7 @@ namespace SolvaVel.UILibrary.UIForm
                                         contactList.Add(newContact);
                                         break;
                                     case UserConflictSolution.Update:
-                                        Contact.Delete(conflictContact[0].OID);
+                                        DeleteReplaced(conflictContact[0].OID);
                                         contactList.Add(newContact);
                                         break;
                                     case UserConflictSolution.Jump:
@@ -392,7 +404,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                 case UserConflictSolution.Update:
                                                     if (coinflict.DestinationContact != null)
                                                     {
-                                                        Contact.Delete(coinflict.DestinationContact.OID);
+                                                        DeleteReplaced(coinflict.DestinationContact.OID);
                                                         contactList.Add(newContact);
                                                     }
                                                     break;
@@ -568,7 +580,7 @@ namespace SolvaVel.UILibrary.UIForm
                                             contactList.Add(newContact);
                                             break;
                                         case UserConflictSolution.Update:
-                                            Contact.Delete(conflictContact[0].OID);
+                                            DeleteReplaced(conflictContact[0].OID);
                                             contactList.Add(newContact);
                                             break;
                                         case UserConflictSolution.Jump:
@@ -586,7 +598,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                     case UserConflictSolution.Update:
                                                         if (coinflict.DestinationContact != null)
                                                         {
-                                                            Contact.Delete(coinflict.DestinationContact.OID);
+                                                            DeleteReplaced(coinflict.DestinationContact.OID);
                                                             contactList.Add(newContact);
                                                         }
                                                         break;
@@ -749,7 +761,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                 contactList.Add(newContact);
                                                 break;
                                             case UserConflictSolution.Update:
-                                                Contact.Delete(conflictContact[0].OID);
+                                                DeleteReplaced(conflictContact[0].OID);
                                                 contactList.Add(newContact);
                                                 break;
                                             case UserConflictSolution.Jump:
@@ -767,7 +779,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                         case UserConflictSolution.Update:
                                                             if (coinflict.DestinationContact != null)
                                                             {
-                                                                Contact.Delete(coinflict.DestinationContact.OID);
+                                                                DeleteReplaced(coinflict.DestinationContact.OID);
                                                                 contactList.Add(newContact);
                                                             }
                                                             break;

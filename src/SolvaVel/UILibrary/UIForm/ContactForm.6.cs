@@ -88,7 +88,7 @@ namespace SolvaVel.UILibrary.UIForm
                         {
                             contact.BusinessTelephoneNumber = phoneString.Replace(" ", "");
                         }
-                        phoneString = GetPhone(vCard.PhoneNumbers, PhoneNumberType_enum.HomeFax);
+                        phoneString = GetPhone(vCard.PhoneNumbers, PhoneNumberType_enum.Fax);
                         if (!string.IsNullOrEmpty(phoneString))
                         {
                             contact.BusinessFaxNumber = phoneString.Replace(" ", "");
@@ -247,7 +247,7 @@ namespace SolvaVel.UILibrary.UIForm
                                                 {
                                                     // The chosen stored contact is deleted right away.
                                                     // The replacement is written later, with its batch.
-                                                    Contact.Delete(dialog.DestinationContact.OID);
+                                                    DeleteReplaced(dialog.DestinationContact.OID);
                                                     contactList.Add(contact);
                                                 }
                                                 break;
@@ -264,7 +264,7 @@ namespace SolvaVel.UILibrary.UIForm
                                     // With a remembered Update choice, only the first remaining
                                     // conflict is replaced. Any further matches are left as they
                                     // are.
-                                    Contact.Delete(conflictContacts[0].OID);
+                                    DeleteReplaced(conflictContacts[0].OID);
                                     contactList.Add(contact);
                                     break;
                             }

@@ -88,8 +88,8 @@ namespace SolvaVel.UILibrary.UIForm
 		private selmevio.ndWin32.ndButton btnSelectAll;
 
 		/// <summary>
-		/// Stays true until the SIM contacts are loaded. It also controls whether the SIM change
-		/// handler is removed when the form closes.
+		/// Stays true until the SIM contacts are loaded, and is true again once another view is
+		/// chosen: false means the SIM view is shown.
 		/// </summary>
 		private bool isLoadSim = true;
 
@@ -512,10 +512,9 @@ namespace SolvaVel.UILibrary.UIForm
 			isCancelImport = true;
 			ContactCache.Instance.ItemChangeEvent -= new ContactCache.ContactHandler(Instance_ItemChangeEvent);
 			ContactCache.Instance.CategorieChangeEvent -= new ContactCache.CategorieHandler(Instance_CategorieChangeEvent);
-			// The SIM cache handler is attached only after the SIM contacts have been loaded,
-			// which clears isLoadSim, so it is removed only in that case.
-			if (!isLoadSim)
-				ContactSIMCache.Instance.ItemChangeEvent -= new ContactSIMCache.ContactSIMHandler(Instance_SimItemChangeEvent);
+			// The SIM cache handler is attached by the first visit to the SIM view and stays after
+			// another view is chosen (isLoadSim is true again then), so it is always removed.
+			ContactSIMCache.Instance.ItemChangeEvent -= new ContactSIMCache.ContactSIMHandler(Instance_SimItemChangeEvent);
 			Device.Instance.Disconnect -= new InactiveHandler(Instance_Disconnect);
 		}
 

@@ -207,8 +207,11 @@ namespace SolvaVel.UILibrary.Wallpaper
             dialog.Filter = "Pictures (*.jpg;*.jpeg;*.png;*.bmp;*.gif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                image = Load(dialog.FileName);
-                Setting(true);
+                // A file that is no picture is passed over, as the constructor passes over one.
+                try {
+                    image = Load(dialog.FileName);
+                    Setting(true);
+                } catch { }
             }
         }
 
