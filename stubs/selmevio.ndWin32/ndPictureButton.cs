@@ -87,6 +87,16 @@ namespace selmevio.ndWin32
             set { autoSize = value; }
         }
 
+        /// <summary>
+        /// How the image is placed; AutoSize is taken as Normal (the image stretched over the button):
+        /// the images are blank placeholders, whose size is not the button's.
+        /// </summary>
+        public new PictureBoxSizeMode SizeMode
+        {
+            get { return base.SizeMode; }
+            set { base.SizeMode = value == PictureBoxSizeMode.AutoSize ? PictureBoxSizeMode.Normal : value; }
+        }
+
         /// <summary>Skin stretch margins "left,top,right,bottom"; kept as given.</summary>
         public string ndGuiPositionData { get; set; }
 

@@ -23,11 +23,16 @@ namespace SolvaVel.UILibrary.Tests
         public void RotatesAndFlipsAndOkHandsTheImageBack()
         {
             var editor = new ImageEditInterface();
+            // No DPI recorded, as in a JPEG that records none.
             var source = new Bitmap(60, 30);
-            source.SetResolution(96, 96);
-            Image image = Edit(() => editor.ShowEditForm(null, null, source), "btnRotateRight_Click", "btnFlipX_Click", "btn_OK_Click");
+            source.SetPixel(0, 0, Color.Blue);
+            Image image = Edit(() => editor.ShowEditForm(null, null, source), "btnRotateRight_Click", "btnFlipX_Click", "btnZoonUp_Click", "btn_OK_Click");
             Assert.True(editor.IsImageChange);
             Assert.Equal(new Size(30, 60), image.Size);
+            Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)image).GetPixel(0, 0).ToArgb());
+
+            Image restored = Edit(() => editor.ShowEditForm(null, null, source), "btnRotateRight_Click", "btnRestore_Click", "btn_OK_Click");
+            Assert.Equal(source.Size, restored.Size);
 
             Image unchanged = Edit(() => editor.ShowEditForm(null, null, source), "btnRotateRight_Click", "btn_exit_Click");
             Assert.False(editor.IsImageChange);

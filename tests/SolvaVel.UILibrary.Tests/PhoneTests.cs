@@ -66,7 +66,7 @@ namespace SolvaVel.UILibrary.Tests
 
                     using (var form = new CoverageForm(old, new NDFileInfo(pcFile, true)))
                     {
-                        Assert.Equal("The file \"song.mp3\" already exists.", form.Controls.Find("labelTitle", true).Single().Text);
+                        Assert.Equal("The file \"song.mp3\" already exists. Replace this file", form.Controls.Find("labelTitle", true).Single().Text);
                         Assert.StartsWith("1234 bytes, date: ", form.Controls.Find("labelNew", true).Single().Text);
                     }
                     var answers = new[] { "btnYes", "btnYesAll", "btnNO", "btnCancel" }.Select(name =>
@@ -79,6 +79,8 @@ namespace SolvaVel.UILibrary.Tests
                         }
                     }).ToArray();
                     Assert.Equal(new[] { DialogResult.Yes, DialogResult.Retry, DialogResult.No, DialogResult.Cancel }, answers);
+                    using (var form = new CoverageForm(@"\My Documents\"))
+                        Assert.Contains("\"My Documents\"", form.Controls.Find("labelTitle", true).Single().Text);
                 }
                 finally
                 {

@@ -44,6 +44,7 @@ namespace SolvaVel.UILibrary.Tests
             {
                 PhotoForm form = Open();
                 Assert.Equal(2, form.lvPhotos.ImageItems.Count);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Files.FileTransfer && f.Visible);
 
                 Assert.Equal(new[] { "Please select a picture." }, Ui.Answering(DialogResult.OK, () => Ui.Call(form, "btn_delete_Click", null, EventArgs.Empty)));
                 Select(form, 1);
@@ -131,6 +132,7 @@ namespace SolvaVel.UILibrary.Tests
                 }, () => Ui.Call(form, "btn_view_Click", null, EventArgs.Empty));
                 Assert.NotEqual(sizes[0], sizes[1]);
                 Assert.Equal(sizes[0], sizes[2]);
+                Assert.Equal(form.lvPhotos.ImageItems.Count, form.lvPhotos.VirtualListSize);
                 Assert.Single(Directory.GetFiles(Path.Combine(phone.Root, "My Documents", "My Pictures")));
             }
         }
@@ -160,7 +162,13 @@ namespace SolvaVel.UILibrary.Tests
                 File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), phone.Put(@"\DCIM\c.png", 0), true);
                 var config = new PhotoFolderConfig();
                 config.Show();
-                Ui.Answering(d => { ((DeviceFolderBrowserDialog)d).SelectedPath = @"\DCIM\"; return DialogResult.OK; }, () => Ui.Call(config, "btnAdd_Click", null, EventArgs.Empty));
+                Directory.CreateDirectory(Path.Combine(phone.Root, "DCIM", "100"));
+                Ui.Answering(d =>
+                {
+                    Assert.Single(Ui.Field<TreeView>(d, "tree").Nodes[0].Nodes[@"\DCIM\"].Nodes);
+                    ((DeviceFolderBrowserDialog)d).SelectedPath = @"\DCIM\";
+                    return DialogResult.OK;
+                }, () => Ui.Call(config, "btnAdd_Click", null, EventArgs.Empty));
                 Ui.Call(config, "btnOk_Click", null, EventArgs.Empty);
 
                 PhotoForm form = Open();

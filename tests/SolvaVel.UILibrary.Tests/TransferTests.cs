@@ -44,6 +44,7 @@ namespace SolvaVel.UILibrary.Tests
             var form = new PhoneCheckForm();
             form.Show();
             Assert.Equal("Please connect the old phone.", Ui.Get<Label>(form, "lblInsertPhone").Text);
+            Assert.Equal(new[] { "No phone was found." }, Ui.Answering(DialogResult.OK, () => Ui.Call(form, "btnOK_Click", Ui.Get<Control>(form, "btnOK"), EventArgs.Empty)));
             OldPhoneIs("android");
             Ui.Wait(1000);
             Assert.Equal(DriverDetchor.DriverType.android_adb, Ui.Field<DriverDetchor.DriverType>(form, "currentType"));

@@ -40,6 +40,10 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.Equal(150, Ui.Field<int>(form, "m_Percent"));
                 Ui.Call(form, "btnRotateRight_Click", null, EventArgs.Empty);
                 Assert.Equal(new Size(100, 200), Ui.Field<Image>(form, "image").Size);
+                string text = Path.Combine(phone.Root, "note.jpg");
+                File.WriteAllText(text, "not a picture");
+                Ui.Answering(d => Ui.File(d, text), () => Ui.Call(form, "btnSelectFile_Click", null, EventArgs.Empty));
+                Assert.Equal(new Size(100, 200), Ui.Field<Image>(form, "image").Size);
 
                 Ui.Answering(d =>
                 {

@@ -25,7 +25,7 @@ namespace SolvaVel.UILibrary
             Controls.Add(buttons);
             ClientSize = new Size(320, 360);
             StartPosition = FormStartPosition.CenterParent;
-            Text = MyResource.GetString("Photo.Message.AddFolder");
+            Text = MyResource.GetString("PhotoForm.FolderConfig");
             btnOK.Text = MyResource.GetString("Common.Button.OK");
             btnCancel.Text = MyResource.GetString("Common.Button.Cancel");
             AcceptButton = btnOK;

@@ -141,7 +141,7 @@ namespace SolvaVel.UILibrary
             this.lblInsertPhone.Font = new System.Drawing.Font("宋体", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lblInsertPhone.Location = new System.Drawing.Point(32, 223);
             this.lblInsertPhone.Name = "lblInsertPhone";
-            this.lblInsertPhone.Size = new System.Drawing.Size(608, 19);
+            this.lblInsertPhone.Size = new System.Drawing.Size(608, 26);
             this.lblInsertPhone.TabIndex = 59;
             this.lblInsertPhone.Text = "请插入您原来的手机";
             this.lblInsertPhone.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -423,7 +423,7 @@ namespace SolvaVel.UILibrary
             // 
             this.lblLastName.Location = new System.Drawing.Point(18, 73);
             this.lblLastName.Name = "lblLastName";
-            this.lblLastName.Size = new System.Drawing.Size(93, 12);
+            this.lblLastName.Size = new System.Drawing.Size(93, 16);
             this.lblLastName.TabIndex = 0;
             this.lblLastName.Text = "#姓名：";
             this.lblLastName.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -432,7 +432,7 @@ namespace SolvaVel.UILibrary
             // 
             this.lblTelephone.Location = new System.Drawing.Point(14, 105);
             this.lblTelephone.Name = "lblTelephone";
-            this.lblTelephone.Size = new System.Drawing.Size(97, 12);
+            this.lblTelephone.Size = new System.Drawing.Size(97, 16);
             this.lblTelephone.TabIndex = 4;
             this.lblTelephone.Text = "#电话号码：";
             this.lblTelephone.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -441,7 +441,7 @@ namespace SolvaVel.UILibrary
             // 
             this.lblTelType.Location = new System.Drawing.Point(12, 141);
             this.lblTelType.Name = "lblTelType";
-            this.lblTelType.Size = new System.Drawing.Size(99, 12);
+            this.lblTelType.Size = new System.Drawing.Size(99, 16);
             this.lblTelType.TabIndex = 5;
             this.lblTelType.Text = "#号码类型：";
             this.lblTelType.TextAlign = System.Drawing.ContentAlignment.TopRight;

@@ -586,14 +586,24 @@ namespace PriviZo.Functions.ImageEdit
                 strTopTipCutFree = value;
             }
         }
+
+        /// <summary>
+        /// A turned copy of the picture: libgdiplus fails to turn a picture in place once it has
+        /// been drawn, and flips nothing on a copy made by drawing it (new Bitmap(image)); a Clone turns.
+        /// </summary>
+        private static System.Drawing.Image Turned(System.Drawing.Image image, System.Drawing.RotateFlipType type)
+        {
+            System.Drawing.Bitmap copy = ((System.Drawing.Bitmap)image).Clone(new System.Drawing.Rectangle(System.Drawing.Point.Empty, image.Size), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            copy.RotateFlip(type);
+            return copy;
+        }
+
         //向右旋转
         public void RotateRight()
         {
-            // Rotations and flips turn a copy of imgOrigin (libgdiplus fails to turn a picture in
-            // place once it has been drawn, and the caller's picture stays as given) and rebuild
-            // imgShow at the current percent, so they need an image.
-            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
-            imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+            // Rotations and flips turn a copy of imgOrigin (see Turned; the caller's picture stays
+            // as given) and rebuild imgShow at the current percent, so they need an image.
+            imgOrigin = Turned(imgOrigin, System.Drawing.RotateFlipType.Rotate90FlipNone);
             InitImage();
             InitLocate();
             this.Invalidate();
@@ -601,8 +611,7 @@ namespace PriviZo.Functions.ImageEdit
         //向左旋转
         public void RotateLeft()
         {
-            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
-            imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+            imgOrigin = Turned(imgOrigin, System.Drawing.RotateFlipType.Rotate270FlipNone);
             InitImage();
             InitLocate();
             this.Invalidate();
@@ -610,8 +619,7 @@ namespace PriviZo.Functions.ImageEdit
         //沿水平方向翻转
         public void FlipX()
         {
-            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
-            imgOrigin.RotateFlip(System.Drawing.RotateFlipType.RotateNoneFlipX);
+            imgOrigin = Turned(imgOrigin, System.Drawing.RotateFlipType.RotateNoneFlipX);
             InitImage();
             InitLocate();
             this.Invalidate();
@@ -620,8 +628,7 @@ namespace PriviZo.Functions.ImageEdit
         public void FlipY()
         {
             // Rotate180FlipX gives the same result as RotateNoneFlipY, a vertical flip.
-            imgOrigin = new System.Drawing.Bitmap(imgOrigin);
-            imgOrigin.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);
+            imgOrigin = Turned(imgOrigin, System.Drawing.RotateFlipType.Rotate180FlipX);
             InitImage();
             InitLocate();
             this.Invalidate();

@@ -41,7 +41,7 @@ namespace SolvaVel.UILibrary.RingTone
             // ndRingtonePanel
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackgroundImage = global::SolvaVel.UILibrary.Properties.Resources.RingtonesPanelBackGround;
             this.DoubleBuffered = true;
             this.Name = "ndRingtonePanel";

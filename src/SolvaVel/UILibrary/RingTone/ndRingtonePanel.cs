@@ -286,8 +286,10 @@ namespace SolvaVel.UILibrary.RingTone
             e.Graphics.FillRectangle(grayBrush, endPos, 0, this.Size.Width - endPos, PaintHeight);
 
             //绘制左右两边的边线
+            // The selection covers the pixels from startPos up to endPos, so the end bar stands on
+            // its last pixel: a selection to the file's end (endPos = PaintWidth) keeps its bar in sight.
             e.Graphics.DrawLine(selectPen, startPos, 0, startPos, PaintHeight);
-            e.Graphics.DrawLine(selectPen, endPos, 0, endPos, PaintHeight);
+            e.Graphics.DrawLine(selectPen, endPos - 1, 0, endPos - 1, PaintHeight);
 
             //绘制移动效果
             if (isMouseDownFocus)

@@ -306,9 +306,9 @@ namespace SolvaVel.UILibrary.RssUtility
             // txtRssLink
             // 
             this.txtRssLink.ImeMode = System.Windows.Forms.ImeMode.Hangul;
-            this.txtRssLink.Location = new System.Drawing.Point(95, 102);
+            this.txtRssLink.Location = new System.Drawing.Point(130, 102);
             this.txtRssLink.Name = "txtRssLink";
-            this.txtRssLink.Size = new System.Drawing.Size(201, 21);
+            this.txtRssLink.Size = new System.Drawing.Size(166, 21);
             this.txtRssLink.TabIndex = 92;
             this.txtRssLink.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtChannelName_KeyPress);
             // 
@@ -327,9 +327,9 @@ namespace SolvaVel.UILibrary.RssUtility
             // txtChannelName
             // 
             this.txtChannelName.ImeMode = System.Windows.Forms.ImeMode.Hangul;
-            this.txtChannelName.Location = new System.Drawing.Point(95, 62);
+            this.txtChannelName.Location = new System.Drawing.Point(130, 62);
             this.txtChannelName.Name = "txtChannelName";
-            this.txtChannelName.Size = new System.Drawing.Size(201, 21);
+            this.txtChannelName.Size = new System.Drawing.Size(166, 21);
             this.txtChannelName.TabIndex = 90;
             this.txtChannelName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtChannelName_KeyPress);
             // 

@@ -102,9 +102,9 @@ namespace SolvaVel.UILibrary.RssUtility
             // txtSiteName
             // 
             this.txtSiteName.ImeMode = System.Windows.Forms.ImeMode.Hangul;
-            this.txtSiteName.Location = new System.Drawing.Point(95, 63);
+            this.txtSiteName.Location = new System.Drawing.Point(130, 63);
             this.txtSiteName.Name = "txtSiteName";
-            this.txtSiteName.Size = new System.Drawing.Size(201, 21);
+            this.txtSiteName.Size = new System.Drawing.Size(166, 21);
             this.txtSiteName.TabIndex = 88;
             this.txtSiteName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSiteName_KeyPress);
             // 
