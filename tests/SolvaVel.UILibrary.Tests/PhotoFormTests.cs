@@ -121,18 +121,21 @@ namespace SolvaVel.UILibrary.Tests
                 PhotoForm form = Open();
                 Select(form, 0);
                 var sizes = new System.Collections.Generic.List<Size>();
+                int left = 0;
                 Ui.Answering(viewer =>
                 {
                     sizes.Add(viewer.BackgroundImage.Size);
                     Ui.Call(viewer, "nd_btn_Next_Click", null, EventArgs.Empty);
                     sizes.Add(viewer.BackgroundImage.Size);
                     Ui.Call(viewer, "nd_btn_Delete_Click", null, EventArgs.Empty);
+                    left = form.lvPhotos.ImageItems.Count;
                     sizes.Add(viewer.BackgroundImage.Size);
                     return DialogResult.Cancel;
                 }, () => Ui.Call(form, "btn_view_Click", null, EventArgs.Empty));
                 Assert.NotEqual(sizes[0], sizes[1]);
                 Assert.Equal(sizes[0], sizes[2]);
                 Assert.Equal(form.lvPhotos.ImageItems.Count, form.lvPhotos.VirtualListSize);
+                Assert.Equal(1, left);
                 Assert.Single(Directory.GetFiles(Path.Combine(phone.Root, "My Documents", "My Pictures")));
             }
         }
@@ -143,6 +146,9 @@ namespace SolvaVel.UILibrary.Tests
             using (var phone = Phone())
             {
                 PhotoForm form = Open();
+                Select(form, 0);
+                Ui.Call(form, "btn_selectNone_Click", null, EventArgs.Empty);
+                Assert.Empty(form.lvPhotos.SelectedIndices);
                 Select(form, 0);
                 Ui.Call(form, "InvSelectImg");
                 Assert.Equal(new[] { 1 }, form.lvPhotos.SelectedIndices.Cast<int>());

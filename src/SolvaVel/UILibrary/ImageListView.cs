@@ -359,7 +359,7 @@ namespace SolvaVel.UILibrary
                 }
                 // Deselect through the virtual item first, while Index still resolves, and only
                 // then remove it from ImageItems.
-                ImageItems[index].ListViewItem.Selected = false;
+                if (ImageItems[index].ListViewItem.Selected) ImageItems[index].ListViewItem.Selected = false;
                 ImageItems.RemoveAt(index);
                 VirtualListSize--;
                 if (!isLoading)

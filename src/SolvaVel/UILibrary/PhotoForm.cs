@@ -2529,7 +2529,7 @@ namespace SolvaVel.UILibrary
         private void NoSelectImg()
         {
             for (int i = lvPhotos.Items.Count - 1; i >= 0; i--)
-            { lvPhotos.Items[i].Selected = false; }
+            { if (lvPhotos.Items[i].Selected) lvPhotos.Items[i].Selected = false; }
             lvPhotos.Invalidate();
         }
         private void InvSelectImg()
