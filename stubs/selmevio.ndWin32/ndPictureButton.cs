@@ -13,7 +13,6 @@ namespace selmevio.ndWin32
         private Font labelFont;
         private ContentAlignment labelTextAlign = ContentAlignment.MiddleCenter;
         private Color labelTextColor = Color.Black;
-        private bool autoSize;
         private bool hover;
 
         public ndPictureButton()
@@ -81,11 +80,7 @@ namespace selmevio.ndWin32
         /// Whether the button takes the size of its image; kept as given: the images are blank
         /// placeholders, whose size is not the button's.
         /// </summary>
-        public bool ndAutoSize
-        {
-            get { return autoSize; }
-            set { autoSize = value; }
-        }
+        public bool ndAutoSize { get; set; }
 
         /// <summary>
         /// How the image is placed; AutoSize is taken as Normal (the image stretched over the button):

@@ -74,11 +74,7 @@ namespace PriviZo.Functions.ImageEdit
             catch
             {
             }
-            // Copying the DPI keeps the same physical print size metadata as the source; a source
-            // that records none (0 dpi) keeps the new bitmap's own.
-            if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
-                if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
-                bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+            CopyResolution(bmPhoto, imgPhoto);
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
             grPhoto.InterpolationMode = InterpolationMode.HighQualityBicubic;
             // The whole source rectangle is drawn into the new size, which is what does the
@@ -86,6 +82,16 @@ namespace PriviZo.Functions.ImageEdit
             grPhoto.DrawImage(imgPhoto, new Rectangle(dX, dY, width, height), new Rectangle(sX, sY, sW, sH), GraphicsUnit.Pixel);
             grPhoto.Dispose();
             return bmPhoto;
+        }
+
+        /// <summary>
+        /// Copying the DPI keeps the same physical print size metadata as the source; a source
+        /// that records none (0 dpi) keeps the new bitmap's own.
+        /// </summary>
+        private static void CopyResolution(Bitmap bmPhoto, Image imgPhoto)
+        {
+            if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
+                bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
         }
 
         /// <summary>
@@ -105,8 +111,7 @@ namespace PriviZo.Functions.ImageEdit
             int dY = 0;
             //建一个缩减后的图片
             Bitmap bmPhoto = new Bitmap(size.Width, size.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
-                bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+            CopyResolution(bmPhoto, imgPhoto);
             //建图片图案
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
             grPhoto.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -158,8 +163,7 @@ namespace PriviZo.Functions.ImageEdit
             }
             //按画布截取图片复制到新建的画布
             Bitmap bmPhoto = new Bitmap(sW, sH, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
-                bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+            CopyResolution(bmPhoto, imgPhoto);
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
             grPhoto.InterpolationMode = InterpolationMode.HighQualityBicubic;
             grPhoto.DrawImage(imgPhoto, new Rectangle(0, 0, sW, sH), new Rectangle(intX, intY, sW, sH), GraphicsUnit.Pixel);
