@@ -387,10 +387,13 @@ namespace PriviZo.Functions.ImageEdit
             }
             set
             {
-                // imgShow starts as the same object as imgOrigin at full size; persent is not
-                // touched here.
+                // imgShow starts as the same object as imgOrigin at full size, and persent is
+                // reset to 100 to match.
                 imgOrigin = value;
                 ImgShowSet = value;
+                persent = 100;
+                if (ch != null)
+                    ch(this, BackInfo.PersentChange, persent);
                 InitLocate();
                 Invalidate();
             }
