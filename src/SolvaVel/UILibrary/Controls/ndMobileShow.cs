@@ -219,7 +219,8 @@ namespace SolvaVel.UILibrary.Controls
         /// <summary>
         /// Crops imgShow to a mobileSize rectangle starting at the panned offset and replaces
         /// imgShow with the result, so a second call crops the crop. The offset is read from
-        /// picShow in displayed pixels and applied to imgShow's pixels as they are. Returns null
+        /// picShow in displayed pixels; in the mobile-size view it is divided by zoomPersent to
+        /// map it onto imgShow's pixels, otherwise it is applied as it is. Returns null
         /// when no image is set.
         /// </summary>
         public Image GetCutImage()
@@ -235,6 +236,11 @@ namespace SolvaVel.UILibrary.Controls
                 if (this.picShow.Location.Y < 0)
                 {
                     intY = -this.picShow.Location.Y;
+                }
+                if (showStyle == ImageShowStyle.MobileSize)
+                {
+                    intX = (int)(intX / this.zoomPersent);
+                    intY = (int)(intY / this.zoomPersent);
                 }
                 //图片相对位置
                 Rectangle rgn = Rectangle.Intersect(new Rectangle(intX, intY, mobileSize.Width, mobileSize.Height), new Rectangle(0, 0, this.imgShow.Width, this.imgShow.Height));
