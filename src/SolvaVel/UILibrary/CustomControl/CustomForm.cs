@@ -457,7 +457,7 @@ public class CustomForm : System.Windows.Forms.Form
         if ((this.windowMoveing || this.windowResizing))
         {
             // A zero-width or zero-height rectangle means no outline was drawn yet. In that case
-            // the flags stay set and the window is neither moved nor resized.
+            // the flags are cleared and the window is neither moved nor resized.
             if (borderRect.Width != 0 && borderRect.Height != 0)
             {
                 //放開 視窗移動成功
@@ -478,6 +478,11 @@ public class CustomForm : System.Windows.Forms.Form
                 // nothing to erase.
                 borderRect = Rectangle.Empty;
 
+            }
+            else
+            {
+                this.windowMoveing = false;
+                this.windowResizing = false;
             }
         }
     }
@@ -509,8 +514,8 @@ public class CustomForm : System.Windows.Forms.Form
         // icon position in GenBackupImage reads titleAreaRect.
         CalculateResizeArea();
         GenBackupImage();
-        // Only the maximized state forces a full repaint here.
-        if (WindowState == FormWindowState.Maximized)
+        // The normal and maximized states force a full repaint here.
+        if (WindowState == FormWindowState.Maximized || WindowState == FormWindowState.Normal)
         {
             this.Invalidate();
         }
@@ -852,7 +857,6 @@ public class CustomForm : System.Windows.Forms.Form
                                     GraphicsUnit.Pixel);
                     }
                     else
-                        if (skinImageReserveRect.Top != 0 || skinImageReserveRect.Bottom != 0)
                     {
                         //繪製左上角底圖的 Skin
                         g.DrawImage(SkinBackgroundImage,
