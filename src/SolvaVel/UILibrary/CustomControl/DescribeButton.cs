@@ -163,12 +163,12 @@ namespace SolvaVel.UILibrary.CustomControl {
         }
 
         /// <summary>
-        /// Releasing clears the pressed flag without repainting, so the shifted pressed look stays
-        /// until the next repaint, for example from a mouse leave with a hover skin.
+        /// Releasing clears the pressed flag and repaints, so the shifted pressed look is removed.
         /// </summary>
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) {
             base.OnMouseUp(e);
             isMouseDown = false;
+            this.Refresh();
         }
         // 构造方法
         public DescribeButton() {
@@ -265,7 +265,7 @@ namespace SolvaVel.UILibrary.CustomControl {
                 g.DrawImage(originallyImage,
                     new Rectangle(0, this.ClientRectangle.Height - skinImageReserveRect.Bottom, this.ClientRectangle.Width, skinImageReserveRect.Bottom),
                     new Rectangle(0, originallyImage.Height - skinImageReserveRect.Bottom, originallyImage.Width, skinImageReserveRect.Bottom), GraphicsUnit.Pixel);
-            } else if (skinImageReserveRect.Top != 0 || skinImageReserveRect.Bottom != 0) {
+            } else {
                 g.DrawImage(originallyImage, new Rectangle(0, 0, skinImageReserveRect.Left, skinImageReserveRect.Top), new Rectangle(0, 0, skinImageReserveRect.Left, skinImageReserveRect.Top), System.Drawing.GraphicsUnit.Pixel);
                 g.DrawImage(originallyImage, new Rectangle(skinImageReserveRect.Left, 0, this.Width - (skinImageReserveRect.Left + skinImageReserveRect.Right), skinImageReserveRect.Top), new Rectangle(skinImageReserveRect.Left, 0, originallyImage.Width - (skinImageReserveRect.Left + skinImageReserveRect.Right), skinImageReserveRect.Top), GraphicsUnit.Pixel);
                 g.DrawImage(originallyImage, new Rectangle(this.Width - skinImageReserveRect.Right, 0, skinImageReserveRect.Right, skinImageReserveRect.Top), new Rectangle(originallyImage.Width - skinImageReserveRect.Right, 0, skinImageReserveRect.Right, skinImageReserveRect.Top), GraphicsUnit.Pixel);
@@ -349,9 +349,9 @@ namespace SolvaVel.UILibrary.CustomControl {
                     // height. Example: height 60, Padding 5/5 and title 24 give y = 60-5-24+1 = 32
                     // and height 60-5-5-24-2 = 24. Without a title, titleRect is empty and the
                     // description fills almost the full height.
-                    descriptionRect = new System.Drawing.Rectangle(barRect.X + barRect.Width + 6, this.ClientRectangle.Height - this.Padding.Top - titleRect.Height + 1, this.ClientRectangle.Width - barRect.Width + 2, this.ClientRectangle.Height - this.Padding.Top - this.Padding.Bottom - titleRect.Height - 2);
+                    descriptionRect = new System.Drawing.Rectangle(barRect.X + barRect.Width + 6, titleText.Length > 0 ? this.ClientRectangle.Height - this.Padding.Top - titleRect.Height + 1 : this.ClientRectangle.Y + this.Padding.Top + 1, this.ClientRectangle.Width - barRect.Width + 2, this.ClientRectangle.Height - this.Padding.Top - this.Padding.Bottom - titleRect.Height - 2);
                 } else {
-                    descriptionRect = new System.Drawing.Rectangle(barRect.X + barRect.Width + 7, this.ClientRectangle.Height - this.Padding.Top - titleRect.Height + 2, this.ClientRectangle.Width - barRect.Width + 3, this.ClientRectangle.Height - this.Padding.Top - this.Padding.Bottom - titleRect.Height - 1);
+                    descriptionRect = new System.Drawing.Rectangle(barRect.X + barRect.Width + 7, titleText.Length > 0 ? this.ClientRectangle.Height - this.Padding.Top - titleRect.Height + 2 : this.ClientRectangle.Y + this.Padding.Top + 2, this.ClientRectangle.Width - barRect.Width + 3, this.ClientRectangle.Height - this.Padding.Top - this.Padding.Bottom - titleRect.Height - 1);
                 }
                 g.DrawString(description, this.descriptionFont, new System.Drawing.SolidBrush(descriptionColor), descriptionRect, this.descriptionAlign);
             }
