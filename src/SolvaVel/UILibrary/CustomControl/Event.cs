@@ -258,6 +258,8 @@ namespace SolvaVel.UILibrary.CustomControl
                 // intLength is the number of characters that fit, and intWidth is the number of
                 // lines they fill.
                 g.MeasureString(m_textTemp, m_font, MaxSize, m_calendar.GetStringFormat(ContentAlignment.MiddleLeft), out intLength, out intWidth);
+                g.Dispose();
+                cellImage.Dispose();
                 if (intWidth > 1)
                 {
                     // When the text wraps onto more than one line, it is cut to about half of the
@@ -431,6 +433,10 @@ namespace SolvaVel.UILibrary.CustomControl
             Pen penSelect = new Pen(m_SelectColor, 2);//選取時的邊框色彩。
 
             //建立圓角方形的幾何形狀。
+            if (m_graphicsPath != null)
+            {
+                m_graphicsPath.Dispose();
+            }
             m_graphicsPath = CreateRoundRectPath(m_rect, m_radius);
 
             //將Graphics指定的Rectangle結構所指定的區域，並且以指定的Color物件填滿。
@@ -463,6 +469,10 @@ namespace SolvaVel.UILibrary.CustomControl
         /// </summary>
         public void Dispose()
         {
+            if (m_graphicsPath != null)
+            {
+                m_graphicsPath.Dispose();
+            }
             // m_region exists only after Rect has been set.
             m_region.Dispose();
         }
