@@ -131,15 +131,9 @@ namespace SolvaVel.UILibrary.CustomControl
 
         internal void MouseDown(Point mouseLocation, MouseButtons button)
         {
-            MouseButtons properBut;
-            if (SystemInformation.MouseButtonsSwapped)
-                properBut = MouseButtons.Right;//Swapped so the left button is right
-            else
-                properBut = MouseButtons.Left;
-
-            // Only the primary physical button reacts; other buttons and clicks outside the strip
-            // are ignored.
-            if (m_region.IsVisible(mouseLocation) && button == properBut)
+            // Only the primary button reacts (it arrives as Left even when the buttons are
+            // swapped); other buttons and clicks outside the strip are ignored.
+            if (m_region.IsVisible(mouseLocation) && button == MouseButtons.Left)
             {
                 // The event is raised before SelectToday, so handlers run before today becomes
                 // selected.
