@@ -154,9 +154,20 @@ namespace SolvaVel.UILibrary.CustomControl
                 int ButtonWidth = this.Width - this.Padding.Left - this.Padding.Right;
 
                 NDImageButton imageButton;
-                // The old buttons are removed from the panel but not disposed, so each relayout
+                // The old buttons are removed from the panel and disposed, and each relayout
                 // creates new ones.
+                Control[] oldButtons = new Control[this.Controls.Count];
+                this.Controls.CopyTo(oldButtons, 0);
                 this.Controls.Clear();
+                foreach (Control oldButton in oldButtons)
+                {
+                    NDImageButton oldImageButton = oldButton as NDImageButton;
+                    if (oldImageButton != null)
+                    {
+                        oldImageButton.Click -= new EventHandler(imageButton_Click);
+                    }
+                    oldButton.Dispose();
+                }
                 int y = this.Padding.Top;
 
                 foreach (string text in IndexLabel)
