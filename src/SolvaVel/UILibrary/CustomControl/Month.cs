@@ -136,6 +136,11 @@ namespace SolvaVel.UILibrary.CustomControl
         {
             m_rect = m_calendar.MonthRectangle;
 
+            if (m_region != null)
+            {
+                m_region.Dispose();
+            }
+
             m_region = new Region(m_rect);
 
             // Integer division leaves up to 6 spare pixels across and 5 down. Half of that
@@ -153,8 +158,11 @@ namespace SolvaVel.UILibrary.CustomControl
             {
                 for (int column = 0; column < 7; column++)
                 {
-                    // Setup creates a new Day array each time without disposing the old cells, so
-                    // each call allocates fresh Day regions.
+                    // Setup replaces each Day cell on every call, disposing the old cell first.
+                    if (m_days[position] != null)
+                    {
+                        m_days[position].Dispose();
+                    }
                     m_days[position] = new Day(m_calendar);
                     m_days[position].Rect = new Rectangle(m_rect.X + paddingX + (column % 7) * cellWidth, m_rect.Y + paddingY + (row % 6) * cellHeight, cellWidth, cellHeight);
                     position++;
@@ -236,20 +244,9 @@ namespace SolvaVel.UILibrary.CustomControl
 
         internal void MouseDown(Point mouseLocation, MouseButtons button)
         {
-            MouseButtons bt;
-
-            // The physical primary button shows up as Right when the buttons are swapped, so only
+            // The primary button is reported as Left even when the buttons are swapped, so only
             // a primary-button press starts a selection.
-            if (SystemInformation.MouseButtonsSwapped)
-            {
-                bt = MouseButtons.Right;
-            }
-            else
-            {
-                bt = MouseButtons.Left;
-            }
-
-            if (m_region.IsVisible(mouseLocation) && button == bt)
+            if (m_region.IsVisible(mouseLocation) && button == MouseButtons.Left)
             {
                 isMouseDown = true;
 
@@ -823,6 +820,7 @@ namespace SolvaVel.UILibrary.CustomControl
         public void Dispose()
         {
             m_region.Dispose();
+            m_font.Dispose();
         }
     }
 }
