@@ -488,7 +488,12 @@ namespace SolvaVel.UILibrary.CustomControl
                     }
                     else
                     {
-                        if (imgBackGround != null)
+                        if (imgImageInactive != null)
+                        {
+                            imgInActive = MakePaintImage(imgImageInactive, this.ClientRectangle.Width, this.ClientRectangle.Height);
+                            currImage = imgInActive;
+                        }
+                        else if (imgBackGround != null)
                         {
                             // The greyscale copy is built once from the scaled normal image and
                             // reused on later Inactive paints.
