@@ -72,7 +72,7 @@ namespace SolvaVel.UILibrary.CustomControl
 		{
 			get
 			{
-				return new DateTime?(base.Value);
+				return nullableValue.HasValue ? new DateTime?(base.Value) : null;
 			}
 			set
 			{
