@@ -322,6 +322,14 @@ namespace SolvaVel.UILibrary.CustomControl
                 top += labelFont.Height + spacing;
             }
 
+            if (!string.IsNullOrEmpty(jobTitle))
+            {
+                paintText(e.Graphics, jobTitle, labelFont,
+                    new Rectangle(imageWidth, top,
+                        this.Width - imageWidth,
+                        labelFont.Height + lableHeight));
+                top += labelFont.Height + spacing;
+            }
             if (!string.IsNullOrEmpty(mobileTelephoneNumber))
             {
                 paintText(e.Graphics, mobileTelephoneNumber, labelFont,
@@ -423,8 +431,8 @@ namespace SolvaVel.UILibrary.CustomControl
                     // characters to make room for "...".
                     float fCharW = sizeText.Width / paintText.Length;//得到字符的平均宽度
                     int iShowCharCount = Convert.ToInt32(textArea.Width / fCharW);//得到可显示的字符数
-                    // If iShowCharCount is below 2, Substring throws.
-                    paintText = paintText.Substring(0, iShowCharCount - 2) + "...";//显示的时候加三点并且只显示部分
+                    // If iShowCharCount is below 2, only "..." is shown.
+                    paintText = paintText.Substring(0, Math.Max(0, iShowCharCount - 2)) + "...";//显示的时候加三点并且只显示部分
                 }
 
                 #region 文本垂直居中
