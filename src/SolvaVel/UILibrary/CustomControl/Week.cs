@@ -131,13 +131,8 @@ namespace SolvaVel.UILibrary.CustomControl
 
         internal void MouseDown(Point mouseLocation, MouseButtons button)
         {
-            MouseButtons properBut;
-            if (SystemInformation.MouseButtonsSwapped)
-                properBut = MouseButtons.Right;//Swapped so the left button is right
-            else
-                properBut = MouseButtons.Left;
-
-            if (m_region.IsVisible(mouseLocation) && button == properBut)
+            // The primary button arrives as Left even when the buttons are swapped.
+            if (m_region.IsVisible(mouseLocation) && button == MouseButtons.Left)
             {
                 // The index is the display column 0..6 counted from weekStart, not a DayOfWeek
                 // value. Margin pixels inside the region match no column and leave -1, so nothing
