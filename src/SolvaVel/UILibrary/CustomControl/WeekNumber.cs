@@ -139,13 +139,8 @@ namespace SolvaVel.UILibrary.CustomControl
 
         internal void MouseDown(Point mouseLocation, MouseButtons button)
         {
-            MouseButtons properBut;
-            if (SystemInformation.MouseButtonsSwapped)
-                properBut = MouseButtons.Right;//Swapped so the left button is right
-            else
-                properBut = MouseButtons.Left;
-
-            if (m_region.IsVisible(mouseLocation) && button == properBut)
+            // The primary button arrives as Left even when the buttons are swapped.
+            if (m_region.IsVisible(mouseLocation) && button == MouseButtons.Left)
             {
                 int weekNumberIndex = -1;
                 // Row index is 0..5 from the top. Clicks in the top margin or leftover pixels
