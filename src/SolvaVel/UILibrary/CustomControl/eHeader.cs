@@ -990,6 +990,10 @@ namespace SolvaVel.UILibrary.CustomControl
 				this.m_weekNumberList.Add(num7);
 				num7++;
 			}
+			foreach (Image oldImage in this.m_listImage)
+			{
+				oldImage.Dispose();
+			}
 			this.m_listImage.Clear();
 			// Steps back to the Sunday on or before CurrentDate, since DayOfWeek counts Sunday as
 			// 0; each row then spans that Sunday to the following Saturday.
@@ -1106,6 +1110,11 @@ namespace SolvaVel.UILibrary.CustomControl
 		public void Dispose()
 		{
 			this.m_region.Dispose();
+			foreach (Image image in this.m_listImage)
+			{
+				image.Dispose();
+			}
+			this.m_listImage.Clear();
 		}
 
 		#endregion
