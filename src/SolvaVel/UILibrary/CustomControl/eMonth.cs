@@ -345,6 +345,10 @@ namespace SolvaVel.UILibrary.CustomControl
             m_rect = m_calendar.MonthRectangle;
             
             //區域幾何形狀。
+            if (m_region != null)
+            {
+                m_region.Dispose();
+            }
             m_region = new Region(m_rect);
 
             //月份日期區橫軸長度。
@@ -417,8 +421,8 @@ namespace SolvaVel.UILibrary.CustomControl
             }
             // build each date to the individual format
             DateTime nextDay = bomDate;
-            // Cells from the start column onward get consecutive dates, and only cells outside
-            // CurrentDate's month have their visibility assigned here.
+            // Cells from the start column onward get consecutive dates; cells outside
+            // CurrentDate's month take the trailing visibility and the others are shown.
             for (int k = focusedIndex; k < 42; k++)
             {
                 m_days[k].Date = nextDay;
@@ -427,6 +431,10 @@ namespace SolvaVel.UILibrary.CustomControl
                 if (csM.Month != m_calendar.CurrentDate.Month)
                 {
                     m_days[k].Visible = m_trailingLagerDateVisiable;
+                }
+                else
+                {
+                    m_days[k].Visible = true;
                 }
                 nextDay = nextDay.AddDays(1);
             }
