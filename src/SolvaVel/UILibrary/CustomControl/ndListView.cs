@@ -104,7 +104,7 @@ namespace SolvaVel.UILibrary.CustomControl
                 {
                     #region DrawSubItem
 
-                    if (e.Item.Selected)
+                    if (e.Item.Selected && e.Bounds.Width > 0 && e.Bounds.Height > 0)
                     {
                         //画选中条
                         Color[] linearGradientColors = new Color[] { 
