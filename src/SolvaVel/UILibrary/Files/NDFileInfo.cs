@@ -55,7 +55,7 @@ namespace SolvaVel.UILibrary.Files
             tempIcon = WindowsMobile.FileInfomation.GetFileIcon(System.IO.Path.GetFileName(strPath));
             Bitmap bit = tempIcon.ToBitmap();            
             this.Image = bit;
-            this.IsPC = true;
+            this.IsPC = false;
             try
             {
                 this.FileSize = WindowsMobile.Device.Instance.RAPI.GetDeviceFileSize(strPath);
