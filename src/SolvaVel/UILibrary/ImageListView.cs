@@ -26,6 +26,7 @@ namespace SolvaVel.UILibrary
         private bool isLoading;
         protected ImageListView.Context context = new ImageListView.Context();
         protected ImageListView.GhostImage ghostImage;
+        private bool mShiftClickPending;
 
         [Category("ImageListView")]
         [Description("当控件的第一个可视项发生改变时触发此事件。")]
@@ -429,8 +430,10 @@ namespace SolvaVel.UILibrary
             try
             {
                 // 276 and 277 are WM_HSCROLL and WM_VSCROLL; 522 is WM_MOUSEWHEEL. The first
-                // visible item is measured before base processing scrolls the view. All exceptions
+                // visible item is measured after base processing scrolls the view. All exceptions
                 // in message handling are swallowed.
+                base.WndProc(ref m);
+
                 if (m.Msg == 276 || m.Msg == 277 || m.Msg == 522)
                 {
                     ImageListViewItem newFirstVisibleItem = GetFirstVisibleItem();
@@ -440,8 +443,6 @@ namespace SolvaVel.UILibrary
                         OnFirstVisibleItemChanged();
                     }
                 }
-
-                base.WndProc(ref m);
             }
             catch
             {
@@ -589,6 +590,7 @@ namespace SolvaVel.UILibrary
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
+            mShiftClickPending = false;
             context.ShiftPressed = e.Shift;
         }
 
@@ -601,6 +603,7 @@ namespace SolvaVel.UILibrary
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            mShiftClickPending = context.ShiftPressed && e.Button == MouseButtons.Left;
             if (context.ShiftPressed && e.Button == MouseButtons.Left)
             {
                 ListViewItem item = GetItemAt(e.X, e.Y);
@@ -658,8 +661,9 @@ namespace SolvaVel.UILibrary
 
         protected override void OnVirtualItemsSelectionRangeChanged(ListViewVirtualItemsSelectionRangeChangedEventArgs e)
         {
-            if (e.IsSelected)
+            if (e.IsSelected && mShiftClickPending)
             {
+                mShiftClickPending = false;
                 // Replaces the range the control chose with the range recorded at mouse-down.
                 foreach (int index in SelectedIndices)
                 {
@@ -807,10 +811,12 @@ namespace SolvaVel.UILibrary
         {
             if (ShowDragImage)
             {
-                // This throws when nothing is selected, because CreateGhostImage returns null for
-                // an empty list.
+                // CreateGhostImage returns null for an empty list, so no image is shown then.
                 ghostImage = CreateGhostImage(SelectedItems);
-                ghostImage.Location = new Point(MousePosition.X, MousePosition.Y);
+                if (ghostImage != null)
+                {
+                    ghostImage.Location = new Point(MousePosition.X, MousePosition.Y);
+                }
             }
             base.OnItemDrag(e);
         }
