@@ -105,7 +105,7 @@ namespace SolvaVel.UILibrary
         /// </summary>
         public void Load(ImageListViewItem item, string path)
         {
-            if (loadComplete)
+            if (loadComplete && !worker.IsBusy)
             {
                 loadCancel = false;
                 loadSingle = true;
@@ -209,7 +209,7 @@ namespace SolvaVel.UILibrary
             {
                 return;
             }
-            if (e.Result != null && !loadCancel)
+            if (e.Error == null && e.Result != null && !loadCancel)
             {
                 Image img = e.Result as Image;
                 if (currentItem != null && currentItem.Index >= 0 && img != null)
@@ -313,21 +313,21 @@ namespace SolvaVel.UILibrary
             {
                 using (FileStream fs = new FileStream(copyStruct.DestFileName + ".thm", FileMode.Open))
                 {
-                    thumbImage = Image.FromStream(fs);
+                    using (Image cached = Image.FromStream(fs))
+                        thumbImage = new Bitmap(cached);
                 }
             }
             else
             {
                 try
                 {
-                    Image image = null;
-                    // The stream is closed before the thumbnail is made, so the source file is not
+                    // The stream is closed once the thumbnail is made, so the source file is not
                     // kept locked.
                     using (FileStream fs = new FileStream(filename, FileMode.Open))
                     {
-                        image = Image.FromStream(fs);
+                        using (Image image = Image.FromStream(fs))
+                            thumbImage = ImageListView.CreateThumbnail(image, listView.ImageSize);
                     }
-                    thumbImage = ImageListView.CreateThumbnail(image, listView.ImageSize);
                     thumbImage.Save(Path.GetFullPath(copyStruct.DestFileName + ".thm"));
                 }
                 catch (Exception)
