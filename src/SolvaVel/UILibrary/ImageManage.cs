@@ -203,6 +203,7 @@ namespace SolvaVel.UILibrary
                 Graphics grPhoto = Graphics.FromImage(bmTemp);
                 grPhoto.DrawImage(imgTemp, new Rectangle(0, 0, intMinWidth, intMinHeight), new Rectangle(0, 0, imgTemp.Width, imgTemp.Height), GraphicsUnit.Pixel);
                 grPhoto.Dispose();
+                imgTemp.Dispose();
                 return bmTemp;
             }
             catch
@@ -318,6 +319,7 @@ namespace SolvaVel.UILibrary
                         new Rectangle(sourceX, sourceY, sourceWidth, sourceHeight),
                         GraphicsUnit.Pixel);
                     grPhoto.Dispose();
+                    imgPhoto.Dispose();
 					return bmPhoto;
                     }
                     else
