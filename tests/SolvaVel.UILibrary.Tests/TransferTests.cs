@@ -50,6 +50,7 @@ namespace SolvaVel.UILibrary.Tests
             Assert.Equal(DriverDetchor.DriverType.android_adb, Ui.Field<DriverDetchor.DriverType>(form, "currentType"));
             Assert.Equal("Move the data to this phone now?", Ui.Get<Label>(form, "lblInsertPhone").Text);
 
+            new MobileSyncGuide.MobileImportForm(old, null);
             Ui.Call(form, "btnOK_Click", null, EventArgs.Empty);
             Import();
             Assert.Contains("FILEAS=Carol", File.ReadAllLines(Directory.GetFiles(Path.Combine(phone.Root, ".phone", "contacts")).Single()));

@@ -10,6 +10,7 @@ using ResourceDll;
 using WebBackup;
 using WindowsComputer;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SolvaVel.UILibrary
 {
@@ -259,7 +260,7 @@ namespace SolvaVel.UILibrary
                                     {
                                         // Any open import form is closed first so only one import
                                         // runs for the new backup.
-                                        foreach (Form s in System.Windows.Forms.Application.OpenForms)
+                                        foreach (Form s in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                                         {
                                             if (s.GetType() == typeof(MobileImportForm))
                                             {
@@ -303,7 +304,7 @@ namespace SolvaVel.UILibrary
                                     }
                                     if (isSuccess == "success" && !string.IsNullOrEmpty(backupPath))
                                     {
-                                        foreach (Form s in System.Windows.Forms.Application.OpenForms)
+                                        foreach (Form s in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                                         {
                                             if (s.GetType() == typeof(MobileImportForm))
                                             {
@@ -338,7 +339,7 @@ namespace SolvaVel.UILibrary
                                     if (DialogResult.OK == MobileExportForm.ShowDialog(ref backupPath, langPackPath, MyResourceDLL.GetImage("background_white_small"), MyResourceDLL.GetImage("button_d"), MyResourceDLL.GetImage("button_h"), MyResourceDLL.GetImage("button"), true, serial) && !string.IsNullOrEmpty(backupPath))
                                     {
                                         string serialno = WindowsMobile.DeviceInformation.Serial;
-                                        foreach (Form s in System.Windows.Forms.Application.OpenForms)
+                                        foreach (Form s in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                                         {
                                             if (s.GetType() == typeof(MobileImportForm))
                                             {
