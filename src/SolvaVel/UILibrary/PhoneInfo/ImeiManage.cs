@@ -21,6 +21,7 @@ namespace SolvaVel.UILibrary.PhoneInfo
         private string folder;//本地文件夹
         private string fileName;//本地文件
         private ImeiInfo objImeiInfo;//ImeiInfo类型
+        private SynchronizationContext syncContext;//调用线程的同步上下文
 
         /// <summary>
         /// Imei获取完的事件
@@ -100,6 +101,7 @@ namespace SolvaVel.UILibrary.PhoneInfo
         /// </summary>
         public void BeginGetImeiInfo()
         {
+            this.syncContext = SynchronizationContext.Current;
             Thread t = new Thread(new ThreadStart(GetImeiInfo));
             t.Start();
         }
@@ -109,8 +111,6 @@ namespace SolvaVel.UILibrary.PhoneInfo
         /// </summary>
         private void GetImeiInfo()
         {
-            Control.CheckForIllegalCrossThreadCalls = false;//不引发跨线程调用
-
             if (File.Exists(this.fileName))
             {
                 //本地文件存在
@@ -160,9 +160,18 @@ namespace SolvaVel.UILibrary.PhoneInfo
                 }
             }
 
-            if (getFinishHandler != null)
+            ImeiGetFinishedHandler handler = getFinishHandler;
+            if (handler != null)
             {
-                getFinishHandler(this.objImeiInfo);
+                ImeiInfo info = this.objImeiInfo;
+                if (this.syncContext != null)
+                {
+                    this.syncContext.Post(new SendOrPostCallback(delegate(object state) { handler(info); }), null);
+                }
+                else
+                {
+                    handler(info);
+                }
             }
 
         }
@@ -417,7 +426,7 @@ namespace SolvaVel.UILibrary.PhoneInfo
             if (html.Length > 0 && startIndex > -1)
             {
                 int beginMarkIndex = html.IndexOf(beginMark, startIndex);
-                int endMarkIndex = html.IndexOf(endMark, beginMarkIndex + beginMark.Length);
+                int endMarkIndex = html.IndexOf(endMark, Math.Min(beginMarkIndex + beginMark.Length, html.Length));
                 if (beginMarkIndex > 0 && endMarkIndex > 0)
                 {
                     result = html.Substring(beginMarkIndex + beginMark.Length, endMarkIndex - (beginMarkIndex + beginMark.Length));
@@ -441,7 +450,7 @@ namespace SolvaVel.UILibrary.PhoneInfo
             if (html.Length > 0 && startIndex > -1)
             {
                 int beginMarkIndex = html.IndexOf(beginMark, startIndex);
-                endMarkIndex = html.IndexOf(endMark, beginMarkIndex + beginMark.Length);
+                endMarkIndex = html.IndexOf(endMark, Math.Min(beginMarkIndex + beginMark.Length, html.Length));
                 if (beginMarkIndex > 0 && endMarkIndex > 0)
                 {
                     result = html.Substring(beginMarkIndex + beginMark.Length, endMarkIndex - (beginMarkIndex + beginMark.Length));
