@@ -74,6 +74,7 @@ namespace SolvaVel.UILibrary.Regedit
                         }
                         else
                         {
+                            textBoxValue.Tag = radioDec.Tag;
                             radioDec.CheckedChanged -= new EventHandler(radioHex_CheckedChanged);
                             radioDec.Checked = true;
                             radioDec.CheckedChanged += new EventHandler(radioHex_CheckedChanged);
@@ -177,6 +178,10 @@ namespace SolvaVel.UILibrary.Regedit
                                                              MessageBoxDefaultButton.Button2))
                     {
                         iNewValue = 0xFFFFFFFF;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
             }
