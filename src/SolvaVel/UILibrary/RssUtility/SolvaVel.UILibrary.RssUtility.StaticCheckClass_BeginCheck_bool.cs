@@ -165,13 +165,6 @@ namespace SolvaVel.UILibrary.RssUtility
         private static int trickMiniute = 0;
         private static int currentMiniute = 0;
         private static DateTime lastUpdateTime = DateTime.Now;
-        /// <summary>
-        /// Captured once, when the class is first used. At that point strPhoneNewsPath is still
-        /// empty, so the getter asks the device folder. Later changes to the phone's folder are not
-        /// reflected in this value.
-        /// </summary>
-        private static string strPhonePath = phoneNewsPath;
-
         public static void BeginCheck(bool isFirst)
         {
             // Local copies of both INI files are removed each time before the settings are read.
@@ -335,10 +328,10 @@ namespace SolvaVel.UILibrary.RssUtility
                     string devicePath = string.Empty;
                     // Maps the local folder to the same relative folder on the phone. For example,
                     // localNewsDic + "Site\\Chan" gives p = "Site\\Chan", and devicePath becomes
-                    // strPhonePath + "Site\\Chan\\". For the root folder p is empty, and no extra
+                    // phoneNewsPath + "Site\\Chan\\". For the root folder p is empty, and no extra
                     // separator is added.
                     string p = strPath.Replace(localNewsDic, "");
-                    devicePath = strPhonePath + p;
+                    devicePath = phoneNewsPath + p;
                     if (p != string.Empty)
                     {
                         devicePath += "\\";
