@@ -357,12 +357,15 @@ namespace SolvaVel.UILibrary
         }
 
         /// <summary>
-        /// Any typing in the name box rebuilds the plain type list, which drops the ":number" hints
-        /// shown for a selected contact.
+        /// Typing a name that differs from the selected entry rebuilds the plain type list, which
+        /// drops the ":number" hints shown for a selected contact.
         /// </summary>
         private void txtName_TextChanged(object sender, EventArgs e)
         {
-            this.InitTelType();
+            if ((this.txtName.SelectedIndex < 0) || (this.txtName.Text != this.txtName.GetItemText(this.txtName.SelectedItem)))
+            {
+                this.InitTelType();
+            }
         }
 
         protected override void Dispose(bool disposing)
