@@ -17,9 +17,9 @@ namespace SolvaVel.UILibrary.UIForm
     public partial class ContactForm : GuiBaseForm
     {
         private void AddItem (string selectKey) {
-            // The lower-cased key is only used for the category match. The "Sim" and "Phone"
+            // The key is only used for the category match. The "Sim" and "Phone"
             // checks compare selectKey exactly as given.
-            var key = selectKey.ToLower();
+            var key = selectKey;
             lvwList.Items.Clear();
             SortedList<Int32, ContactSIMItem> list;
             SortedList<Int32, ContactSIMItem> list2;
@@ -652,6 +652,9 @@ namespace SolvaVel.UILibrary.UIForm
                                 MessageBox.Show(Resource.GetInstance().GetString("Contact.Message.ImprotContactSimSuccess"), MyResource.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                             catch {
+                                this.ShowProgressBar(false);
+                                this.Cursor = Cursors.Default;
+                                MessageBox.Show(Resource.GetInstance().GetString("Contact.Message.SimContactAddError"), MyResource.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
                     }
