@@ -717,8 +717,8 @@ namespace SolvaVel.UILibrary.UIForm
         private void lvwList_MouseClick(object sender, MouseEventArgs e)
         {
             // The context menu is built only for a right click on a node other than SIM.
-            // SelectedNode is used without a null check, so a tree node must be selected.
-            if (e.Button == MouseButtons.Right && ndTreeCategory.SelectedNode.Name.ToLower()!="sim")
+            // No menu is shown when no tree node is selected.
+            if (e.Button == MouseButtons.Right && ndTreeCategory.SelectedNode != null && ndTreeCategory.SelectedNode.Name.ToLower()!="sim")
             {
                 string sTag = string.Empty;
                 ContextMenuStrip contextMenu = new ContextMenuStrip();
