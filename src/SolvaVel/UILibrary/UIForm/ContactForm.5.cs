@@ -207,6 +207,11 @@ namespace SolvaVel.UILibrary.UIForm
                             }
                             ShowProgressBar(false);
                         }
+                        else
+                        {
+                            ShowProgressBar(false);
+                            return false;
+                        }
                     }
                     catch
                     {
@@ -829,6 +834,16 @@ namespace SolvaVel.UILibrary.UIForm
 
                             ShowProgressBar(false);  
                         }
+                        else
+                        {
+                            ShowProgressBar(false);
+                            return false;
+                        }
+                    }
+                    else
+                    {
+                        ShowProgressBar(false);
+                        return false;
                     }
                 }
                 catch
