@@ -475,7 +475,16 @@ namespace SolvaVel.UILibrary.UIForm
 				// The selected file is passed to the editor, and the result is used only when the
 				// editor reports a change.
 				ImageEditInterface iei = new ImageEditInterface();
-				Image image = iei.ShowEditForm(this, MyResource, Image.FromFile(of.FileName));
+				Image source;
+				try
+				{
+					source = Image.FromFile(of.FileName);
+				}
+				catch
+				{
+					return;
+				}
+				Image image = iei.ShowEditForm(this, MyResource, source);
 				if (iei.IsImageChange)
 				{//图片有修改
 					// A changed but null result clears the photo. In that case the add button's
