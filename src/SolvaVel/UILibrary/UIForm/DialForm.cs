@@ -32,6 +32,11 @@ namespace SolvaVel.UILibrary.UIForm
         string RingNumber = string.Empty;
         string RingInformation = string.Empty;
 
+        string SendName = string.Empty;
+        string SendNumber = string.Empty;
+        string SendInformation = string.Empty;
+        string SendText = string.Empty;
+
         public DialForm(DialPanel p)
         {
             InitializeComponent();
@@ -415,6 +420,10 @@ namespace SolvaVel.UILibrary.UIForm
             // The form stops being topmost so the confirmation box is not hidden behind it. The
             // call is dropped before the user is asked whether to send the reply.
             this.TopMost = false;
+            this.SendName = this.RingName;
+            this.SendNumber = this.RingNumber;
+            this.SendInformation = this.RingInformation;
+            this.SendText = this.textBoxSMS.Text;
             WindowsMobile.Call.LineDrop(this.dialupPanel.ThisHandle);
             // The confirmation and the send run on a separate thread, so the click handler returns
             // at once.
@@ -425,15 +434,17 @@ namespace SolvaVel.UILibrary.UIForm
         private void IsSendMessage()
         {
             // The text is sent only to a known number; a call with no caller ID never sends one.
-            if (!string.IsNullOrEmpty(this.RingNumber))
+            string number = this.SendNumber;
+            string name = this.SendName;
+            if (!string.IsNullOrEmpty(number))
             {
-                string msg = this.textBoxSMS.Text;
-                string message = string.Format(selmevio.ndWin32.Resource.GetInstance().GetString("UIForm.Message.Refuse"), this.RingInformation, msg);
+                string msg = this.SendText;
+                string message = string.Format(selmevio.ndWin32.Resource.GetInstance().GetString("UIForm.Message.Refuse"), this.SendInformation, msg);
                 if (DialogResult.Yes == MessageBox.Show(message, selmevio.ndWin32.Resource.GetInstance().GetString("UIForm.Message.RevertInfo"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                 {
                     List<WindowsMobile.SMSContact> list = new List<WindowsMobile.SMSContact>();
                     // RingName may be empty when the number has no contact entry.
-                    list.Add(new WindowsMobile.SMSContact(this.RingName, this.RingNumber));
+                    list.Add(new WindowsMobile.SMSContact(name, number));
                     WindowsMobile.SMS.SendMessage(list, msg);
                 }
             }
