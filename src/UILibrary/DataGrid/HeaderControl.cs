@@ -139,9 +139,8 @@ namespace UILibrary.DataGrid
 							, (int)size.Height);
 						break;
 					case HorizontalAlignment.Right:
-						// This simplifies to header.Width + left, so right-aligned text starts at
-						// the header's right edge.
-						rect = new System.Drawing.Rectangle((int)(header.Width - (header.Width - size.Width)) + left
+						// Right-aligned text ends at the header's right edge.
+						rect = new System.Drawing.Rectangle((int)(header.Width - size.Width) + left
 							,(int)(this.Height - size.Height) / 2
 							,(int)size.Width
 							, (int)size.Height);
