@@ -49,10 +49,11 @@ namespace UILibrary.Form
             int deal_x = e.X - X;
             int deal_y = e.Y - Y;
 
-            // Drag distance is added straight to the scroll Y; the getter returns negative
-            // offsets, so the sign follows the framework's convention.
+            // The getter returns negative offsets while the setter expects positive ones,
+            // so the position is negated before the drag distance is applied.
             Point p = base.AutoScrollPosition;
-            p.Y += deal_y;
+            p = new Point(-p.X, -p.Y);
+            p.Y -= deal_y;
             base.AutoScrollPosition = p;
 
             // Moves under 10 pixels on both axes count as taps and raise no event, though
