@@ -32,10 +32,9 @@ namespace UILibrary
                 bool found = false;
                 reader = new StreamReader(FileName, Encoding.Default);
                 text = reader.ReadLine();
-                text = text == null ? string.Empty : text.Trim();
-                // Scanning ends at end of file or at the first empty or whitespace-only line, so
-                // later lines are never searched.
-                while (text.Length > 0)
+                text = text == null ? null : text.Trim();
+                // Scanning ends at end of file; empty lines are passed over.
+                while (text != null)
                 {
                     if (!found)
                     {
@@ -49,7 +48,7 @@ namespace UILibrary
                         if (text.StartsWith(key)) return text.Substring(KeyName.Length + 1);
                     }
                     text = reader.ReadLine();
-                    text = text == null ? string.Empty : text.Trim();
+                    text = text == null ? null : text.Trim();
                 }
             }
             catch { }
@@ -75,10 +74,9 @@ namespace UILibrary
                 bool isSectionStart = true;
                 StreamReader reader = new StreamReader(FileName, Encoding.Default);
                 var text = reader.ReadLine();
-                text = text == null ? string.Empty : text.Trim();
-                // As when reading, the first empty line ends input; only the lines read before it
-                // are written back.
-                while (text.Length > 0)
+                text = text == null ? null : text.Trim();
+                // As when reading, every line up to the end of file is processed and written back.
+                while (text != null)
                 {
                     // This flag stays true until the value is placed; every line after that is
                     // copied unchanged.
@@ -120,7 +118,7 @@ namespace UILibrary
                         builder.Append(String.Format("\r\n{0}", text));
                     }
                     text = reader.ReadLine();
-                    text = text == null ? string.Empty : text.Trim();
+                    text = text == null ? null : text.Trim();
                 }
                 reader.Close();
                 // An absent section is appended at the end, followed by the key.

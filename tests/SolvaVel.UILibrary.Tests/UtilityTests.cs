@@ -126,7 +126,7 @@ namespace SolvaVel.UILibrary.Tests
         public void IniRWWritesKeysIntoTheirSectionAndReadsThemBack()
         {
             string file = Path.Combine(dir, "a.ini");
-            File.WriteAllText(file, "[One]\r\nA=1\r\n[Two]\r\nB=2\r\n");
+            File.WriteAllText(file, "[One]\r\nA=1\r\n\r\n[Two]\r\nB=2\r\n");
             var ini = new IniRW(file);
 
             ini.IniWriteValue("One", "A", "10");
