@@ -261,18 +261,9 @@ namespace SolvaVel.UILibrary.CustomControl
 			Region region2 = new Region(this.m_nextBtnRect);
 			Region region3 = new Region(this.m_prevYearBtnRect);
 			Region region4 = new Region(this.m_nextYearBtnRect);
-			MouseButtons buttons;
-			// The physical button counted as primary depends on the system swap setting; only a
-			// primary click acts.
-			if (SystemInformation.MouseButtonsSwapped)
-			{
-				buttons = MouseButtons.Right;
-			}
-			else
-			{
-				buttons = MouseButtons.Left;
-			}
-			if (this.m_region.IsVisible(mouseLocation) && (button == buttons))
+			// Only a primary click acts; the primary button arrives as Left even when the
+			// buttons are swapped.
+			if (this.m_region.IsVisible(mouseLocation) && (button == MouseButtons.Left))
 			{
 				if (this.m_monthSelector)
 				{
@@ -588,17 +579,8 @@ namespace SolvaVel.UILibrary.CustomControl
 
 		internal void MouseDown(Point mouseLocation, MouseButtons button)
 		{
-			MouseButtons buttons;
-			if (SystemInformation.MouseButtonsSwapped)
-			{
-				buttons = MouseButtons.Right;
-			}
-			else
-			{
-				buttons = MouseButtons.Left;
-			}
 			// Any primary click anywhere in the footer jumps to today.
-			if (this.m_region.IsVisible(mouseLocation) && (button == buttons))
+			if (this.m_region.IsVisible(mouseLocation) && (button == MouseButtons.Left))
 			{
 				this.m_calendar.SelectToday();
 			}
@@ -777,16 +759,7 @@ namespace SolvaVel.UILibrary.CustomControl
 
 		internal void MouseDown(Point mouseLocation, MouseButtons button)
 		{
-			MouseButtons buttons;
-			if (SystemInformation.MouseButtonsSwapped)
-			{
-				buttons = MouseButtons.Right;
-			}
-			else
-			{
-				buttons = MouseButtons.Left;
-			}
-			if (this.m_region.IsVisible(mouseLocation) && (button == buttons))
+			if (this.m_region.IsVisible(mouseLocation) && (button == MouseButtons.Left))
 			{
 				int index = -1;
 				// The first rectangle containing the point wins; a click in the side margins
@@ -1062,16 +1035,7 @@ namespace SolvaVel.UILibrary.CustomControl
 
 		internal void MouseDown(System.Drawing.Point mouseLocation, System.Windows.Forms.MouseButtons button)
 		{
-			System.Windows.Forms.MouseButtons buttons;
-			if (System.Windows.Forms.SystemInformation.MouseButtonsSwapped)
-			{
-				buttons = System.Windows.Forms.MouseButtons.Right;
-			}
-			else
-			{
-				buttons = System.Windows.Forms.MouseButtons.Left;
-			}
-			if (this.m_region.IsVisible(mouseLocation) && (button == buttons))
+			if (this.m_region.IsVisible(mouseLocation) && (button == MouseButtons.Left))
 			{
 				int index = -1;
 				for (int i = 0; i < 6; i++)

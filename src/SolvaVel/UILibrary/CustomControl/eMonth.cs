@@ -469,22 +469,11 @@ namespace SolvaVel.UILibrary.CustomControl
         /// <param name="button">滑鼠左鍵事件。</param>
         internal void MouseDown(Point mouseLocation, MouseButtons button)
         {
-            // The primary button is Right when the system has swapped the mouse buttons.
-            MouseButtons btn;//鍵盤動作暫存值。
-
-            //判斷滑鼠的按鍵動作。
-            if (SystemInformation.MouseButtonsSwapped)
-            {
-                btn = MouseButtons.Right;
-            }
-            else
-            {
-                btn = MouseButtons.Left;
-            }
-
+            // The primary button arrives as Left even when the system has swapped the mouse
+            // buttons.
             //判斷是否為游標位置的座標是否為區域幾何形狀Region，且。
             //滑鼠的按鍵動作是否為鼠標左鍵。
-            if (m_region.IsVisible(mouseLocation) && button == btn)
+            if (m_region.IsVisible(mouseLocation) && button == MouseButtons.Left)
             {
                 // Indices selected before this press are kept so they can be restored if the press
                 // lands on a hidden cell.
