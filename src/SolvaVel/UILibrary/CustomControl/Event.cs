@@ -113,6 +113,10 @@ namespace SolvaVel.UILibrary.CustomControl
                 m_rect = value;
                 // The region is rebuilt with the rectangle, so hit tests match the bar's current
                 // position.
+                if (m_region != null)
+                {
+                    m_region.Dispose();
+                }
                 m_region = new Region(m_rect);
             }
         }

@@ -108,6 +108,10 @@ namespace SolvaVel.UILibrary.CustomControl
         internal void Setup()
         {
             m_rect = m_calendar.FooterRectangle;
+            if (m_region != null)
+            {
+                m_region.Dispose();
+            }
             m_region = new Region(m_rect);
 
             //Calculate position of today color.

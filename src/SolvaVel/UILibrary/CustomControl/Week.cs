@@ -89,6 +89,10 @@ namespace SolvaVel.UILibrary.CustomControl
         internal void Setup()
         {
             m_rect = m_calendar.WeekRectangle;
+            if (m_region != null)
+            {
+                m_region.Dispose();
+            }
             m_region = new Region(m_rect);
 
             // Columns are Width / 7 wide and the remainder is split as a left margin, e.g. Width

@@ -100,6 +100,10 @@ namespace SolvaVel.UILibrary.CustomControl
         internal void Setup()
         {
             m_rect   = m_calendar.WeekNumberRectangle;
+            if (m_region != null)
+            {
+                m_region.Dispose();
+            }
             m_region = new Region(m_rect);
 
             int weekNumOriginalX = m_rect.X;

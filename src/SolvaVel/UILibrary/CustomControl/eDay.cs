@@ -125,6 +125,10 @@ namespace SolvaVel.UILibrary.CustomControl
                 m_rect = value;
                 // The region is rebuilt whenever the rectangle changes, so hit tests follow the
                 // cell's current position.
+                if (m_region != null)
+                {
+                    m_region.Dispose();
+                }
                 m_region = new Region(m_rect);
             }
         }

@@ -217,8 +217,12 @@ namespace SolvaVel.UILibrary.CustomControl
 			// each enabled selector pair moves the inner edge in by 50, and the title fills what
 			// remains.
 			this.m_rect = this.m_calendar.HeaderRectangle;
-			// Setup allocates a new Region each time it runs and Dispose frees only the current
-			// one, so Setup must run before IsVisible, MouseDown or Dispose.
+			// Setup replaces the Region each time it runs, disposing the old one, so Setup must
+			// run before IsVisible, MouseDown or Dispose.
+			if (this.m_region != null)
+			{
+				this.m_region.Dispose();
+			}
 			this.m_region = new Region(this.m_rect);
 			int num = 20;
 			if (this.m_monthSelector)
@@ -561,6 +565,10 @@ namespace SolvaVel.UILibrary.CustomControl
 		internal void Setup()
 		{
 			this.m_rect = this.m_calendar.FooterRectangle;
+			if (this.m_region != null)
+			{
+				this.m_region.Dispose();
+			}
 			this.m_region = new Region(this.m_rect);
 			int num = 4;
 			int footerHeight = this.m_calendar.FooterHeight;
@@ -722,6 +730,10 @@ namespace SolvaVel.UILibrary.CustomControl
 		internal void Setup()
 		{
 			this.m_rect = this.m_calendar.WeekRectangle;
+			if (this.m_region != null)
+			{
+				this.m_region.Dispose();
+			}
 			this.m_region = new Region(this.m_rect);
 			// Each weekday column gets an equal integer width, and half of the leftover pixels
 			// becomes a left margin, e.g. width 200 gives 28 per column and a margin of 2.
@@ -935,6 +947,10 @@ namespace SolvaVel.UILibrary.CustomControl
 		internal void Setup()
 		{
 			this.m_rect = this.m_calendar.WeekNumberRectangle;
+			if (this.m_region != null)
+			{
+				this.m_region.Dispose();
+			}
 			this.m_region = new Region(this.m_rect);
 			int num = this.m_rect.X;
 			int top = this.m_rect.Y;
