@@ -64,6 +64,8 @@ namespace SolvaVel.UILibrary.Tests
         {
             var form = new OneKeyForm();
             form.Show();
+            OldPhoneIs("iphone");
+            Ui.Call(form, "picbtnTransfer_Click", null, EventArgs.Empty);
             foreach (var transfer in new[] { new { Type = "iphone", Button = "picbtnTransfer_Click" }, new { Type = "android", Button = "btnAndroid2WM_Click" }, new { Type = "symbian", Button = "btnS602WM_Click" } })
             {
                 OldPhoneIs(transfer.Type);

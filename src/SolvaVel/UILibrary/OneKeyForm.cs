@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PriviZo.SDK.Utility;
@@ -441,7 +442,7 @@ namespace SolvaVel.UILibrary
                 {
                     // Any import window already open is closed first, so the new one is built
                     // without an older one still showing.
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms)
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (f.GetType() == typeof(MobileImportForm))
                         {
@@ -497,7 +498,7 @@ namespace SolvaVel.UILibrary
                     // the handset connected at that moment.
                     string deviceSN = WindowsMobile.DeviceInformation.Serial;
 
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms)
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (f.GetType() == typeof(MobileImportForm))
                         {
@@ -562,7 +563,7 @@ namespace SolvaVel.UILibrary
 
                 if (state == "success" && !string.IsNullOrEmpty(exportFolder))
                 {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms)
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (f.GetType() == typeof(MobileImportForm))
                         {
@@ -613,7 +614,7 @@ namespace SolvaVel.UILibrary
 
                 if (state == "success" && !string.IsNullOrEmpty(exportFolder))
                 {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms)
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (f.GetType() == typeof(MobileImportForm))
                         {
