@@ -161,11 +161,6 @@ namespace SolvaVel.UILibrary.CustomControl
                 this.Controls.Clear();
                 foreach (Control oldButton in oldButtons)
                 {
-                    NDImageButton oldImageButton = oldButton as NDImageButton;
-                    if (oldImageButton != null)
-                    {
-                        oldImageButton.Click -= new EventHandler(imageButton_Click);
-                    }
                     oldButton.Dispose();
                 }
                 int y = this.Padding.Top;

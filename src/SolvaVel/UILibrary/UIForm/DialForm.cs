@@ -434,17 +434,15 @@ namespace SolvaVel.UILibrary.UIForm
         private void IsSendMessage()
         {
             // The text is sent only to a known number; a call with no caller ID never sends one.
-            string number = this.SendNumber;
-            string name = this.SendName;
-            if (!string.IsNullOrEmpty(number))
+            if (!string.IsNullOrEmpty(this.SendNumber))
             {
                 string msg = this.SendText;
                 string message = string.Format(selmevio.ndWin32.Resource.GetInstance().GetString("UIForm.Message.Refuse"), this.SendInformation, msg);
                 if (DialogResult.Yes == MessageBox.Show(message, selmevio.ndWin32.Resource.GetInstance().GetString("UIForm.Message.RevertInfo"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                 {
                     List<WindowsMobile.SMSContact> list = new List<WindowsMobile.SMSContact>();
-                    // RingName may be empty when the number has no contact entry.
-                    list.Add(new WindowsMobile.SMSContact(name, number));
+                    // The name may be empty when the number has no contact entry.
+                    list.Add(new WindowsMobile.SMSContact(this.SendName, this.SendNumber));
                     WindowsMobile.SMS.SendMessage(list, msg);
                 }
             }
