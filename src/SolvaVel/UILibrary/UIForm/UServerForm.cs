@@ -243,7 +243,7 @@ namespace SolvaVel.UILibrary.UIForm
             this.linkLabelWM.TabIndex = 3;
             this.linkLabelWM.TabStop = true;
             this.linkLabelWM.Text = "DownLoad Microsoft ActiveSync";
-            this.linkLabelWM.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.linkLabelWM.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.linkLabelWM.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelWM_LinkClicked);
             // 
             // linkLabelS60
