@@ -65,16 +65,16 @@ namespace selmevio.ndiPhone
             }
         }
 
-        /// <summary>The number of the first row after the last row holding text (1 for an empty sheet).</summary>
+        /// <summary>The number of rows up to the last row holding text (0 for an empty sheet).</summary>
         public int GetCount()
         {
             for (int row = sheet.LastRowNum; row >= 0; row--)
             {
                 IRow r = sheet.GetRow(row);
                 if (r != null && r.Cells.Exists(c => c.ToString().Length > 0))
-                    return row + 2;
+                    return row + 1;
             }
-            return 1;
+            return 0;
         }
 
         /// <summary>The cell's text, or null for a cell never written.</summary>

@@ -17,7 +17,7 @@ namespace SolvaVel.UILibrary.Tests
             Directory.CreateDirectory(folder);
             if (withContacts)
             {
-                File.WriteAllLines(Path.Combine(folder, "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "COMPANY_NAME=Acme", "EMAIL1_ADDRESS=zs@example.com",
+                File.WriteAllLines(Path.Combine(folder, "1.txt"), new[] { "FILEAS=Zhang San", "MOBILE_TELEPHONE_NUMBER=13800138000", "COMPANY_NAME=Acme, Inc", "EMAIL1_ADDRESS=zs@example.com",
                     "HOME_ADDRESS=1 Home St", "HOME_ADDRESS_STREET=1 Home St", "WORK_ADDRESS=2 Office Rd", "WORK_ADDRESS_STREET=2 Office Rd", "BUSINESS_FAX_NUMBER=010555" });
                 File.WriteAllLines(Path.Combine(folder, "2.txt"), new[] { "FILEAS=王小明", "HOME_TELEPHONE_NUMBER=02112345678", "BODY=notes" });
             }
@@ -63,6 +63,7 @@ namespace SolvaVel.UILibrary.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             RoundTrip("ExportToCSV", file, form => Ui.Call(form, "ImportCSV", file));
+            Assert.Equal("Acme, Inc", WindowsComputer.ContactCache.Instance.Contacts.Values.Single(c => c.FileAs == "Zhang San").CompanyName);
             File.Delete(file);
         }
 

@@ -168,6 +168,7 @@ namespace SolvaVel.UILibrary.Tests
                 File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), phone.Put(@"\DCIM\c.png", 0), true);
                 var config = new PhotoFolderConfig();
                 config.Show();
+                Assert.Equal("My Pictures", Ui.Field<ListView>(config, "lvwFolderList").Items.Cast<ListViewItem>().Single().Text);
                 Directory.CreateDirectory(Path.Combine(phone.Root, "DCIM", "100"));
                 Ui.Answering(d =>
                 {
@@ -245,12 +246,19 @@ namespace SolvaVel.UILibrary.Tests
                 Assert.Single(Directory.GetFiles(Path.Combine(phone.Root, "DCIM")));
                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\PCSuite\Photo").SetValue("Folders", "");
 
-                string picture = Path.Combine(phone.Root, "c.png");
-                File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), picture);
-                Point corner = form.PointToScreen(new Point(form.lvPhotos.Right - 2, form.lvPhotos.Bottom - 2));
-                Ui.Call(form, "lvPhotos_DragDrop", form.lvPhotos, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { picture }), 0, corner.X, corner.Y, DragDropEffects.Copy, DragDropEffects.Copy));
-                Ui.Wait(1500);
-                Assert.True(File.Exists(Path.Combine(phone.Root, "My Documents", "My Pictures", "c.png")));
+                string[] pictures = new[] { "c.PNG", "d.gif", "e.png" }.Select(name => Path.Combine(phone.Root, name)).ToArray();
+                foreach (string picture in pictures)
+                    File.Copy(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"), picture);
+                Action<Point, string[]> drop = (point, files) =>
+                {
+                    Point screen = form.lvPhotos.PointToScreen(point);
+                    Ui.Call(form, "lvPhotos_DragDrop", form.lvPhotos, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                    Ui.Wait(1500);
+                };
+                Point corner = new Point(form.lvPhotos.ClientSize.Width - 2, form.lvPhotos.ClientSize.Height - 2);
+                drop(corner, pictures.Take(2).ToArray());
+                drop(form.lvPhotos.Items[0].Bounds.Location + new Size(5, 5), new[] { pictures[2] });
+                Assert.Equal(new[] { "a.png", "b.png", "c.PNG", "d.gif" }, Directory.GetFiles(Path.Combine(phone.Root, "My Documents", "My Pictures")).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             }
         }
 

@@ -28,7 +28,9 @@ namespace SolvaVel.UILibrary.Tests
             File.WriteAllText(Path.Combine(package, "World-one.html"), "<html>World news</html>");
             string date = DateTime.Now.ToString("r");
             File.WriteAllText(Path.Combine(serverData, "feed.xml"), "<rss version=\"2.0\"><channel><title>Blog</title><pubDate>" + date
-                + "</pubDate><item><title>First post</title><link>http://blog.example/1</link><description>Hello there</description><pubDate>" + date + "</pubDate></item></channel></rss>");
+                + "</pubDate><item><title>First post</title><link>http://blog.example/1</link><description><![CDATA[Hello there<script>a()</script>middle<script>b()</script><img src=\"http://blog.example/pic.png\">]]></description><pubDate>" + date + "</pubDate></item></channel></rss>");
+            using (var picture = new System.Drawing.Bitmap(300, 200))
+                picture.Save(Path.Combine(serverData, "pic.png"));
             server = new WebServer(serverData);
         }
 
@@ -93,7 +95,11 @@ namespace SolvaVel.UILibrary.Tests
             Press(form, "btnAddChannel_Click", "Tech", "http://blog.example/feed.xml");
             Assert.Contains("This channel already exists.", Press(form, "btnAddChannel_Click", "Tech", "http://blog.example/other.xml"));
             Choose(List(form, "lvChannel"), "Tech");
+            Press(form, "btnEditChannel_Click", "Tech news", "http://blog.example/other.xml");
+            Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
+            Choose(List(form, "lvChannel"), "Tech news");
             Press(form, "btnEditChannel_Click", "Tech news", "http://blog.example/feed.xml");
+            Assert.Contains("Tech news=True", File.ReadAllLines(PhoneFile(@"RssSetting\RssSource.ini")));
             Press(form, "btnAddChannel_Click", "Gone", "http://blog.example/gone.xml");
             Choose(List(form, "lvChannel"), "Gone");
             Press(form, "btnRemoveChannel_Click", null, null);
@@ -157,7 +163,8 @@ namespace SolvaVel.UILibrary.Tests
             });
             Assert.False(StaticCheckClass.isLoading);
             Assert.Equal("<html>World news</html>", File.ReadAllText(PhoneFile(@"News\World\World-one.html")));
-            Assert.Contains("Hello there", File.ReadAllText(Directory.GetFiles(PhoneFile(@"Blog\Tech"), "First post*.html").Single()));
+            string article = File.ReadAllText(Directory.GetFiles(PhoneFile(@"Blog\Tech"), "First post*.html").Single());
+            Assert.Contains("Hello theremiddle<img src=\"NdImages/pic(", article);
             Assert.NotEmpty(Directory.GetFiles(PhoneFile(""), "*.xml"));
         }
 

@@ -409,8 +409,8 @@ namespace SolvaVel.UILibrary
                 string state = "";
                 string message = "";
                 // The first argument tells the shared helper which source phone to export from;
-                // the language file path follows it after a space.
-                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "iphone " + langFile,ref message);
+                // the language file path follows it after a space, in quotes.
+                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "iphone \"" + langFile + "\"",ref message);
 
                 // The export helper hands its result back through the clipboard rather than its
                 // output, so the clipboard is read only when Run reported no message.
@@ -543,7 +543,7 @@ namespace SolvaVel.UILibrary
 
                 string state = "";
                 string message = "";
-                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "android " + langFile, ref message);
+                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "android \"" + langFile + "\"", ref message);
 
                 if (string.IsNullOrEmpty(message) && Clipboard.GetDataObject() != null)
                 {
@@ -594,7 +594,7 @@ namespace SolvaVel.UILibrary
 
                 string state = "";
                 string message = "";
-                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "symbian " + langFile, ref message);
+                PriviZo.SDK.Utility.Common.Run(System.Windows.Forms.Application.StartupPath + @"\Export\TransferProxy.exe", "symbian \"" + langFile + "\"", ref message);
 
                 if (string.IsNullOrEmpty(message) && Clipboard.GetDataObject() != null)
                 {

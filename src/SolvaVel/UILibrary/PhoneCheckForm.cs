@@ -231,7 +231,7 @@ namespace SolvaVel.UILibrary
                                     // pack path. It does not report through exeOut. An empty
                                     // exeOut means it finished, and its result is read from the
                                     // clipboard instead.
-                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "android " + langPackPath, ref exeOut);
+                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "android \"" + langPackPath + "\"", ref exeOut);
                                     if (string.IsNullOrEmpty(exeOut) && Clipboard.GetDataObject() != null)
                                     {
                                         IDataObject iData = Clipboard.GetDataObject();
@@ -286,7 +286,7 @@ namespace SolvaVel.UILibrary
                                     string exeOut = "";
                                     // Same clipboard protocol as the Android branch, with the
                                     // "iphoneauto" keyword.
-                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "iphoneauto " + langPackPath, ref exeOut);
+                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "iphoneauto \"" + langPackPath + "\"", ref exeOut);
                                     if (string.IsNullOrEmpty(exeOut) && Clipboard.GetDataObject() != null)
                                     {
                                         IDataObject iData = Clipboard.GetDataObject();
@@ -384,7 +384,7 @@ namespace SolvaVel.UILibrary
                                     string exeOut = "";
                                     // Same clipboard protocol as the Android branch, with the
                                     // "symbian" keyword.
-                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "symbian " + langPackPath, ref exeOut);
+                                    Common.Run(Application.StartupPath + @"\Export\TransferProxy.exe", "symbian \"" + langPackPath + "\"", ref exeOut);
                                     if (string.IsNullOrEmpty(exeOut) && Clipboard.GetDataObject() != null)
                                     {
                                         IDataObject iData = Clipboard.GetDataObject();

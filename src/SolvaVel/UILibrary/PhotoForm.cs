@@ -2614,15 +2614,16 @@ namespace SolvaVel.UILibrary
             {
                 List<CopyStruct> dest = new List<CopyStruct>();
                 Point p = new Point(e.X, e.Y);
-                p = PointToClient(p);
+                p = lvPhotos.PointToClient(p);
                 ListViewItem item = lvPhotos.GetItemAt(p.X, p.Y);
-                // Files are accepted only when dropped on empty space. The extension check is
-                // case-sensitive and leaves out .gif.
+                // Files are accepted only when dropped on empty space, with the extensions the
+                // listing shows, in any letter case.
                 if (item == null)
                 {
                     foreach (string file in (string[])e.Data.GetData(DataFormats.FileDrop, true))
                     {
-                        if (System.IO.Path.GetExtension(file) == ".jpg" || System.IO.Path.GetExtension(file) == ".png" || System.IO.Path.GetExtension(file) == ".bmp")
+                        string extension = System.IO.Path.GetExtension(file).ToLower();
+                        if (extension == ".jpg" || extension == ".png" || extension == ".gif" || extension == ".bmp")
                         {
                             CopyStruct tempStru = new CopyStruct();
                             tempStru.SourceFileName = file;
@@ -2751,8 +2752,13 @@ namespace SolvaVel.UILibrary
                 (TransferDelegate)returnValue.AsyncDelegate;
 
             // EndInvoke is required to finish the async call and rethrows any exception from
-            // ThreadCopyToDevice. If it throws, LoadPhoto is not reached.
-            caller.EndInvoke(asyncResult);
+            // ThreadCopyToDevice. A failed upload is dropped, as the form's other copies do, and
+            // the list is reloaded with what arrived.
+            try
+            {
+                caller.EndInvoke(asyncResult);
+            }
+            catch { }
             this.LoadPhoto();
         }
 

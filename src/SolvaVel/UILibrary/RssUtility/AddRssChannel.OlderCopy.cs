@@ -25,9 +25,9 @@ namespace SolvaVel.UILibrary.RssUtility
         public AddRssChannel(ChannelCollection channels,string channelName,string link)
         {
             this.channels = channels;
+            InitializeComponent();
             this.txtChannelName.Text = channelName;
             this.txtRssLink.Text = link;
-            InitializeComponent();
 
             this.AddToControl(this.ndBtnCancel);
             this.AddToControl(this.ndBtnOK);

@@ -68,10 +68,11 @@ namespace SolvaVel.UILibrary.RssUtility
             this.iniClass.SetIniSectionKey(channels.Site, channelName, channelLink, StaticCheckClass.localUserDefineChannelPath);
             this.rssFile.UploadUserDefineChannel();
             this.rssFile.DownloadIni();
-            // Reads the checked state under the old title before deleting that key; swapping these
-            // two lines would carry over an empty value.
-            this.iniClass.SetIniSectionKey(channels.Site, channelName, this.iniClass.GetIniSectionKey(channels.Site, channel.Title, StaticCheckClass.localIniPath), StaticCheckClass.localIniPath);
+            // Reads the checked state under the old title and deletes that key before writing it
+            // under the new one, so a channel keeping its title keeps its state.
+            string isChecked = this.iniClass.GetIniSectionKey(channels.Site, channel.Title, StaticCheckClass.localIniPath);
             this.iniClass.DeleteSectionKey(channels.Site, channel.Title, StaticCheckClass.localIniPath);
+            this.iniClass.SetIniSectionKey(channels.Site, channelName, isChecked, StaticCheckClass.localIniPath);
             this.rssFile.UploadIni();
             // The in-memory channel is changed only after both files are uploaded.
             channel.Title = channelName;
@@ -79,12 +80,12 @@ namespace SolvaVel.UILibrary.RssUtility
         }
 
         /// <summary>
-        /// Does nothing when the name is unchanged, because copying a section onto itself and then
-        /// deleting it would wipe it.
+        /// Does nothing when the name is unchanged, letter case aside (ini section names ignore it),
+        /// because copying a section onto itself and then deleting it would wipe it.
         /// </summary>
         public void EditSite(ref ChannelCollection channels, string siteName)
         {
-            if (siteName != channels.Site)
+            if (!string.Equals(siteName, channels.Site, StringComparison.OrdinalIgnoreCase))
             {
                 this.rssFile.DownloadUserDefineChannel();
                 this.iniClass.SetIniSectionAllKey(siteName, string.Empty, StaticCheckClass.localUserDefineChannelPath);

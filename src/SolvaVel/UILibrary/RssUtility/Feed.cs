@@ -482,6 +482,7 @@ namespace SolvaVel.UILibrary.RssUtility
             int intCount = strUDFileNameList.Length - updateCount;
             NewsInfoCollection newsInfos = new NewsInfoCollection();
             string strFileName = StaticCheckClass.localNewsDic + siteName + "\\" + channel.Title + "\\NewsInfo.xml";
+            bool downloaded = false;
             for (int i = intCount; i < strUDFileNameList.Length; i++)
             {
                 // 根据下载文件名下载每个压缩文件
@@ -496,6 +497,7 @@ namespace SolvaVel.UILibrary.RssUtility
                 string strR = ht.DownLoadFile(strFileNameList[4], false, false);
                 if (strR.Length > 0)
                 {
+                    downloaded = true;
                     try
                     {
                         UnZip(strR, StaticCheckClass.localNewsDic + siteName + "\\" + channel.Title + "\\");
@@ -535,6 +537,11 @@ namespace SolvaVel.UILibrary.RssUtility
                 channel.LastModified = DateTime.Now;
             }
 
+            // No package could be downloaded: the news already kept stay, and the channel counts as timed out.
+            if (!downloaded)
+            {
+                return 1;
+            }
             ObjectSerializable.SerialNewsInfo(newsInfos, strFileName);
 
             return 3;
@@ -640,11 +647,11 @@ namespace SolvaVel.UILibrary.RssUtility
         private string handleHtml(string strPage)
         {
             //清除页面中脚本
-            Regex r = new Regex("<script[\\s\\S]+</script *>", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            Regex r = new Regex("<script[\\s\\S]+?</script *>", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             strPage = r.Replace(strPage, "");
 
             //清除页面中的样式
-            r = new Regex("<style[\\s\\S]+</style *>", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            r = new Regex("<style[\\s\\S]+?</style *>", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             strPage = r.Replace(strPage, "");
 
             //去掉无用的style
@@ -782,7 +789,7 @@ namespace SolvaVel.UILibrary.RssUtility
             foreach (Match m in mc)
             {
                 string strIMG = m.ToString();
-                r = new Regex("[a-zA-z|\"]+://[^\\s]*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                r = new Regex("[a-zA-z|\"]+://[^\\s\"'>]*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 string result = r.Match(strIMG).ToString();
                 string strSrc = result.Trim(new char[] { ' ', '\"' });
                 if (strSrc.Trim() != string.Empty)
@@ -793,7 +800,7 @@ namespace SolvaVel.UILibrary.RssUtility
                         DirectoryInfo di = new DirectoryInfo(channelPath + @"NdImages\");
                         if (!di.Exists) { di.Create(); }
 
-                        string fileName = strSrc.Substring(strSrc.LastIndexOf('/') + 1);
+                        string fileName = CheckPath(strSrc.Substring(strSrc.LastIndexOf('/') + 1));
                         string fileLocalName = string.Empty;
 
                         fileLocalName = @"NdImages\" + fileName.Remove(fileName.LastIndexOf('.')) + dateString + ".jpg";

@@ -199,6 +199,12 @@ namespace SolvaVel.UILibrary.UIForm
                                     string strName = mapTable[iCol].Text;
                                     string strContent = "";
                                     strContent = contact.GetItem((PIMPR_CONTACT)mapTable[iCol].ID);
+                                    // A value holding a comma, quote or line break is quoted, its
+                                    // quotes doubled, so it stays one field.
+                                    if (strContent.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                                    {
+                                        strContent = "\"" + strContent.Replace("\"", "\"\"") + "\"";
+                                    }
                                     strValue = strValue + strContent.ToString().Replace("''", "'") + ",";
                                 }
                             }

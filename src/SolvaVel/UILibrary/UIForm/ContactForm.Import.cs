@@ -504,10 +504,18 @@ namespace SolvaVel.UILibrary.UIForm
                         while (!reader.EndOfStream)
                         {
                             string line = reader.ReadLine();
-                            // Fields are split on every comma. Column j is taken positionally as
-                            // mapList[j], so each line needs at least mapList.Count fields, or the
-                            // indexer throws and the file fails.
-                            string[] lineArray = line.Split(new char[] { ',' });
+                            // Fields are split on the commas outside quotes; a quoted field loses
+                            // its quotes and its doubled quotes become one. Column j is taken
+                            // positionally as mapList[j], so each line needs at least
+                            // mapList.Count fields, or the indexer throws and the file fails.
+                            string[] lineArray = System.Text.RegularExpressions.Regex.Split(line, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
+                            for (int k = 0; k < lineArray.Length; k++)
+                            {
+                                if (lineArray[k].Length > 1 && lineArray[k].StartsWith("\"") && lineArray[k].EndsWith("\""))
+                                {
+                                    lineArray[k] = lineArray[k].Substring(1, lineArray[k].Length - 2).Replace("\"\"", "\"");
+                                }
+                            }
 
                             if (isCancelImport)
                             {
@@ -688,9 +696,8 @@ namespace SolvaVel.UILibrary.UIForm
                         {
                             int count = 0;
                             List<ContactItem> contactList = new List<ContactItem>();
-                            // The loop stops before RowCount, so rows 2 to RowCount - 1 are
-                            // imported.
-                            for (int i = 2; i < RowCount; i++)
+                            // Rows 2 to RowCount, the last used row, are imported.
+                            for (int i = 2; i <= RowCount; i++)
                             {
                                 if (isCancelImport)
                                 {
