@@ -31,7 +31,8 @@ namespace SolvaVel.UILibrary
                 PhotoFolderConfig_Resize(this, new EventArgs());
                 if (RegConfig != null)
                 {
-                    // A first run has no saved list yet: it reads as empty, so the system folders are still listed.
+                    // A first run has no saved list yet: it reads as empty, so the system folders
+                    // are still listed.
                     object folderConfigObj = RegConfig.GetValue("Folders", string.Empty);
                     if (folderConfigObj != null)
                     {

@@ -537,7 +537,8 @@ namespace SolvaVel.UILibrary.RssUtility
                 channel.LastModified = DateTime.Now;
             }
 
-            // No package could be downloaded: the news already kept stay, and the channel counts as timed out.
+            // No package could be downloaded: the news already kept stay, and the channel counts
+            // as timed out.
             if (!downloaded)
             {
                 return 1;
